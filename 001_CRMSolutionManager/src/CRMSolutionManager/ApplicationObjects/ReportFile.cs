@@ -1,0 +1,30 @@
+using PRINETOR.CrmSolutionManager.Legacy.XmlObjects;
+using System.Xml.Linq;
+
+namespace PRINETOR.CrmSolutionManager.Legacy.ApplicationObjects
+{
+    public class ReportFile : FileLinkBase, IPublishOnSave
+    {
+        // Constructors
+
+        public ReportFile()
+            : base()
+        {
+            return;
+        }
+
+        public ReportFile(FileCollection Parent, XElement Element)
+            : base(Parent, Element)
+        {
+            return;
+        }
+
+        // Properties
+
+        public override PRINETOR.CrmSolutionManager.Legacy.ApplicationObjects.eResourceType FileType
+        { get { return eResourceType.Report; } }
+
+        public override PRINETOR.CrmSolutionManager.Legacy.ApplicationObjects.eCRMFileStorageType CRMStorageType
+        { get { return eCRMFileStorageType.StringContent; } }
+    }
+}

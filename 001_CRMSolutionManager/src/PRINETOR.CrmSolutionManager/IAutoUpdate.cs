@@ -1,0 +1,7 @@
+namespace PRINETOR.CrmSolutionManager.Legacy.ApplicationObjects
+{
+    internal interface IAutoUpdate
+    {
+        bool AutoRefreshOnChanges { get; set; }
+    }
+}

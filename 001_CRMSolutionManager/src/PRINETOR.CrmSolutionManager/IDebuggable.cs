@@ -1,0 +1,7 @@
+namespace PRINETOR.CrmSolutionManager.Legacy.ApplicationObjects
+{
+    internal interface IDebuggable
+    {
+        PRINETOR.CrmSolutionManager.Legacy.DebugInfo DebugInfo { get; set; }
+    }
+}

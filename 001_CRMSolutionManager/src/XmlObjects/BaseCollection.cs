@@ -1,0 +1,9 @@
+namespace PRINETOR.CrmSolutionManager.Legacy.XmlObjects
+{
+    class BaseCollection
+    {
+        public BaseCollection() : base()
+        {
+        }
+    }
+}

@@ -1,6 +1,5 @@
 namespace PRINETOR.CrmSolutionManager.Legacy
 {
-    using FilenameBuilder;
     using PRINETOR.CrmSolutionManager.Legacy.ApplicationObjects;
 
     public enum eResourceType

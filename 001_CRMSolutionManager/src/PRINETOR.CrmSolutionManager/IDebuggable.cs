@@ -2,6 +2,6 @@ namespace PRINETOR.CrmSolutionManager.Legacy.ApplicationObjects
 {
     internal interface IDebuggable
     {
-        PRINETOR.CrmSolutionManager.Legacy.DebugInfo DebugInfo { get; set; }
+        PRINETOR.CrmSolutionManager.Legacy.ApplicationObjects.DebugInfo DebugInfo { get; set; }
     }
 }

@@ -21,10 +21,10 @@ namespace PRINETOR.CrmSolutionManager.Legacy.ApplicationObjects
 
         // Properties
 
-        public override PRINETOR.CrmSolutionManager.Legacy.ApplicationObjects.eResourceType FileType
+        public override PRINETOR.CrmSolutionManager.Legacy.eResourceType FileType
         { get { return eResourceType.Report; } }
 
-        public override PRINETOR.CrmSolutionManager.Legacy.ApplicationObjects.eCRMFileStorageType CRMStorageType
+        public override PRINETOR.CrmSolutionManager.Legacy.eCRMFileStorageType CRMStorageType
         { get { return eCRMFileStorageType.StringContent; } }
     }
 }

@@ -1,0 +1,22 @@
+using Microsoft.Win32;
+
+namespace PRINETOR.Utils
+{
+    /// <summary>
+    /// Facts about the computer the program runs on.
+    /// </summary>
+    public static class ComputerHelper
+    {
+        /// <summary>
+        /// True when the operating system is a Windows Server edition.
+        /// </summary>
+        public static bool IsServerOS
+        {
+            get
+            {
+                using (RegistryKey key = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Windows NT\CurrentVersion"))
+                    return (key?.GetValue("InstallationType") as string) == "Server";
+            }
+        }
+    }
+}

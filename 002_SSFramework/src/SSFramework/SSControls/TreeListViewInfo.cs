@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using DevExpress.XtraTreeList;
-using DevExpress.XtraTreeList.Data;
 using DevExpress.XtraTreeList.ViewInfo;
-using DevExpress.XtraTreeList.Handler;
 using DevExpress.XtraTreeList.Nodes;
 using System.Drawing;
 

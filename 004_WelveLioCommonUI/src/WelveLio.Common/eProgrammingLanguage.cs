@@ -7,6 +7,12 @@ namespace WelveLio.Common
     {
         CSharp,
         VisualBasic,
-        NotApplicable
+        NotApplicable,
+
+        // Other spellings of VisualBasic used by the code generators and the new solution wizard
+        VisualBasicDotNet = VisualBasic,
+        VBDotNet = VisualBasic,
+        VBNET = VisualBasic,
+        VB = VisualBasic
     }
 }

@@ -1,0 +1,45 @@
+using System.Net;
+
+namespace WelveLio.Common.ApplicationObjects
+{
+    /// <summary>
+    /// How the user connects to a CRM organization.
+    /// </summary>
+    public enum ConnectionType
+    {
+        Online,
+        Credentials,
+        ConnectionString
+    }
+
+    /// <summary>
+    /// What the user entered to connect to a CRM organization. Kept in memory only; what is remembered goes to
+    /// the organization (<see cref="CrmOrganization"/>) and the user's solution settings.
+    /// </summary>
+    public class ConnectionInfo
+    {
+        #region Properties
+
+        public string OrganizationURL { get; set; }
+
+        public ConnectionType ConnectionType { get; set; }
+
+        public string ConnectionString { get; set; }
+
+        public string UserName { get; set; }
+
+        public string Password { get; set; }
+
+        public bool RememberPassword { get; set; }
+
+        public string HomeRealmURL { get; set; }
+
+        public string MFAAppId { get; set; }
+
+        public string MFAReturnURL { get; set; }
+
+        public SecurityProtocolType? ConnectionProtocol { get; set; }
+
+        #endregion
+    }
+}

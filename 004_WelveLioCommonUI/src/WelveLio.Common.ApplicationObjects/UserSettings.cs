@@ -37,7 +37,7 @@ namespace WelveLio.Common.ApplicationObjects
         /// </summary>
         public static UserSettings Load(string fileName)
         {
-            return LoadOrCreate(fileName, new UserSettings());
+            return LoadOrCreate<UserSettings>(fileName);
         }
 
         #endregion

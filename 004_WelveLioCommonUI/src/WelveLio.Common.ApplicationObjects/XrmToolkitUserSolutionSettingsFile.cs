@@ -43,7 +43,7 @@ namespace WelveLio.Common.ApplicationObjects
         /// </summary>
         public static XrmToolkitUserSolutionSettingsFile Load(string fileName)
         {
-            return LoadOrCreate(fileName, new XrmToolkitUserSolutionSettingsFile());
+            return LoadOrCreate<XrmToolkitUserSolutionSettingsFile>(fileName);
         }
 
         #endregion

@@ -93,24 +93,22 @@ namespace WelveLio.Common
         }
 
         /// <summary>
-        /// Reads the file into <paramref name="file"/>; a missing file, and a damaged one (which is logged), leave
-        /// it with its defaults.
+        /// Reads the file; a missing file, and a damaged one (which is logged), give the defaults.
         /// </summary>
-        protected static T LoadOrCreate<T>(string fileName, T file) where T : JsonFileBase
+        protected static T LoadOrCreate<T>(string fileName) where T : JsonFileBase, new()
         {
             if (File.Exists(fileName))
             {
                 try
                 {
-                    return LoadInto(fileName, file);
+                    return LoadInto(fileName, new T());
                 }
                 catch (Exception ex)
                 {
                     AssemblyLogger.LogException(ex, LogSeverity.Error, "The file '" + fileName + "' could not be read; using the defaults.");
                 }
             }
-            file.FileName = fileName;
-            return file;
+            return new T { FileName = fileName };
         }
 
         protected static JsonSerializerSettings CreateSerializerSettings()

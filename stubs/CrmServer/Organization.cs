@@ -1,0 +1,221 @@
+// Stand-in for a Dynamics CRM organisation and its sign-in service: the organisation itself, its records held
+// in memory by logical name and id, its users and their passwords, and its metadata from the data file.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Microsoft.Xrm.Sdk;
+using Microsoft.Xrm.Sdk.Query;
+
+namespace CrmServer
+{
+    /// <summary>
+    /// One CRM organisation. Records are kept as <see cref="Entity"/> objects; every read hands out copies.
+    /// </summary>
+    public class Organization
+    {
+        #region Member Variables
+
+        private readonly Dictionary<string, Dictionary<Guid, Entity>> _records = new Dictionary<string, Dictionary<Guid, Entity>>(StringComparer.OrdinalIgnoreCase);
+        private readonly Dictionary<string, string> _passwords = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        private readonly object _lock = new object();
+
+        #endregion
+
+        #region Constructors
+
+        public Organization(OrganizationData data, string url)
+        {
+            Data = data;
+            Url = url.TrimEnd('/');
+
+            Add(new Entity("organization", data.OrganizationId) { ["name"] = data.FriendlyName });
+            Add(new Entity("businessunit", data.BusinessUnit.Id) { ["name"] = data.BusinessUnit.Name });
+            foreach (UserData user in data.Users)
+            {
+                _passwords[user.UserName] = user.Password;
+                Add(new Entity("systemuser", user.Id)
+                {
+                    ["domainname"] = user.UserName,
+                    ["internalemailaddress"] = user.UserName,
+                    ["firstname"] = user.FirstName,
+                    ["lastname"] = user.LastName,
+                    ["fullname"] = $"{user.FirstName} {user.LastName}".Trim(),
+                    ["businessunitid"] = new EntityReference("businessunit", data.BusinessUnit.Id),
+                    ["isdisabled"] = false
+                });
+            }
+            foreach (PublisherData publisher in data.Publishers)
+            {
+                Add(new Entity("publisher", publisher.Id)
+                {
+                    ["uniquename"] = publisher.UniqueName,
+                    ["friendlyname"] = publisher.FriendlyName,
+                    ["customizationprefix"] = publisher.Prefix,
+                    ["customizationoptionvalueprefix"] = publisher.OptionValuePrefix
+                });
+            }
+            foreach (SolutionData solution in data.Solutions)
+            {
+                PublisherData publisher = data.Publishers.First(p => p.UniqueName == solution.Publisher);
+                Add(new Entity("solution", solution.Id)
+                {
+                    ["uniquename"] = solution.UniqueName,
+                    ["friendlyname"] = solution.FriendlyName,
+                    ["version"] = solution.Version,
+                    ["publisherid"] = new EntityReference("publisher", publisher.Id) { Name = publisher.FriendlyName },
+                    ["ismanaged"] = solution.IsManaged,
+                    ["isvisible"] = true
+                });
+            }
+        }
+
+        #endregion
+
+        #region Properties
+
+        public OrganizationData Data { get; }
+
+        /// <summary>
+        /// http://127.0.0.1:{port}/{UniqueName}
+        /// </summary>
+        public string Url { get; }
+
+        public string UniqueName => Data.UniqueName;
+
+        public Guid Id => Data.OrganizationId;
+
+        public Guid BusinessUnitId => Data.BusinessUnit.Id;
+
+        #endregion
+
+        #region Users
+
+        /// <summary>
+        /// The user's systemuser record when the user name and password match, otherwise null.
+        /// </summary>
+        public Entity SignIn(string userName, string password)
+        {
+            if (userName == null || !_passwords.TryGetValue(userName, out string expected) || expected != password)
+                return null;
+            return All("systemuser").FirstOrDefault(u => string.Equals((string)u["domainname"], userName, StringComparison.OrdinalIgnoreCase));
+        }
+
+        #endregion
+
+        #region Records
+
+        /// <summary>
+        /// A copy of every record of the entity.
+        /// </summary>
+        public IList<Entity> All(string logicalName)
+        {
+            lock (_lock)
+                return _records.TryGetValue(logicalName, out var table) ? table.Values.Select(Copy).ToList() : new List<Entity>();
+        }
+
+        /// <summary>
+        /// A copy of the record, or null when there is none.
+        /// </summary>
+        public Entity Find(string logicalName, Guid id)
+        {
+            lock (_lock)
+                return _records.TryGetValue(logicalName, out var table) && table.TryGetValue(id, out Entity record) ? Copy(record) : null;
+        }
+
+        public Guid Create(Entity entity, Guid userId)
+        {
+            Entity record = Copy(entity);
+            if (record.Id == Guid.Empty)
+                record.Id = entity.Attributes.TryGetValue(PrimaryIdAttribute(entity.LogicalName), out object id) && id is Guid given ? given : Guid.NewGuid();
+            DateTime now = DateTime.UtcNow;
+            var user = new EntityReference("systemuser", userId);
+            record["createdon"] = now;
+            record["modifiedon"] = now;
+            record["createdby"] = user;
+            record["modifiedby"] = user;
+            lock (_lock)
+            {
+                if (Find(record.LogicalName, record.Id) != null)
+                    throw Faults.Create(Faults.DuplicateRecord, "Cannot insert duplicate key.");
+                Add(record);
+            }
+            return record.Id;
+        }
+
+        public Entity Retrieve(string logicalName, Guid id, ColumnSet columns)
+        {
+            return Select(Find(logicalName, id) ?? throw Faults.DoesNotExist(logicalName, id), columns);
+        }
+
+        public void Update(Entity entity, Guid userId)
+        {
+            lock (_lock)
+            {
+                if (Find(entity.LogicalName, entity.Id) == null)
+                    throw Faults.DoesNotExist(entity.LogicalName, entity.Id);
+                Entity record = _records[entity.LogicalName][entity.Id];
+                foreach (KeyValuePair<string, object> attribute in entity.Attributes)
+                    record[attribute.Key] = attribute.Value;
+                record["modifiedon"] = DateTime.UtcNow;
+                record["modifiedby"] = new EntityReference("systemuser", userId);
+            }
+        }
+
+        public void Delete(string logicalName, Guid id)
+        {
+            lock (_lock)
+            {
+                if (Find(logicalName, id) == null)
+                    throw Faults.DoesNotExist(logicalName, id);
+                _records[logicalName].Remove(id);
+            }
+        }
+
+        /// <summary>
+        /// The record with only the columns asked for, and always its primary id.
+        /// </summary>
+        public Entity Select(Entity record, ColumnSet columns)
+        {
+            var result = new Entity(record.LogicalName, record.Id);
+            foreach (KeyValuePair<string, object> attribute in Columns(record, columns))
+                result[attribute.Key] = attribute.Value;
+            result[PrimaryIdAttribute(record.LogicalName)] = record.Id;
+            return result;
+        }
+
+        /// <summary>
+        /// The record's attributes that the column set names.
+        /// </summary>
+        public static IEnumerable<KeyValuePair<string, object>> Columns(Entity record, ColumnSet columns)
+        {
+            return record.Attributes.Where(a => columns != null && (columns.AllColumns || columns.Columns.Contains(a.Key, StringComparer.OrdinalIgnoreCase)));
+        }
+
+        public string PrimaryIdAttribute(string logicalName)
+        {
+            return Data.Entities.FirstOrDefault(e => e.LogicalName == logicalName)?.PrimaryIdAttribute ?? logicalName + "id";
+        }
+
+        #endregion
+
+        #region Private Methods
+
+        private void Add(Entity record)
+        {
+            record[PrimaryIdAttribute(record.LogicalName)] = record.Id;
+            if (!_records.TryGetValue(record.LogicalName, out var table))
+                _records[record.LogicalName] = table = new Dictionary<Guid, Entity>();
+            table[record.Id] = record;
+        }
+
+        private static Entity Copy(Entity record)
+        {
+            var copy = new Entity(record.LogicalName, record.Id);
+            foreach (KeyValuePair<string, object> attribute in record.Attributes)
+                copy[attribute.Key] = attribute.Value;
+            return copy;
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,120 @@
+// Stand-in for a Dynamics CRM organisation and its sign-in service: the shape of the data file
+// (Data/organization.json) that holds the organisations it starts with.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Newtonsoft.Json;
+
+namespace CrmServer
+{
+    /// <summary>
+    /// The data file: one or more organisations, each served under /{UniqueName}.
+    /// </summary>
+    public class OrganizationDataFile
+    {
+        public List<OrganizationData> Organizations { get; set; } = new List<OrganizationData>();
+
+        /// <summary>
+        /// The data file shipped beside the stand-in.
+        /// </summary>
+        public static string DefaultPath => Path.Combine(Path.GetDirectoryName(typeof(OrganizationDataFile).Assembly.Location), "Data", "organization.json");
+
+        public static OrganizationDataFile Load(string path = null)
+        {
+            return JsonConvert.DeserializeObject<OrganizationDataFile>(File.ReadAllText(path ?? DefaultPath));
+        }
+    }
+
+    public class OrganizationData
+    {
+        public string UniqueName { get; set; }
+        public string FriendlyName { get; set; }
+        public Guid OrganizationId { get; set; }
+        public string TenantId { get; set; }
+        public string Version { get; set; }
+        public NamedData BusinessUnit { get; set; }
+        public List<UserData> Users { get; set; } = new List<UserData>();
+        public List<PublisherData> Publishers { get; set; } = new List<PublisherData>();
+        public List<SolutionData> Solutions { get; set; } = new List<SolutionData>();
+        public List<EntityData> Entities { get; set; } = new List<EntityData>();
+        public List<OptionSetData> OptionSets { get; set; } = new List<OptionSetData>();
+    }
+
+    public class NamedData
+    {
+        public Guid Id { get; set; }
+        public string Name { get; set; }
+    }
+
+    public class UserData
+    {
+        public Guid Id { get; set; }
+        public string UserName { get; set; }
+        public string Password { get; set; }
+        public string FirstName { get; set; }
+        public string LastName { get; set; }
+    }
+
+    public class PublisherData
+    {
+        public Guid Id { get; set; }
+        public string UniqueName { get; set; }
+        public string FriendlyName { get; set; }
+        public string Prefix { get; set; }
+        public int OptionValuePrefix { get; set; }
+    }
+
+    public class SolutionData
+    {
+        public Guid Id { get; set; }
+        public string UniqueName { get; set; }
+        public string FriendlyName { get; set; }
+        public string Version { get; set; }
+        public string Publisher { get; set; }
+        public bool IsManaged { get; set; }
+    }
+
+    /// <summary>
+    /// Entity metadata: the entity and a few of its attributes.
+    /// </summary>
+    public class EntityData
+    {
+        public string LogicalName { get; set; }
+        public string DisplayName { get; set; }
+        public int ObjectTypeCode { get; set; }
+        public string PrimaryIdAttribute { get; set; }
+        public string PrimaryNameAttribute { get; set; }
+        public List<AttributeData> Attributes { get; set; } = new List<AttributeData>();
+    }
+
+    /// <summary>
+    /// An attribute; Type is an AttributeTypeCode name (String, Picklist, Lookup, ...). A Picklist has its own
+    /// Options or names a global OptionSet; a Lookup or Customer names its Targets.
+    /// </summary>
+    public class AttributeData
+    {
+        public string LogicalName { get; set; }
+        public string Type { get; set; }
+        public string DisplayName { get; set; }
+        public int? MaxLength { get; set; }
+        public List<string> Targets { get; set; }
+        public List<OptionData> Options { get; set; }
+        public string OptionSet { get; set; }
+    }
+
+    /// <summary>
+    /// A global option set.
+    /// </summary>
+    public class OptionSetData
+    {
+        public string Name { get; set; }
+        public string DisplayName { get; set; }
+        public List<OptionData> Options { get; set; } = new List<OptionData>();
+    }
+
+    public class OptionData
+    {
+        public int Value { get; set; }
+        public string Label { get; set; }
+    }
+}

@@ -15,9 +15,9 @@ namespace CrmServer
         public List<OrganizationData> Organizations { get; set; } = new List<OrganizationData>();
 
         /// <summary>
-        /// The data file shipped beside the stand-in.
+        /// The data file shipped beside the stand-in (its code base: test runners may run a shadow copy).
         /// </summary>
-        public static string DefaultPath => Path.Combine(Path.GetDirectoryName(typeof(OrganizationDataFile).Assembly.Location), "Data", "organization.json");
+        public static string DefaultPath => Path.Combine(Path.GetDirectoryName(new Uri(typeof(OrganizationDataFile).Assembly.CodeBase).LocalPath), "Data", "organization.json");
 
         public static OrganizationDataFile Load(string path = null)
         {

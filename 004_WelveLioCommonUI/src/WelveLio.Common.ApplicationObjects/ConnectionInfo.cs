@@ -1,4 +1,7 @@
 using System.Net;
+using System.Threading.Tasks;
+using Microsoft.Xrm.Sdk;
+using SS.Crm.Common.Helpers;
 
 namespace WelveLio.Common.ApplicationObjects
 {
@@ -39,6 +42,23 @@ namespace WelveLio.Common.ApplicationObjects
         public string MFAReturnURL { get; set; }
 
         public SecurityProtocolType? ConnectionProtocol { get; set; }
+
+        #endregion
+
+        #region Public Methods
+
+        /// <summary>
+        /// Signs in to the organization again, by connection string or by user name and password, and returns a
+        /// new service for it.
+        /// </summary>
+        public Task<IOrganizationService> CreateNewOrganizationServiceAsync()
+        {
+            if (ConnectionType == ConnectionType.ConnectionString)
+            {
+                return CrmServiceHelper.GetOrganizationServiceAsync(ConnectionString, ConnectionProtocol);
+            }
+            return CrmServiceHelper.GetOrganizationServiceAsync(OrganizationURL, UserName, Password, MFAAppId, MFAReturnURL, HomeRealmURL, ConnectionProtocol);
+        }
 
         #endregion
     }

@@ -8,6 +8,7 @@ using Microsoft.Crm.Sdk.Messages;
 using Microsoft.Xrm.Sdk;
 using Microsoft.Xrm.Sdk.Query;
 using SS.Crm.Common.Helpers;
+using WelveLio.Common.ApplicationObjects;
 using WelveLio.Common.Helpers;
 using Xunit;
 
@@ -46,7 +47,8 @@ namespace XrmToolkit.Tests.Crm
             string connectionString = $"AuthType=OAuth;Url={_crm.Organization.Url}/;Username={_crm.Admin.UserName};Password={_crm.Admin.Password};" +
                 "AppId=51f81489-12ee-4a9e-aaae-a2591f45987d;RedirectUri=app://58145B91-0C36-4500-8554-080854F2AC97";
 
-            IOrganizationService service = await CrmServiceHelper.GetOrganizationServiceAsync(connectionString, null);
+            var connection = new ConnectionInfo { ConnectionType = ConnectionType.ConnectionString, ConnectionString = connectionString };
+            IOrganizationService service = await connection.CreateNewOrganizationServiceAsync();
 
             Assert.Equal(_crm.Admin.Id, (await ObjectHelper.GetCurrentUserAsync(service)).UserId);
         }

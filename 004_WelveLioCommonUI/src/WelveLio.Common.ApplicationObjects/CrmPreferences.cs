@@ -1,3 +1,5 @@
+using WelveLio.Common.CodeGeneration;
+
 namespace WelveLio.Common.ApplicationObjects
 {
     /// <summary>
@@ -5,7 +7,7 @@ namespace WelveLio.Common.ApplicationObjects
     /// minification, and how proxy classes are generated. Folder paths are relative to the project and
     /// always start with a backslash.
     /// </summary>
-    public class CrmPreferences
+    public class CrmPreferences : IProxyClassGlobalOptions, IProxyClassGenerationSettings
     {
         #region Member Variables
 
@@ -94,6 +96,11 @@ namespace WelveLio.Common.ApplicationObjects
         public string ProxyEnumClassesPath { get; set; } = "Enums";
 
         public string BaseProxyClassFileName { get; set; } = "BaseProxyClass";
+
+        /// <summary>
+        /// Folder of the base class, relative to <see cref="ProxyClassesPath"/> ("..\" going up); empty for the project's folder.
+        /// </summary>
+        public string BaseProxyClassRelativePath { get; set; } = string.Empty;
 
         public string ServiceContextName { get; set; } = "XrmServiceContext";
 

@@ -7,7 +7,7 @@ using Microsoft.CodeAnalysis.VisualBasic.Syntax;
 using WelveLio.Common;
 using WelveLio.Common.ApplicationObjects;
 using WelveLio.Common.CodeGeneration;
-using WelveLio.Common.Controllers;
+using WelveLio.Controllers;
 using WelveLio.Common.Helpers;
 using System;
 using System.CodeDom.Compiler;

@@ -1,10 +1,8 @@
 using BitFactory.Logging;
-using DevExpress.Docs;
 using WelveLio.Common;
 using WelveLio.Common.ApplicationObjects;
 using WelveLio.Common.CodeGeneration;
-using WelveLio.Common.Connections;
-using WelveLio.Common.Controllers;
+using WelveLio.Controllers;
 using WelveLio.Common.Helpers;
 using WelveLio.Common.ProxyClasses;
 using System;

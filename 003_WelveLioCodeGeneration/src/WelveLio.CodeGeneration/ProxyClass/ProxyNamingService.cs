@@ -1,6 +1,6 @@
 using WelveLio.Common;
 using WelveLio.Common.ApplicationObjects;
-using WelveLio.Common.Controllers;
+using WelveLio.Controllers;
 using WelveLio.Common.Helpers;
 using WelveLio.Common.Transliteration;
 using System.Collections.Generic;

@@ -3,11 +3,10 @@ namespace WelveLio.CodeGeneration.Helpers
     using BitFactory.Logging;
     using WelveLio.CodeGeneration.CrmSvcUtil;
     using WelveLio.CodeGeneration.ProxyClass;
-    using WelveLio.CodeGeneration.Wrappers;
     using WelveLio.Common;
     using WelveLio.Common.ApplicationObjects;
     using WelveLio.Common.CodeGeneration;
-    using WelveLio.Common.Controllers;
+    using WelveLio.Controllers;
     using WelveLio.Common.Helpers;
     using WelveLio.Common.ProxyClasses;
     using System;

@@ -41,7 +41,7 @@ Namespace ProxyClassNameSpace
         End Sub
 
         Public Shared Function GetRelatedOneToManyEntities(service As IOrganizationService, id As Guid, entityLogicalName As String, attributeLogicalName As String, ParamArray columns As String()) As List(Of Entity)
-            Return GetRelatedOneToManyEntities(service, id, entityLogicalName, attributeLogicalName, Columns(columns))
+            Return GetRelatedOneToManyEntities(service, id, entityLogicalName, attributeLogicalName, ColumnSetOf(columns))
         End Function
 
         Public Shared Function GetRelatedOneToManyEntities(service As IOrganizationService, id As Guid, entityLogicalName As String, attributeLogicalName As String, columnSet As ColumnSet) As List(Of Entity)
@@ -51,7 +51,7 @@ Namespace ProxyClassNameSpace
         End Function
 
         Public Shared Function GetRelatedManyToManyEntities(service As IOrganizationService, entity As Entity, fromEntityLogicalName As String, fromAttributeLogicalName As String, toEntityLogicalName As String, toAttributeLogicalName As String, intersectEntityLogicalName As String, intersectFromAttributeLogicalName As String, intersectToAttributeLogicalName As String, ParamArray columns As String()) As List(Of Entity)
-            Return GetRelatedManyToManyEntities(service, entity, fromEntityLogicalName, fromAttributeLogicalName, toEntityLogicalName, toAttributeLogicalName, intersectEntityLogicalName, intersectFromAttributeLogicalName, intersectToAttributeLogicalName, Columns(columns))
+            Return GetRelatedManyToManyEntities(service, entity, fromEntityLogicalName, fromAttributeLogicalName, toEntityLogicalName, toAttributeLogicalName, intersectEntityLogicalName, intersectFromAttributeLogicalName, intersectToAttributeLogicalName, ColumnSetOf(columns))
         End Function
 
         Public Shared Function GetRelatedManyToManyEntities(service As IOrganizationService, entity As Entity, fromEntityLogicalName As String, fromAttributeLogicalName As String, toEntityLogicalName As String, toAttributeLogicalName As String, intersectEntityLogicalName As String, intersectFromAttributeLogicalName As String, intersectToAttributeLogicalName As String, columnSet As ColumnSet) As List(Of Entity)
@@ -62,14 +62,14 @@ Namespace ProxyClassNameSpace
         End Function
 
         Public Shared Function GetRelatedManyToManyEntities(Of T As Entity)(service As IOrganizationService, entity As Entity, fromEntityLogicalName As String, fromAttributeLogicalName As String, toEntityLogicalName As String, toAttributeLogicalName As String, intersectEntityLogicalName As String, intersectFromAttributeLogicalName As String, intersectToAttributeLogicalName As String, ParamArray columns As String()) As List(Of T)
-            Return GetRelatedManyToManyEntities(service, entity, fromEntityLogicalName, fromAttributeLogicalName, toEntityLogicalName, toAttributeLogicalName, intersectEntityLogicalName, intersectFromAttributeLogicalName, intersectToAttributeLogicalName, Columns(columns)).Select(Function(e) e.ToEntity(Of T)()).ToList()
+            Return GetRelatedManyToManyEntities(service, entity, fromEntityLogicalName, fromAttributeLogicalName, toEntityLogicalName, toAttributeLogicalName, intersectEntityLogicalName, intersectFromAttributeLogicalName, intersectToAttributeLogicalName, ColumnSetOf(columns)).Select(Function(e) e.ToEntity(Of T)()).ToList()
         End Function
 
         Public Shared Function GetRelatedManyToManyEntities(Of T As Entity)(service As IOrganizationService, entity As Entity, fromEntityLogicalName As String, fromAttributeLogicalName As String, toEntityLogicalName As String, toAttributeLogicalName As String, intersectEntityLogicalName As String, intersectFromAttributeLogicalName As String, intersectToAttributeLogicalName As String, columnSet As ColumnSet) As List(Of T)
             Return GetRelatedManyToManyEntities(service, entity, fromEntityLogicalName, fromAttributeLogicalName, toEntityLogicalName, toAttributeLogicalName, intersectEntityLogicalName, intersectFromAttributeLogicalName, intersectToAttributeLogicalName, columnSet).Select(Function(e) e.ToEntity(Of T)()).ToList()
         End Function
 
-        Private Shared Function Columns(names As String()) As ColumnSet
+        Private Shared Function ColumnSetOf(names As String()) As ColumnSet
             Return If(names Is Nothing OrElse names.Length = 0, New ColumnSet(True), New ColumnSet(names))
         End Function
     End Class

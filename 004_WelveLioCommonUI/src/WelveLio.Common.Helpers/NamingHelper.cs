@@ -117,8 +117,8 @@ namespace WelveLio.Common.Helpers
         }
 
         /// <summary>
-        /// Property name of the attribute, not the class's own name, a member every proxy class has, or a property
-        /// name in use.
+        /// Property name of the attribute, not the class's own name (the key, named like its entity, takes "Id" after
+        /// it), a member every proxy class has, or a property name in use.
         /// </summary>
         public static string GetValidPropertyDisplayName(EntityMetadata entityMetadata, List<string> existingNames, string className, AttributeMetadata attributeMetadata, eProxyClassNamingConvention namingConvention, eProgrammingLanguage language)
         {
@@ -127,6 +127,11 @@ namespace WelveLio.Common.Helpers
                 return null;
             }
             string name = GetIdentifier(NameByConvention(attributeMetadata.DisplayName, attributeMetadata.LogicalName, attributeMetadata.SchemaName, namingConvention));
+            if (attributeMetadata.LogicalName == entityMetadata?.PrimaryIdAttribute && string.Equals(name, className?.Trim('@', '[', ']'), StringComparison.OrdinalIgnoreCase))
+            {
+                // The key is named after the entity, as the class is: it becomes the class name and "Id".
+                name += "Id";
+            }
             var taken = new List<string>(existingNames ?? new List<string>()) { className };
             taken.AddRange(EntityMemberNames);
             return MakeUnique(name, taken, language);

@@ -27,6 +27,11 @@ namespace WelveLio.Common.ApplicationObjects
         /// </summary>
         public CrmPreferences DefaultCrmPreferences { get; set; } = new CrmPreferences();
 
+        /// <summary>
+        /// Address of the licence server that activates, checks and deactivates licences.
+        /// </summary>
+        public string LicenseServerUrl { get; set; } = "https://www.vendor.example/api/licensing";
+
         #endregion
 
         #region Public Static Methods

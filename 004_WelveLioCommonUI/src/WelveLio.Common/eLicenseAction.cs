@@ -1,0 +1,10 @@
+namespace WelveLio.Common
+{
+    /// <summary>
+    /// What the licensing dialog does.
+    /// </summary>
+    public enum eLicenseAction
+    {
+        Activate
+    }
+}

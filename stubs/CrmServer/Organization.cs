@@ -17,6 +17,7 @@ namespace CrmServer
 
         private readonly Dictionary<string, Dictionary<Guid, Entity>> _records = new Dictionary<string, Dictionary<Guid, Entity>>(StringComparer.OrdinalIgnoreCase);
         private readonly Dictionary<string, string> _passwords = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+        private readonly Dictionary<(string LogicalName, Guid Id), Entity> _published = new Dictionary<(string, Guid), Entity>();
         private readonly object _lock = new object();
 
         #endregion
@@ -28,7 +29,7 @@ namespace CrmServer
             Data = data;
             Url = url.TrimEnd('/');
 
-            Add(new Entity("organization", data.OrganizationId) { ["name"] = data.FriendlyName });
+            Add(new Entity("organization", data.OrganizationId) { ["name"] = data.FriendlyName, ["initialversion"] = data.Version });
             Add(new Entity("businessunit", data.BusinessUnit.Id) { ["name"] = data.BusinessUnit.Name });
             foreach (UserData user in data.Users)
             {
@@ -169,6 +170,28 @@ namespace CrmServer
                     throw Faults.DoesNotExist(logicalName, id);
                 _records[logicalName].Remove(id);
             }
+        }
+
+        /// <summary>
+        /// Publishes the record: a copy of it as it is now, stamped with publishedon, becomes its published state.
+        /// </summary>
+        public void Publish(string logicalName, Guid id)
+        {
+            lock (_lock)
+            {
+                Entity record = Find(logicalName, id) ?? throw Faults.DoesNotExist(logicalName, id);
+                record["publishedon"] = DateTime.UtcNow;
+                _published[(logicalName.ToLowerInvariant(), id)] = record;
+            }
+        }
+
+        /// <summary>
+        /// A copy of the record as it was last published, or null when it never was.
+        /// </summary>
+        public Entity FindPublished(string logicalName, Guid id)
+        {
+            lock (_lock)
+                return _published.TryGetValue((logicalName.ToLowerInvariant(), id), out Entity record) ? Copy(record) : null;
         }
 
         /// <summary>

@@ -13,11 +13,13 @@ namespace WelveLio.Common.ProxyClasses
         #region Async Calls
 
         /// <summary>
-        /// Creates the record and returns its id.
+        /// Creates the record, gives it the id CRM gave it (callers go on with the record) and returns the id.
         /// </summary>
-        public static Task<Guid> CreateAsync(this IOrganizationService service, Entity entity)
+        public static async Task<Guid> CreateAsync(this IOrganizationService service, Entity entity)
         {
-            return Task.Run(() => service.Create(entity));
+            Guid id = await Task.Run(() => service.Create(entity));
+            entity.Id = id;
+            return id;
         }
 
         /// <summary>

@@ -18,7 +18,15 @@ namespace WelveLio.Common.ProxyClasses
         public enum eComponentType
         {
             Role = 20,
+            SavedQuery = 26,
+            Workflow = 29,
+            Report = 31,
+            EmailTemplate = 36,
+            SavedQueryVisualization = 59,
+            SystemForm = 60,
             WebResource = 61,
+            SiteMap = 62,
+            PluginAssembly = 91,
             SdkMessageProcessingStep = 92
         }
 

@@ -13,32 +13,44 @@ namespace WelveLio.Common.ProxyClasses
         #region Enums
 
         /// <summary>
-        /// Web resource type (webresourcetype); the long names are aliases of the short ones.
+        /// Web resource type (webresourcetype); the long names are aliases of the short ones. Each type maps to
+        /// its group in the "Add items to project" tree and to the kind of file it is linked as.
         /// </summary>
         public enum eType
         {
+            [MapsTo(eFileCategory.WebPages), MapsTo(eXrmToolkitFileType.HtmlWebResource)]
             HTML = 1,
             HtmlResource = 1,
+            [MapsTo(eFileCategory.StyleSheets), MapsTo(eXrmToolkitFileType.CssWebResource)]
             CSS = 2,
             CascadingStyleSheet = 2,
+            [MapsTo(eFileCategory.Scripts), MapsTo(eXrmToolkitFileType.JavaScriptWebResource)]
             JS = 3,
             JScriptResource = 3,
+            [MapsTo(eFileCategory.XmlData), MapsTo(eXrmToolkitFileType.XmlWebResource)]
             XML = 4,
             XmlResource = 4,
+            [MapsTo(eFileCategory.Images), MapsTo(eXrmToolkitFileType.PNG)]
             PNG = 5,
             ImagePNG = 5,
+            [MapsTo(eFileCategory.Images), MapsTo(eXrmToolkitFileType.JPG)]
             JPG = 6,
             ImageJPG = 6,
+            [MapsTo(eFileCategory.Images), MapsTo(eXrmToolkitFileType.GIF)]
             GIF = 7,
             ImageGIF = 7,
+            [MapsTo(eFileCategory.Silverlight), MapsTo(eXrmToolkitFileType.Silverlight)]
             Silverlight = 8,
             SilverlightApplication = 8,
             SilverlightXap = 8,
             XapResource = 8,
+            [MapsTo(eFileCategory.XmlData), MapsTo(eXrmToolkitFileType.XSL)]
             XSL = 9,
             XslResource = 9,
+            [MapsTo(eFileCategory.Images), MapsTo(eXrmToolkitFileType.ICO)]
             ICO = 10,
             ImageIcon = 10,
+            [MapsTo(eFileCategory.Images)]
             ImageSVG = 11
         }
 

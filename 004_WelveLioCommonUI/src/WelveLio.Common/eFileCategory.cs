@@ -1,7 +1,8 @@
 namespace WelveLio.Common
 {
     /// <summary>
-    /// Group of CRM items in the tree of the "Add items to project" dialog.
+    /// Group of CRM items in the tree of the "Add items to project" dialog. The web resource groups are the
+    /// ones that <c>WebResource.eType</c> values map to.
     /// </summary>
     public enum eFileCategory
     {
@@ -18,6 +19,12 @@ namespace WelveLio.Common
         Workflow,
         Report,
         Proxy,
-        PluginAssembly
+        PluginAssembly,
+        WebPages,
+        StyleSheets,
+        Scripts,
+        XmlData,
+        Images,
+        Silverlight
     }
 }

@@ -55,7 +55,8 @@ namespace SS.Crm.Common.Helpers
                 userName, password, string.IsNullOrWhiteSpace(mfaAppId) ? DefaultAppId : mfaAppId);
 
             AssemblyLogger.LogInfo("Signed in to {0} as {1}", url, userName);
-            return new OrganizationWebProxyClient(new Uri(url + OrganizationServicePath), false) { HeaderToken = token };
+            // With the program's early-bound classes as its strong types, the SDK sends them as the entities CRM expects.
+            return new OrganizationWebProxyClient(new Uri(url + OrganizationServicePath), typeof(CrmServiceHelper).Assembly) { HeaderToken = token };
         }
 
         /// <summary>

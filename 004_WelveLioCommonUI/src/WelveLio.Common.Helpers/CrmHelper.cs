@@ -37,7 +37,7 @@ namespace WelveLio.Common.Helpers
         /// The early-bound classes by the logical name of their entity.
         /// </summary>
         private static readonly Lazy<Dictionary<string, Type>> _proxyTypes = new Lazy<Dictionary<string, Type>>(() =>
-            typeof(BaseProxyClass).Assembly.GetTypes()
+            GetLoadableTypes(typeof(BaseProxyClass).Assembly)
                 .Where(type => typeof(BaseProxyClass).IsAssignableFrom(type) && !type.IsAbstract && type.GetCustomAttribute<EntityLogicalNameAttribute>() != null)
                 .GroupBy(type => type.GetCustomAttribute<EntityLogicalNameAttribute>().LogicalName)
                 .ToDictionary(group => group.Key, group => group.First()));
@@ -174,6 +174,21 @@ namespace WelveLio.Common.Helpers
         #endregion
 
         #region Private Methods
+
+        /// <summary>
+        /// The assembly's types, less those whose dependencies cannot be loaded here.
+        /// </summary>
+        private static IEnumerable<Type> GetLoadableTypes(Assembly assembly)
+        {
+            try
+            {
+                return assembly.GetTypes();
+            }
+            catch (ReflectionTypeLoadException e)
+            {
+                return e.Types.Where(type => type != null);
+            }
+        }
 
         /// <summary>
         /// Publishes the components the XML names (the content of &lt;importexportxml&gt;).

@@ -81,9 +81,6 @@ namespace WelveLio.Common.Helpers
             switch (fileType)
             {
                 case eXrmToolkitFileType.WebResource:
-                case eXrmToolkitFileType.TypeScriptWebResource:
-                case eXrmToolkitFileType.JsFileMin:
-                case eXrmToolkitFileType.Silverlight:
                 case eXrmToolkitFileType.ResxFile:
                     return "webresource";
                 case eXrmToolkitFileType.UserChart:
@@ -164,7 +161,6 @@ namespace WelveLio.Common.Helpers
                     return SolutionComponent.eComponentType.SdkMessageProcessingStep;
                 case eXrmToolkitFileType.SecurityRole:
                     return SolutionComponent.eComponentType.Role;
-                case eXrmToolkitFileType.Silverlight:
                 case eXrmToolkitFileType.ResxFile:
                     return SolutionComponent.eComponentType.WebResource;
             }

@@ -17,17 +17,54 @@ namespace WelveLio.Common.Helpers
     {
         #region Member Variables
 
-        private static readonly eXrmToolkitFileType[] _webResourceTypes =
-        {
-            eXrmToolkitFileType.JavaScriptWebResource, eXrmToolkitFileType.CssWebResource, eXrmToolkitFileType.HtmlWebResource,
-            eXrmToolkitFileType.XmlWebResource, eXrmToolkitFileType.XSL, eXrmToolkitFileType.PNG, eXrmToolkitFileType.JPG,
-            eXrmToolkitFileType.GIF, eXrmToolkitFileType.ICO
-        };
+        /// <summary>
+        /// The kinds of file of the web resource types, less the Silverlight application that is built from its project.
+        /// </summary>
+        private static readonly eXrmToolkitFileType[] _webResourceTypes = Enum.GetValues(typeof(WebResource.eType)).Cast<WebResource.eType>()
+            .Select(WebResourceHelper.GetXrmToolkitFileType)
+            .Where(type => type != eXrmToolkitFileType.Unknown && type != eXrmToolkitFileType.Silverlight)
+            .Distinct().ToArray();
+
+        /// <summary>
+        /// The kinds of file of the other records whose content is kept in a file.
+        /// </summary>
 
         private static readonly eXrmToolkitFileType[] _recordTypes =
         {
             eXrmToolkitFileType.UserChart, eXrmToolkitFileType.SystemChart, eXrmToolkitFileType.Report, eXrmToolkitFileType.SiteMap,
             eXrmToolkitFileType.FORM, eXrmToolkitFileType.DashboardXMLFile
+        };
+
+        /// <summary>
+        /// The CRM entity of the records that the kinds of file other than the web resources' are linked to, and
+        /// the solution component type of those records (null: they are none).
+        /// </summary>
+        private static readonly (eXrmToolkitFileType Type, string Entity, SolutionComponent.eComponentType? Component)[] _crmItems =
+        {
+            (eXrmToolkitFileType.WebResource, "webresource", SolutionComponent.eComponentType.WebResource),
+            (eXrmToolkitFileType.ResxFile, "webresource", SolutionComponent.eComponentType.WebResource),
+            (eXrmToolkitFileType.UserChart, "userqueryvisualization", null),
+            (eXrmToolkitFileType.SystemChart, "savedqueryvisualization", SolutionComponent.eComponentType.SavedQueryVisualization),
+            (eXrmToolkitFileType.Report, "report", SolutionComponent.eComponentType.Report),
+            (eXrmToolkitFileType.SiteMap, "sitemap", SolutionComponent.eComponentType.SiteMap),
+            (eXrmToolkitFileType.EmailTemplate, "template", SolutionComponent.eComponentType.EmailTemplate),
+            (eXrmToolkitFileType.Workflow, "workflow", SolutionComponent.eComponentType.Workflow),
+            (eXrmToolkitFileType.CustomAction, "workflow", SolutionComponent.eComponentType.Workflow),
+            (eXrmToolkitFileType.BusinessRuleWorkflow, "workflow", SolutionComponent.eComponentType.Workflow),
+            (eXrmToolkitFileType.ActionCallWorkflow, "workflow", SolutionComponent.eComponentType.Workflow),
+            (eXrmToolkitFileType.SavedQuery, "savedquery", SolutionComponent.eComponentType.SavedQuery),
+            (eXrmToolkitFileType.UserView, "userquery", null),
+            (eXrmToolkitFileType.FORM, "systemform", SolutionComponent.eComponentType.SystemForm),
+            (eXrmToolkitFileType.SystemFormDialog, "systemform", SolutionComponent.eComponentType.SystemForm),
+            (eXrmToolkitFileType.DashboardXMLFile, "systemform", SolutionComponent.eComponentType.SystemForm),
+            (eXrmToolkitFileType.DashboardJSONFile, "systemform", SolutionComponent.eComponentType.SystemForm),
+            (eXrmToolkitFileType.SystemForm, "systemform", null),
+            (eXrmToolkitFileType.TypeScriptFormIntellisense, "systemform", null),
+            (eXrmToolkitFileType.PluginAssembly, "pluginassembly", SolutionComponent.eComponentType.PluginAssembly),
+            (eXrmToolkitFileType.PluginTypeConfig, "pluginassembly", SolutionComponent.eComponentType.PluginAssembly),
+            (eXrmToolkitFileType.PluginType, "plugintype", null),
+            (eXrmToolkitFileType.RegisteredPluginStep, "sdkmessageprocessingstep", SolutionComponent.eComponentType.SdkMessageProcessingStep),
+            (eXrmToolkitFileType.SecurityRole, "role", SolutionComponent.eComponentType.Role)
         };
 
         /// <summary>
@@ -78,52 +115,7 @@ namespace WelveLio.Common.Helpers
         /// <exception cref="NotSupportedException">The kind of file stands for no CRM record.</exception>
         public static string GetEntityTypeName(eXrmToolkitFileType fileType)
         {
-            switch (fileType)
-            {
-                case eXrmToolkitFileType.WebResource:
-                case eXrmToolkitFileType.ResxFile:
-                    return "webresource";
-                case eXrmToolkitFileType.UserChart:
-                    return "userqueryvisualization";
-                case eXrmToolkitFileType.SystemChart:
-                    return "savedqueryvisualization";
-                case eXrmToolkitFileType.Report:
-                    return "report";
-                case eXrmToolkitFileType.SiteMap:
-                    return "sitemap";
-                case eXrmToolkitFileType.EmailTemplate:
-                    return "template";
-                case eXrmToolkitFileType.Workflow:
-                case eXrmToolkitFileType.CustomAction:
-                case eXrmToolkitFileType.BusinessRuleWorkflow:
-                case eXrmToolkitFileType.ActionCallWorkflow:
-                    return "workflow";
-                case eXrmToolkitFileType.SavedQuery:
-                    return "savedquery";
-                case eXrmToolkitFileType.UserView:
-                    return "userquery";
-                case eXrmToolkitFileType.FORM:
-                case eXrmToolkitFileType.SystemFormDialog:
-                case eXrmToolkitFileType.DashboardXMLFile:
-                case eXrmToolkitFileType.DashboardJSONFile:
-                case eXrmToolkitFileType.SystemForm:
-                case eXrmToolkitFileType.TypeScriptFormIntellisense:
-                    return "systemform";
-                case eXrmToolkitFileType.PluginAssembly:
-                case eXrmToolkitFileType.PluginTypeConfig:
-                    return "pluginassembly";
-                case eXrmToolkitFileType.PluginType:
-                    return "plugintype";
-                case eXrmToolkitFileType.RegisteredPluginStep:
-                    return "sdkmessageprocessingstep";
-                case eXrmToolkitFileType.SecurityRole:
-                    return "role";
-            }
-            if (fileType.GetWebResourceType() != null)
-            {
-                return "webresource";
-            }
-            throw new NotSupportedException($"The file type '{fileType}' is not linked to a CRM entity.");
+            return FindCrmItem(fileType)?.Entity ?? throw new NotSupportedException($"The file type '{fileType}' is not linked to a CRM entity.");
         }
 
         /// <summary>
@@ -132,39 +124,7 @@ namespace WelveLio.Common.Helpers
         /// </summary>
         public static SolutionComponent.eComponentType? GetSolutionComponentType(this eXrmToolkitFileType fileType)
         {
-            switch (fileType)
-            {
-                case eXrmToolkitFileType.SystemChart:
-                    return SolutionComponent.eComponentType.SavedQueryVisualization;
-                case eXrmToolkitFileType.Report:
-                    return SolutionComponent.eComponentType.Report;
-                case eXrmToolkitFileType.SiteMap:
-                    return SolutionComponent.eComponentType.SiteMap;
-                case eXrmToolkitFileType.EmailTemplate:
-                    return SolutionComponent.eComponentType.EmailTemplate;
-                case eXrmToolkitFileType.Workflow:
-                case eXrmToolkitFileType.CustomAction:
-                case eXrmToolkitFileType.BusinessRuleWorkflow:
-                case eXrmToolkitFileType.ActionCallWorkflow:
-                    return SolutionComponent.eComponentType.Workflow;
-                case eXrmToolkitFileType.SavedQuery:
-                    return SolutionComponent.eComponentType.SavedQuery;
-                case eXrmToolkitFileType.FORM:
-                case eXrmToolkitFileType.SystemFormDialog:
-                case eXrmToolkitFileType.DashboardXMLFile:
-                case eXrmToolkitFileType.DashboardJSONFile:
-                    return SolutionComponent.eComponentType.SystemForm;
-                case eXrmToolkitFileType.PluginAssembly:
-                case eXrmToolkitFileType.PluginTypeConfig:
-                    return SolutionComponent.eComponentType.PluginAssembly;
-                case eXrmToolkitFileType.RegisteredPluginStep:
-                    return SolutionComponent.eComponentType.SdkMessageProcessingStep;
-                case eXrmToolkitFileType.SecurityRole:
-                    return SolutionComponent.eComponentType.Role;
-                case eXrmToolkitFileType.ResxFile:
-                    return SolutionComponent.eComponentType.WebResource;
-            }
-            return fileType.GetWebResourceType() != null ? SolutionComponent.eComponentType.WebResource : (SolutionComponent.eComponentType?)null;
+            return FindCrmItem(fileType)?.Component;
         }
 
         /// <summary>
@@ -225,6 +185,25 @@ namespace WelveLio.Common.Helpers
         #endregion
 
         #region Private Methods
+
+        /// <summary>
+        /// The CRM entity and solution component type of a kind of file, or null when it stands for no CRM record.
+        /// </summary>
+        private static (string Entity, SolutionComponent.eComponentType? Component)? FindCrmItem(eXrmToolkitFileType fileType)
+        {
+            if (fileType.GetWebResourceType() != null)
+            {
+                return ("webresource", SolutionComponent.eComponentType.WebResource);
+            }
+            foreach (var item in _crmItems)
+            {
+                if (item.Type == fileType)
+                {
+                    return (item.Entity, item.Component);
+                }
+            }
+            return null;
+        }
 
         /// <summary>
         /// The XML held in an attribute as an element, its text when it is no XML, or nothing.

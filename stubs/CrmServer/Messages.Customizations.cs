@@ -48,15 +48,16 @@ namespace CrmServer
             {
                 string name = element.Name.LocalName;
                 string value = element.Value.Trim();
+                string entityById = _publishedById.FirstOrDefault(p => p.Element == name).Entity;
                 if (name == "entity")
                 {
                     foreach (var (entity, attribute) in _publishedWithEntity)
                         foreach (Entity record in organization.All(entity).Where(r => string.Equals(r.GetAttributeValue<string>(attribute), value, StringComparison.OrdinalIgnoreCase)))
                             organization.Publish(entity, record.Id);
                 }
-                else if (_publishedById.Any(p => p.Element == name) && Guid.TryParse(value, out Guid id))
+                else if (entityById != null && Guid.TryParse(value, out Guid id))
                 {
-                    organization.Publish(_publishedById.First(p => p.Element == name).Entity, id);
+                    organization.Publish(entityById, id);
                 }
             }
             return new PublishXmlResponse();

@@ -8,7 +8,7 @@ namespace WelveLio.Common.Helpers
     /// <summary>
     /// Paths of the linked files and what the generated code files declare.
     /// </summary>
-    public static class FileHelper
+    public static partial class FileHelper
     {
         #region Properties
 

@@ -1,6 +1,7 @@
 // Stand-in for DevExpress.XtraEditors (DevExpress WinForms, not served): the form, user control and message
 // box the project's forms and tool windows are built on, as plain WinForms ones.
 using System.Windows.Forms;
+using DevExpress.LookAndFeel;
 
 namespace DevExpress.XtraEditors
 {
@@ -16,6 +17,7 @@ namespace DevExpress.XtraEditors
     /// </summary>
     public class XtraUserControl : UserControl
     {
+        public UserLookAndFeel LookAndFeel { get; } = new UserLookAndFeel();
     }
 
     /// <summary>

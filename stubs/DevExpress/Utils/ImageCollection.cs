@@ -1,0 +1,87 @@
+// Stand-in for DevExpress.Utils (DevExpress WinForms, not served): a collection of images of one size that
+// controls draw by index, kept in a WinForms ImageList.
+using System;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevExpress.Utils
+{
+    public delegate void ImageCollectionResolveImageEventHandler(object sender, ImageCollectionResolveImageEventArgs e);
+
+    /// <summary>
+    /// Images of one size; controls that take images (an ImageCollection or an ImageList) draw them by index.
+    /// </summary>
+    public class ImageCollection : Component, ISupportInitialize
+    {
+        private readonly ImageList _list = new ImageList { ColorDepth = ColorDepth.Depth32Bit };
+
+        public ImageCollection()
+        {
+        }
+
+        public ImageCollection(IContainer container) : this()
+        {
+            container?.Add(this);
+        }
+
+        public event ImageCollectionResolveImageEventHandler ResolveImage;
+
+        public Size ImageSize
+        {
+            get { return _list.ImageSize; }
+            set { _list.ImageSize = value; }
+        }
+
+        public ImageList.ImageCollection Images => _list.Images;
+
+        /// <summary>
+        /// The images saved by a designer; the stand-in's resources carry none, so nothing is added.
+        /// </summary>
+        public ImageCollectionStreamer ImageStream { get; set; }
+
+        /// <summary>
+        /// The image list behind images given to a control as an ImageCollection or an ImageList.
+        /// </summary>
+        internal static ImageList ListOf(object images) => images as ImageList ?? (images as ImageCollection)?._list;
+
+        /// <summary>
+        /// Draws the image at an index of the given images, if there is one.
+        /// </summary>
+        internal static void Draw(Graphics graphics, object images, int index, Point location)
+        {
+            var list = ListOf(images);
+            if (list != null && index >= 0 && index < list.Images.Count)
+                list.Draw(graphics, location, index);
+        }
+
+        internal void OnResolveImage(ImageCollectionResolveImageEventArgs e) => ResolveImage?.Invoke(this, e);
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing)
+                _list.Dispose();
+            base.Dispose(disposing);
+        }
+    }
+
+    /// <summary>
+    /// The images of an <see cref="ImageCollection"/> as a designer saves them in resources.
+    /// </summary>
+    [Serializable]
+    public class ImageCollectionStreamer
+    {
+    }
+
+    public class ImageCollectionResolveImageEventArgs : EventArgs
+    {
+    }
+}

@@ -1,8 +1,13 @@
 // Stand-in for DevExpress.XtraTreeList.Columns (DevExpress WinForms, not served): the columns of a tree list,
-// each showing one field of the records.
+// each showing one field of the records (or values the code gives, for an unbound column), with the editor
+// its cells use, its sort order, its filter condition and its summary.
 using System.Collections.Generic;
-using System.Collections.ObjectModel;
 using System.Linq;
+using System.Windows.Forms;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid;
+using DevExpress.XtraTreeList.Data;
 
 namespace DevExpress.XtraTreeList.Columns
 {
@@ -22,25 +27,84 @@ namespace DevExpress.XtraTreeList.Columns
         public int VisibleIndex { get; set; } = -1;
 
         public int Width { get; set; } = 100;
+
+        public int MinWidth { get; set; } = 20;
+
+        /// <summary>
+        /// The order of the nodes by this column's values among their siblings.
+        /// </summary>
+        public SortOrder SortOrder { get; set; }
+
+        /// <summary>
+        /// Bound (the default) for a field of the records; else the values come from CustomUnboundColumnData.
+        /// </summary>
+        public UnboundColumnType UnboundType { get; set; }
+
+        public ColumnFilterMode FilterMode { get; set; }
+
+        /// <summary>
+        /// The editor settings the cells are shown and edited with.
+        /// </summary>
+        public RepositoryItem ColumnEdit { get; set; }
+
+        public TreeListOptionsColumn OptionsColumn { get; } = new TreeListOptionsColumn();
+
+        public TreeListOptionsColumnFilter OptionsFilter { get; } = new TreeListOptionsColumnFilter();
+
+        public SummaryItemType SummaryFooter { get; set; } = SummaryItemType.None;
+
+        /// <summary>
+        /// The format of the summary in the footer ({0} is the value).
+        /// </summary>
+        public string SummaryFooterStrFormat { get; set; }
+    }
+
+    public class TreeListOptionsColumn
+    {
+        public bool AllowEdit { get; set; } = true;
+
+        public bool AllowFocus { get; set; } = true;
+
+        public bool ReadOnly { get; set; }
+    }
+
+    public class TreeListOptionsColumnFilter
+    {
+        public AutoFilterCondition AutoFilterCondition { get; set; }
+    }
+
+    /// <summary>
+    /// How the text typed in a column's auto-filter cell matches the column's values.
+    /// </summary>
+    public enum AutoFilterCondition
+    {
+        Default,
+        Like,
+        Equals,
+        Contains,
     }
 
     /// <summary>
     /// The columns of a tree list.
     /// </summary>
-    public class TreeListColumnCollection : Collection<TreeListColumn>
+    public class TreeListColumnCollection : NotifyingCollection<TreeListColumn>
     {
-        private readonly TreeList _treeList;
-
         internal TreeListColumnCollection(TreeList treeList)
         {
-            _treeList = treeList;
+            Changed += (sender, e) => treeList.ColumnsChanged();
         }
 
-        public void AddRange(TreeListColumn[] columns)
+        /// <summary>
+        /// Adds a new column and gives it.
+        /// </summary>
+        public TreeListColumn Add()
         {
-            foreach (var column in columns)
-                Add(column);
+            var column = new TreeListColumn();
+            Add(column);
+            return column;
         }
+
+        public void AddRange(TreeListColumn[] columns) => base.AddRange(columns);
 
         /// <summary>
         /// The shown columns, in their visible order (columns without a visible index last).
@@ -53,11 +117,5 @@ namespace DevExpress.XtraTreeList.Columns
         /// </summary>
         internal TreeListColumn Find(object columnId) =>
             columnId as TreeListColumn ?? this.FirstOrDefault(c => c.FieldName == columnId as string);
-
-        protected override void InsertItem(int index, TreeListColumn item)
-        {
-            base.InsertItem(index, item);
-            _treeList.LayoutChanged();
-        }
     }
 }

@@ -2,6 +2,7 @@
 // each holding its record, child nodes, check state, expansion and images.
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 
 namespace DevExpress.XtraTreeList.Nodes
@@ -72,6 +73,15 @@ namespace DevExpress.XtraTreeList.Nodes
         }
 
         /// <summary>
+        /// Sets the check state and expansion a rebuilt node takes over from the node it replaces, untold.
+        /// </summary>
+        internal void RestoreState(CheckState checkState, bool expanded)
+        {
+            _checkState = checkState;
+            _expanded = expanded;
+        }
+
+        /// <summary>
         /// The value of a cell, by column or field name, as the record gives it.
         /// </summary>
         public object GetValue(object columnId) => TreeList.GetCellValue(this, TreeList.Columns.Find(columnId));
@@ -110,6 +120,20 @@ namespace DevExpress.XtraTreeList.Nodes
         internal void Add(TreeListNode node) => _nodes.Add(node);
 
         internal void Clear() => _nodes.Clear();
+
+        internal void Insert(int index, TreeListNode node) => _nodes.Insert(index, node);
+
+        internal void Remove(TreeListNode node) => _nodes.Remove(node);
+
+        /// <summary>
+        /// Puts the nodes in the given order.
+        /// </summary>
+        internal void Reorder(IEnumerable<TreeListNode> nodes)
+        {
+            var ordered = nodes.ToList();
+            _nodes.Clear();
+            _nodes.AddRange(ordered);
+        }
 
         public IEnumerator<TreeListNode> GetEnumerator() => _nodes.GetEnumerator();
 

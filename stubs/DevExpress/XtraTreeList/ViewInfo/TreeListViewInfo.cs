@@ -3,7 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
-using System.Windows.Forms;
+using DevExpress.Utils;
 using DevExpress.XtraTreeList.Columns;
 using DevExpress.XtraTreeList.Nodes;
 using DevExpress.XtraTreeList.Nodes.Operations;
@@ -32,7 +32,15 @@ namespace DevExpress.XtraTreeList.ViewInfo
         internal int RowHeight =>
             Math.Max(TreeList.Font.Height + 4, Math.Max(RC.StateImageSize.Height, RC.SelectImageSize.Height) + 2);
 
-        internal int HeaderHeight => TreeList.Columns.Count == 0 ? 0 : RowHeight;
+        /// <summary>
+        /// The height of the column headers (when shown) and of the auto-filter row under them (when shown).
+        /// </summary>
+        internal int HeaderHeight =>
+            (TreeList.OptionsView.ShowColumns && TreeList.Columns.Count > 0 ? RowHeight : 0) + FilterRowHeight;
+
+        internal int FilterRowHeight => TreeList.OptionsView.ShowAutoFilterRow ? RowHeight : 0;
+
+        internal int FooterHeight => TreeList.OptionsView.ShowSummaryFooter ? RowHeight : 0;
 
         /// <summary>
         /// The header bounds of the shown columns, in order; the last one fills the width left.
@@ -43,25 +51,32 @@ namespace DevExpress.XtraTreeList.ViewInfo
             int x = 0;
             foreach (var column in TreeList.Columns.VisibleColumns)
             {
-                columns.Add(new KeyValuePair<TreeListColumn, Rectangle>(column, new Rectangle(x, 0, column.Width, HeaderHeight)));
+                columns.Add(new KeyValuePair<TreeListColumn, Rectangle>(column, new Rectangle(x, 0, column.Width, HeaderHeight - FilterRowHeight)));
                 x += column.Width;
             }
             if (columns.Count > 0 && x < TreeList.ViewWidth)
             {
                 var last = columns[columns.Count - 1];
                 columns[columns.Count - 1] = new KeyValuePair<TreeListColumn, Rectangle>(last.Key,
-                    new Rectangle(last.Value.X, 0, TreeList.ViewWidth - last.Value.X, HeaderHeight));
+                    new Rectangle(last.Value.X, 0, TreeList.ViewWidth - last.Value.X, last.Value.Height));
             }
             return columns;
         }
 
         /// <summary>
-        /// The nodes a user can see by scrolling: the top nodes and the children of expanded nodes.
+        /// The nodes a user can see by scrolling: the top nodes and the children of expanded nodes that pass the
+        /// filter (while a filter is set, the parents of the nodes that pass are shown expanded).
         /// </summary>
         internal List<TreeListNode> VisibleNodes()
         {
             var nodes = new List<TreeListNode>();
-            TreeList.NodesIterator.DoOperation(new NodeOperation(nodes.Add, node => node.Expanded));
+            TreeList.NodesIterator.DoOperation(new NodeOperation(
+                node =>
+                {
+                    if (TreeList.PassesFilter(node))
+                        nodes.Add(node);
+                },
+                node => TreeList.PassesFilter(node) && (node.Expanded || TreeList.IsFiltered)));
             return nodes;
         }
 
@@ -73,7 +88,7 @@ namespace DevExpress.XtraTreeList.ViewInfo
             var rows = new List<RowInfo>();
             var nodes = VisibleNodes();
             int top = HeaderHeight;
-            for (int i = Math.Max(topIndex, 0); i < nodes.Count && top < TreeList.ClientSize.Height; i++, top += RowHeight)
+            for (int i = Math.Max(topIndex, 0); i < nodes.Count && top < TreeList.ClientSize.Height - FooterHeight; i++, top += RowHeight)
             {
                 var ri = new RowInfo(nodes[i], new Rectangle(0, top, TreeList.ViewWidth, RowHeight));
                 int x = ri.Node.Level * Indent;
@@ -132,7 +147,7 @@ namespace DevExpress.XtraTreeList.ViewInfo
     }
 
     /// <summary>
-    /// The sizes of the tree list's images, from its image lists.
+    /// The sizes of the tree list's images, from its image lists (ImageList or ImageCollection).
     /// </summary>
     public class ResourceCache
     {
@@ -147,12 +162,12 @@ namespace DevExpress.XtraTreeList.ViewInfo
 
         public Size StateImageSize => ImageSize(_treeList.StateImageList);
 
-        private static Size ImageSize(object images) => images is ImageList list ? list.ImageSize : Size.Empty;
+        private static Size ImageSize(object images) => ImageCollection.ListOf(images)?.ImageSize ?? Size.Empty;
 
         internal static void DrawImage(Graphics graphics, object images, int index, Point location)
         {
-            if (images is ImageList list && index >= 0 && index < list.Images.Count && !location.IsEmpty)
-                list.Draw(graphics, location, index);
+            if (!location.IsEmpty)
+                ImageCollection.Draw(graphics, images, index, location);
         }
     }
 }

@@ -74,6 +74,18 @@ namespace DevExpress.XtraWizard
         }
 
         /// <summary>
+        /// The look of the wizard; the stand-in draws one look.
+        /// </summary>
+        public WizardStyle WizardStyle { get; set; }
+
+        public NavigationMode NavigationMode { get; set; }
+
+        /// <summary>
+        /// Whether a page change is animated (by the transition helper a derived wizard uses).
+        /// </summary>
+        public bool AllowTransitionAnimation { get; set; } = true;
+
+        /// <summary>
         /// How long, in milliseconds, a page transition takes to reveal the new page.
         /// </summary>
         public int AnimationInterval { get; set; } = 300;
@@ -261,5 +273,20 @@ namespace DevExpress.XtraWizard
 
         internal Rectangle GetButtonsBounds() =>
             new Rectangle(0, _wizard.ClientSize.Height - ButtonsHeight, _wizard.ClientSize.Width, ButtonsHeight);
+    }
+
+    public enum WizardStyle
+    {
+        Wizard97,
+        WizardAero,
+    }
+
+    /// <summary>
+    /// How Back goes: to the page before (Sequential) or to the page the user came from (Stacked).
+    /// </summary>
+    public enum NavigationMode
+    {
+        Sequential,
+        Stacked,
     }
 }

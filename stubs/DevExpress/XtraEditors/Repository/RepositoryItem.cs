@@ -73,6 +73,11 @@ namespace DevExpress.XtraEditors.Repository
         internal virtual BaseEdit CreateEditor() => new TextEdit().Attach(this);
 
         /// <summary>
+        /// A new column of a WinForms DataGridView that edits values as these settings ask (a text column here).
+        /// </summary>
+        internal virtual DataGridViewColumn CreateGridColumn() => new DataGridViewTextBoxColumn();
+
+        /// <summary>
         /// The text that an editor with these settings shows for a value.
         /// </summary>
         internal virtual string GetDisplayText(object value) => Convert.ToString(value);

@@ -20,6 +20,8 @@ namespace DevExpress.XtraEditors.Repository
 
         internal override string GetDisplayText(object value) => string.Empty;
 
+        internal override DataGridViewColumn CreateGridColumn() => new DataGridViewCheckBoxColumn();
+
         /// <summary>
         /// Draws a check box, checked for a true value, in the middle of the cell.
         /// </summary>

@@ -2,6 +2,7 @@
 // list editors: combo box, image combo box, lookup over a data source, checked combo box, radio group.
 using System;
 using System.Collections.Generic;
+using System.Collections.ObjectModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -21,6 +22,23 @@ namespace DevExpress.XtraEditors.Repository
         public ComboBoxItemCollection Items { get; } = new ComboBoxItemCollection();
 
         internal override BaseEdit CreateEditor() => new ComboBoxEdit().Attach(this);
+
+        /// <summary>
+        /// A combo box column of the items (for an image combo box, of their descriptions standing for their values).
+        /// </summary>
+        internal override DataGridViewColumn CreateGridColumn()
+        {
+            var column = new DataGridViewComboBoxColumn { DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing };
+            if (this is RepositoryItemImageComboBox images)
+            {
+                column.DataSource = images.Items.OfType<ImageComboBoxItem>().ToList();
+                column.DisplayMember = nameof(ImageComboBoxItem.Description);
+                column.ValueMember = nameof(ImageComboBoxItem.Value);
+            }
+            else
+                column.Items.AddRange(Items.ToArray());
+            return column;
+        }
     }
 
     /// <summary>
@@ -102,6 +120,17 @@ namespace DevExpress.XtraEditors.Repository
 
         internal object RecordOf(object value) => Records().FirstOrDefault(r => Equals(ValueOf(r), value));
 
+        /// <summary>
+        /// A combo box column of the records, shown by their display member.
+        /// </summary>
+        internal override DataGridViewColumn CreateGridColumn() => new DataGridViewComboBoxColumn
+        {
+            DisplayStyle = DataGridViewComboBoxDisplayStyle.Nothing,
+            DataSource = Records(),
+            DisplayMember = DisplayMember,
+            ValueMember = ValueMember,
+        };
+
         internal override string GetDisplayText(object value)
         {
             var record = RecordOf(value);
@@ -117,6 +146,11 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public LookUpColumnInfoCollection Columns { get; } = new LookUpColumnInfoCollection();
+
+        /// <summary>
+        /// The fields the popup's search looks in.
+        /// </summary>
+        public Collection<FilterColumn> PopupFilterColumns { get; } = new Collection<FilterColumn>();
 
         public PopupFilterMode PopupFilterMode { get; set; }
 

@@ -33,7 +33,7 @@ namespace DevExpress.Utils
             set { _list.ImageSize = value; }
         }
 
-        public ImageList.ImageCollection Images => _list.Images;
+        public Images Images => new Images(_list);
 
         /// <summary>
         /// The images saved by a designer; the stand-in's resources carry none, so nothing is added.
@@ -70,6 +70,35 @@ namespace DevExpress.Utils
             if (disposing)
                 _list.Dispose();
             base.Dispose(disposing);
+        }
+    }
+
+    /// <summary>
+    /// The images of an <see cref="ImageCollection"/>, by index or key name.
+    /// </summary>
+    public class Images
+    {
+        private readonly ImageList _list;
+
+        internal Images(ImageList list)
+        {
+            _list = list;
+        }
+
+        public int Count => _list.Images.Count;
+
+        public Image this[int index] => _list.Images[index];
+
+        public void Add(Image image) => _list.Images.Add(image);
+
+        /// <summary>
+        /// Names the image at an index; images the resources did not bring are blank placeholders up to it.
+        /// </summary>
+        public void SetKeyName(int index, string name)
+        {
+            while (_list.Images.Count <= index)
+                _list.Images.Add(new Bitmap(_list.ImageSize.Width, _list.ImageSize.Height));
+            _list.Images.SetKeyName(index, name);
         }
     }
 

@@ -16,7 +16,7 @@ namespace DevExpress.XtraEditors
     /// </summary>
     public class LabelControl : BaseStyleControl
     {
-        private static readonly Regex Tag = new Regex("<(/?)([a-zA-Z]+)(?:=([^>]*))?>");
+        private static readonly Regex HtmlTag = new Regex("<(/?)([a-zA-Z]+)(?:=([^>]*))?>");
         private readonly LinkLabel _label = new LinkLabel { Dock = DockStyle.Fill, AutoSize = false };
         private bool _allowHtmlString;
 
@@ -56,7 +56,7 @@ namespace DevExpress.XtraEditors
             string target = null;
             int last = 0;
             var links = new System.Collections.Generic.List<Tuple<int, int, string>>();
-            foreach (Match tag in Tag.Matches(Text))
+            foreach (Match tag in HtmlTag.Matches(Text))
             {
                 shown.Append(Text, last, tag.Index - last);
                 last = tag.Index + tag.Length;

@@ -145,7 +145,10 @@ namespace DevExpress.XtraEditors
 
         internal override bool ParsesText => false;
 
-        internal override bool HasOwnDropDown => true;
+        /// <summary>
+        /// The up-down control has the spin buttons the settings' button stands for.
+        /// </summary>
+        internal override bool ShowsButton(EditorButton button) => false;
 
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemSpinEdit();
 

@@ -154,6 +154,11 @@ namespace DevExpress.XtraEditors
         /// </summary>
         internal virtual bool HasOwnDropDown => false;
 
+        /// <summary>
+        /// Whether a button of the settings is shown beside the editor control.
+        /// </summary>
+        internal virtual bool ShowsButton(EditorButton button) => button.Visible && !(button.Kind == ButtonPredefines.Combo && HasOwnDropDown);
+
         protected override RepositoryItem CreateRepositoryItem() => new RepositoryItemButtonEdit();
 
         /// <summary>
@@ -185,7 +190,7 @@ namespace DevExpress.XtraEditors
                 Controls.Remove(old);
                 old.Dispose();
             }
-            foreach (var button in Properties.Buttons.Where(b => b.Visible && !(b.Kind == ButtonPredefines.Combo && HasOwnDropDown)))
+            foreach (var button in Properties.Buttons.Where(ShowsButton))
             {
                 var control = new Button { Text = button.Glyph, Dock = DockStyle.Right, Width = 22, TabStop = false };
                 control.Click += (sender, e) => PerformClick(button);

@@ -19,7 +19,8 @@ namespace DevExpress.XtraLayout
 {
     /// <summary>
     /// Places the controls of the items of <see cref="Root"/> and draws their captions. The designer's sizes are
-    /// scaled as the form scales the control.
+    /// scaled as the form (or user control) it is on scales its controls: by its current to designed font size,
+    /// as they stand when the designer's initialisation of the layout ends (the form has not scaled yet).
     /// </summary>
     public class LayoutControl : ContainerControl, ISupportInitialize, IStyleController
     {
@@ -30,7 +31,8 @@ namespace DevExpress.XtraLayout
         private LayoutControlGroup _root;
         private int _updateCount;
         private bool _useLocalBindingContext;
-        private SizeF _scale = new SizeF(1, 1);
+        private SizeF? _scale;
+        private int _captionWidth;
 
         public LayoutControl()
         {
@@ -78,7 +80,11 @@ namespace DevExpress.XtraLayout
 
         public void BeginInit() => BeginUpdate();
 
-        public void EndInit() => EndUpdate();
+        public void EndInit()
+        {
+            _scale = _scale ?? DesignScale;
+            EndUpdate();
+        }
 
         /// <summary>
         /// Takes a saved layout: each saved item (an element with a Name property) gives the item of that name its
@@ -129,15 +135,31 @@ namespace DevExpress.XtraLayout
         private static IEnumerable<BaseLayoutItem> AllItems(BaseLayoutItem item) =>
             item == null ? Enumerable.Empty<BaseLayoutItem>() : new[] { item }.Concat(item.Children.SelectMany(AllItems));
 
-        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        /// <summary>
+        /// The factor by which the container that was designed with the layout scales it (1 when none does).
+        /// </summary>
+        private SizeF DesignScale
         {
-            base.ScaleControl(factor, specified);
-            _scale = new SizeF(_scale.Width * factor.Width, _scale.Height * factor.Height);
+            get
+            {
+                for (var parent = Parent; parent != null; parent = parent.Parent)
+                {
+                    if (parent is ContainerControl container && container.AutoScaleMode == AutoScaleMode.Font && container.AutoScaleDimensions.Width > 0)
+                    {
+                        var current = container.CurrentAutoScaleDimensions;
+                        return new SizeF(current.Width / container.AutoScaleDimensions.Width, current.Height / container.AutoScaleDimensions.Height);
+                    }
+                }
+                return new SizeF(1, 1);
+            }
         }
 
-        private Rectangle Scaled(Point location, Size size) =>
-            Rectangle.FromLTRB((int)(location.X * _scale.Width), (int)(location.Y * _scale.Height),
-                (int)((location.X + size.Width) * _scale.Width), (int)((location.Y + size.Height) * _scale.Height));
+        private Rectangle Scaled(Point location, Size size)
+        {
+            var scale = _scale ?? DesignScale;
+            return Rectangle.FromLTRB((int)(location.X * scale.Width), (int)(location.Y * scale.Height),
+                (int)((location.X + size.Width) * scale.Width), (int)((location.Y + size.Height) * scale.Height));
+        }
 
         private int CaptionHeight => Font.Height + 6;
 
@@ -159,9 +181,10 @@ namespace DevExpress.XtraLayout
                 PlaceTabs(tabbed, bounds, shown, enabled);
             else if (item is LayoutGroup group)
             {
-                if (shown && group.GroupBordersVisible && group != _root)
+                bool framed = group.GroupBordersVisible && group != _root;
+                if (shown && framed)
                     _captions.Add(new Caption(group, bounds, group.Caption, Caption.Kind.Frame));
-                PlaceItems(group, bounds, shown, enabled && group.Enabled);
+                PlaceItems(group, bounds, framed, shown, enabled && group.Enabled);
             }
         }
 
@@ -170,8 +193,9 @@ namespace DevExpress.XtraLayout
         /// the items). Items at the right or bottom edge take the width or height the group has more (or less) than
         /// the designer gave it; a band of rows in which no item is shown is left out.
         /// </summary>
-        private void PlaceItems(LayoutGroup group, Rectangle bounds, bool shown, bool enabled)
+        private void PlaceItems(LayoutGroup group, Rectangle bounds, bool framed, bool shown, bool enabled)
         {
+            group.Bounds = bounds;
             var items = group.Items.ToList();
             if (items.Count == 0)
                 return;
@@ -181,7 +205,7 @@ namespace DevExpress.XtraLayout
             var size = Scaled(Point.Empty, group.Size).Size;
             int side = Math.Max(0, (size.Width - width) / 2);
             int spare = Math.Max(0, size.Height - height);
-            int top = group.GroupBordersVisible && group != _root ? Math.Max(CaptionHeight, spare - side) : spare / 2;
+            int top = framed ? Math.Max(CaptionHeight, spare - side) : spare / 2;
             var content = Rectangle.FromLTRB(bounds.Left + side, bounds.Top + top, bounds.Right - side, bounds.Bottom - Math.Max(0, spare - top));
             var edges = design.Values.SelectMany(r => new[] { r.Top, r.Bottom }).Distinct().OrderBy(y => y).ToList();
             var collapsed = new List<Point>();
@@ -192,6 +216,8 @@ namespace DevExpress.XtraLayout
                     collapsed.Add(new Point(from, to));
             }
             Func<int, int> map = y => y - collapsed.Where(band => band.Y <= y).Sum(band => band.Y - band.X);
+            var captioned = items.OfType<LayoutControlItem>().Where(i => i.TextVisible && !(i is EmptySpaceItem) && i.TextLocation != Locations.Top && !string.IsNullOrEmpty(i.Caption));
+            int captionWidth = captioned.Select(CaptionWidth).DefaultIfEmpty(0).Max();
             int shownHeight = map(height);
             foreach (var item in items)
             {
@@ -199,6 +225,7 @@ namespace DevExpress.XtraLayout
                 int right = r.Right >= width ? r.Right + content.Width - width : r.Right;
                 int bottom = map(r.Bottom) >= shownHeight ? map(r.Bottom) + content.Height - shownHeight : map(r.Bottom);
                 var placed = Rectangle.FromLTRB(content.X + r.Left, content.Y + map(r.Top), content.X + Math.Max(r.Left, right), content.Y + Math.Max(map(r.Top), bottom));
+                _captionWidth = captionWidth;
                 Place(item, placed, shown && item.IsShown, enabled);
             }
         }
@@ -218,7 +245,7 @@ namespace DevExpress.XtraLayout
                     x += width;
                 }
                 var area = Rectangle.FromLTRB(bounds.X + ItemPadding, bounds.Y + header + ItemPadding, bounds.Right - ItemPadding, bounds.Bottom - ItemPadding);
-                Place(page, area, shown && page.IsShown && i == tabbed.SelectedTabPageIndex, enabled);
+                PlaceItems(page, area, false, shown && page.IsShown && i == tabbed.SelectedTabPageIndex, enabled && page.Enabled);
             }
             if (shown)
                 _captions.Add(new Caption(tabbed, Rectangle.FromLTRB(bounds.X, bounds.Y + header, bounds.Right, bounds.Bottom), null, Caption.Kind.Frame));
@@ -229,6 +256,7 @@ namespace DevExpress.XtraLayout
         /// </summary>
         private void PlaceControl(LayoutControlItem item, Rectangle bounds, bool shown, bool enabled)
         {
+            int captionWidth = _captionWidth;
             var control = item.Control;
             var inner = Rectangle.Inflate(bounds, -ItemPadding, -ItemPadding);
             bool caption = item.TextVisible && !string.IsNullOrEmpty(item.Caption) && (item is SimpleLabelItem || !(item is EmptySpaceItem));
@@ -246,7 +274,8 @@ namespace DevExpress.XtraLayout
                 }
                 else
                 {
-                    int width = textSize.Width > 0 ? textSize.Width : TextRenderer.MeasureText(item.Caption, font).Width;
+                    int width = item.TextAlignMode == TextAlignModeItem.CustomSize ? textSize.Width
+                        : item.TextAlignMode == TextAlignModeItem.AutoSize || (item.Owner == this && ParentGroupAutoSizes(item)) ? CaptionWidth(item) : captionWidth;
                     text = new Rectangle(inner.X, inner.Y, width, Math.Min(inner.Height, font.Height + 8));
                     inner = Rectangle.FromLTRB(Math.Min(inner.Right, text.Right + item.TextToControlDistance), inner.Y, inner.Right, inner.Bottom);
                 }
@@ -265,6 +294,8 @@ namespace DevExpress.XtraLayout
             }
             if (control.Parent == null)
                 Controls.Add(control);
+            if (control is CheckEdit || (control is TextEdit && !(control is MemoEdit)))
+                inner.Height = Math.Min(inner.Height, Math.Max(control.Font.Height + 8, control.MinimumSize.Height));
             control.Bounds = inner;
             if (_hiddenByLayout.Remove(control))
                 control.Visible = true;
@@ -276,6 +307,15 @@ namespace DevExpress.XtraLayout
             else if (enabled && _disabledByLayout.Remove(control))
                 control.Enabled = true;
         }
+
+        /// <summary>
+        /// The width of an item's caption as its text measures.
+        /// </summary>
+        private int CaptionWidth(LayoutControlItem item) =>
+            TextRenderer.MeasureText(item.Caption, item.AppearanceItemCaption.Options.UseFont ? item.AppearanceItemCaption.Font : Font).Width;
+
+        private bool ParentGroupAutoSizes(LayoutControlItem item) =>
+            AllItems(Root).OfType<LayoutGroup>().FirstOrDefault(g => g.Items.Contains(item))?.OptionsItemText.TextAlignMode == TextAlignModeGroup.AutoSize;
 
         protected override void OnPaint(PaintEventArgs e)
         {

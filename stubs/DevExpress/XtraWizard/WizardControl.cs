@@ -194,6 +194,7 @@ namespace DevExpress.XtraWizard
             int right = bar.Right - ButtonGap;
             foreach (var button in new[] { _cancelButton, _nextButton, _backButton })
             {
+                button.Size = new Size(Math.Max(75, TextRenderer.MeasureText(button.Text, Font).Width + 16), Font.Height + 10);
                 button.Location = new Point(right - button.Width, bar.Top + (bar.Height - button.Height) / 2);
                 right = button.Left - ButtonGap;
             }

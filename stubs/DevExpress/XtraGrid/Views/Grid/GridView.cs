@@ -1,6 +1,8 @@
 // Stand-in for DevExpress.XtraGrid.Views.Grid (DevExpress WinForms, not served): the grid view, which shows its
 // visible columns as the DataGridView's columns (check box, combo box or text columns, as their editor
-// settings ask; cells with editor settings are drawn by them), with its view and selection options.
+// settings ask; cells with editor settings are drawn by them) filling its width, with its view and selection
+// options.
+using System;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -100,6 +102,9 @@ namespace DevExpress.XtraGrid.Views.Grid
                 shown.Name = column.Name;
                 shown.HeaderText = column.Caption ?? column.FieldName;
                 shown.Width = column.Width;
+                shown.FillWeight = Math.Max(1, column.Width);
+                if (column.OptionsColumn.FixedWidth)
+                    shown.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
                 shown.ReadOnly = !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly;
                 shown.Frozen = column.Fixed == FixedStyle.Left;
                 shown.SortMode = DataGridViewColumnSortMode.NotSortable;
@@ -108,6 +113,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                     shown.HeaderCell.Style.Alignment = DataGridViewContentAlignment.MiddleCenter;
                 grid.Columns.Add(shown);
             }
+            grid.AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill;
             grid.ColumnHeadersVisible = OptionsView.ShowColumnHeaders;
             grid.RowHeadersVisible = OptionsView.ShowIndicator;
             bool horizontal = OptionsView.ShowHorizontalLines.ToBoolean(true), vertical = OptionsView.ShowVerticalLines.ToBoolean(true);

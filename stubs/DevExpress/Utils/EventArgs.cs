@@ -8,19 +8,16 @@ namespace DevExpress.Utils
     public delegate void HyperlinkClickEventHandler(object sender, HyperlinkClickEventArgs e);
 
     /// <summary>
-    /// A click on a link of a text: the link's target and its text.
+    /// A click on a link of a text: the link's target.
     /// </summary>
     public class HyperlinkClickEventArgs : EventArgs
     {
-        public HyperlinkClickEventArgs(string link, string text)
+        public HyperlinkClickEventArgs(string link)
         {
             Link = link;
-            Text = text;
         }
 
         public string Link { get; }
-
-        public string Text { get; }
     }
 
     /// <summary>

@@ -25,7 +25,18 @@ namespace DevExpress.Utils
             container?.Add(this);
         }
 
-        public event ImageCollectionResolveImageEventHandler ResolveImage;
+        /// <summary>
+        /// Asks for an image the collection lacks; the stand-in's collection pads itself with placeholders instead.
+        /// </summary>
+        public event ImageCollectionResolveImageEventHandler ResolveImage
+        {
+            add
+            {
+            }
+            remove
+            {
+            }
+        }
 
         public Size ImageSize
         {
@@ -55,8 +66,6 @@ namespace DevExpress.Utils
                 list.Draw(graphics, location, index);
         }
 
-        internal void OnResolveImage(ImageCollectionResolveImageEventArgs e) => ResolveImage?.Invoke(this, e);
-
         public void BeginInit()
         {
         }
@@ -74,7 +83,7 @@ namespace DevExpress.Utils
     }
 
     /// <summary>
-    /// The images of an <see cref="ImageCollection"/>, by index or key name.
+    /// The images of an <see cref="ImageCollection"/>, which a designer names by index.
     /// </summary>
     public class Images
     {
@@ -84,12 +93,6 @@ namespace DevExpress.Utils
         {
             _list = list;
         }
-
-        public int Count => _list.Images.Count;
-
-        public Image this[int index] => _list.Images[index];
-
-        public void Add(Image image) => _list.Images.Add(image);
 
         /// <summary>
         /// Names the image at an index; images the resources did not bring are blank placeholders up to it.

@@ -4,8 +4,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
-using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 
@@ -159,7 +157,7 @@ namespace DevExpress.XtraBars
 
         public BarItem Item { get; }
 
-        public bool BeginGroup { get; set; }
+        internal bool BeginGroup { get; }
     }
 
     public class BarItemLinkCollection : NotifyingCollection<BarItemLink>

@@ -23,7 +23,7 @@ namespace DevExpress.XtraEditors
         public LabelControl()
         {
             _label.LinkClicked += (sender, e) =>
-                HyperlinkClick?.Invoke(this, new HyperlinkClickEventArgs((string)e.Link.LinkData, _label.Text.Substring(e.Link.Start, e.Link.Length)));
+                HyperlinkClick?.Invoke(this, new HyperlinkClickEventArgs((string)e.Link.LinkData));
             Controls.Add(_label);
         }
 

@@ -40,12 +40,6 @@ namespace DevExpress.XtraEditors
 
         public object SelectedItem => List.SelectedItem;
 
-        public int SelectedIndex
-        {
-            get { return List.SelectedIndex; }
-            set { List.SelectedIndex = value; }
-        }
-
         public SelectionMode SelectionMode
         {
             get { return List.SelectionMode; }
@@ -106,12 +100,6 @@ namespace DevExpress.XtraEditors
                 else
                     e.NewValue = e.CurrentValue;
             };
-        }
-
-        public event ItemCheckEventHandler ItemCheck
-        {
-            add { Checks.ItemCheck += value; }
-            remove { Checks.ItemCheck -= value; }
         }
 
         public CheckedListBoxItemCollection Items { get; } = new CheckedListBoxItemCollection();

@@ -47,7 +47,7 @@ namespace DevExpress.XtraEditors
             if (Properties.FlagsType != null)
                 EditValue = Enum.ToObject(Properties.FlagsType, items.Aggregate(0L, (sum, i) => sum | Convert.ToInt64(i.Value)));
             else
-                EditValue = string.Join(Properties.SeparatorChar + " ", items.Select(i => Convert.ToString(i.Value)));
+                EditValue = string.Join(RepositoryItemCheckedComboBoxEdit.Separator + " ", items.Select(i => Convert.ToString(i.Value)));
             ShowEditValue();
         }
 
@@ -56,7 +56,7 @@ namespace DevExpress.XtraEditors
             _syncing = true;
             try
             {
-                var names = value is string text ? new HashSet<string>(text.Split(Properties.SeparatorChar).Select(s => s.Trim())) : null;
+                var names = value is string text ? new HashSet<string>(text.Split(RepositoryItemCheckedComboBoxEdit.Separator).Select(s => s.Trim())) : null;
                 long flags = value is Enum || (value != null && names == null) ? Convert.ToInt64(value) : 0;
                 foreach (var item in Properties.Items)
                 {

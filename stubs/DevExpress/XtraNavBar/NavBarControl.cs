@@ -2,7 +2,6 @@
 // under the other; the active group's control container fills the space under its header. A click on a header
 // makes its group active.
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Linq;

@@ -36,7 +36,6 @@ namespace DevExpress.XtraEditors.Controls
             bool visible, HorzAlignment alignment, ColumnSortOrder sortOrder)
             : this(fieldName, caption, width)
         {
-            FormatString = formatString;
             Visible = visible;
             SortOrder = sortOrder;
         }
@@ -52,8 +51,6 @@ namespace DevExpress.XtraEditors.Controls
         public string Caption { get; set; }
 
         public int Width { get; set; }
-
-        public string FormatString { get; set; }
 
         public bool Visible { get; set; } = true;
 

@@ -1,6 +1,5 @@
 // Stand-in for DevExpress.XtraEditors.Repository (DevExpress WinForms, not served): the settings of a check
 // box editor and of a marquee progress bar.
-using System;
 using System.Drawing;
 using System.Windows.Forms;
 

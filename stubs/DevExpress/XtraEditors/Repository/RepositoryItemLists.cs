@@ -195,7 +195,10 @@ namespace DevExpress.XtraEditors.Repository
 
         public CheckedListBoxItemCollection Items { get; } = new CheckedListBoxItemCollection();
 
-        public char SeparatorChar { get; set; } = ',';
+        /// <summary>
+        /// What separates the checked items' values (and texts) in the value (and text) of the editor.
+        /// </summary>
+        internal const char Separator = ',';
 
         internal Type FlagsType { get; private set; }
 
@@ -215,7 +218,7 @@ namespace DevExpress.XtraEditors.Repository
         internal override BaseEdit CreateEditor() => new CheckedComboBoxEdit().Attach(this);
 
         internal override string GetDisplayText(object value) =>
-            string.Join(SeparatorChar + " ", Items.Where(i => i.CheckState == CheckState.Checked).Select(i => i.ToString()));
+            string.Join(Separator + " ", Items.Where(i => i.CheckState == CheckState.Checked).Select(i => i.ToString()));
     }
 
     public class RepositoryItemRadioGroup : RepositoryItem

@@ -67,7 +67,6 @@ namespace DevExpress.XtraGrid.Views.Base
     public class ColumnView : BaseView
     {
         private List<object> _rows = new List<object>();
-        private List<object> _source = new List<object>();
 
         public ColumnView()
         {
@@ -95,20 +94,18 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public override void RefreshData()
         {
-            var source = DataHelper.Records(GridControl?.DataSource);
-            IEnumerable<object> rows = source;
+            IEnumerable<object> rows = DataHelper.Records(GridControl?.DataSource);
             var comparer = Comparer<object>.Create(DataHelper.Compare);
             IOrderedEnumerable<object> ordered = null;
             foreach (var sort in SortInfo.Where(s => s.SortOrder != ColumnSortOrder.None))
             {
-                Func<object, object> key = row => GetValue(row, source.IndexOf(row), sort.Column);
+                Func<object, object> key = row => GetValue(row, sort.Column);
                 bool descending = sort.SortOrder == ColumnSortOrder.Descending;
                 ordered = ordered == null
                     ? (descending ? rows.OrderByDescending(key, comparer) : rows.OrderBy(key, comparer))
                     : (descending ? ordered.ThenByDescending(key, comparer) : ordered.ThenBy(key, comparer));
             }
             _rows = (ordered ?? rows).ToList();
-            _source = source;
             ShowRows();
         }
 
@@ -127,12 +124,12 @@ namespace DevExpress.XtraGrid.Views.Base
             grid.CellValueNeeded += (sender, e) =>
             {
                 if (e.RowIndex < _rows.Count && grid.Columns[e.ColumnIndex].Tag is GridColumn column)
-                    e.Value = GetValue(_rows[e.RowIndex], _source.IndexOf(_rows[e.RowIndex]), column);
+                    e.Value = GetValue(_rows[e.RowIndex], column);
             };
             grid.CellValuePushed += (sender, e) =>
             {
                 if (e.RowIndex < _rows.Count && grid.Columns[e.ColumnIndex].Tag is GridColumn column)
-                    SetValue(_rows[e.RowIndex], _source.IndexOf(_rows[e.RowIndex]), column, e.Value);
+                    SetValue(_rows[e.RowIndex], column, e.Value);
             };
             grid.DataError += (sender, e) => e.ThrowException = false;
         }
@@ -147,21 +144,21 @@ namespace DevExpress.XtraGrid.Views.Base
             grid.Invalidate();
         }
 
-        private object GetValue(object row, int index, GridColumn column)
+        private object GetValue(object row, GridColumn column)
         {
             if (column.UnboundType == UnboundColumnType.Bound)
                 return DataHelper.GetMember(row, column.FieldName);
-            var e = new CustomColumnDataEventArgs(column, index, row, null, true);
+            var e = new CustomColumnDataEventArgs(column, row, null, true);
             CustomUnboundColumnData?.Invoke(this, e);
             return e.Value;
         }
 
-        private void SetValue(object row, int index, GridColumn column, object value)
+        private void SetValue(object row, GridColumn column, object value)
         {
             if (column.UnboundType == UnboundColumnType.Bound)
                 DataHelper.SetMember(row, column.FieldName, value);
             else
-                CustomUnboundColumnData?.Invoke(this, new CustomColumnDataEventArgs(column, index, row, value, false));
+                CustomUnboundColumnData?.Invoke(this, new CustomColumnDataEventArgs(column, row, value, false));
         }
     }
 
@@ -170,18 +167,15 @@ namespace DevExpress.XtraGrid.Views.Base
     /// </summary>
     public class CustomColumnDataEventArgs : EventArgs
     {
-        public CustomColumnDataEventArgs(GridColumn column, int listSourceRowIndex, object row, object value, bool isGetData)
+        public CustomColumnDataEventArgs(GridColumn column, object row, object value, bool isGetData)
         {
             Column = column;
-            ListSourceRowIndex = listSourceRowIndex;
             Row = row;
             Value = value;
             IsGetData = isGetData;
         }
 
         public GridColumn Column { get; }
-
-        public int ListSourceRowIndex { get; }
 
         public object Row { get; }
 

@@ -60,7 +60,7 @@ namespace DevExpress.XtraBars
             foreach (var bar in Bars.OrderBy(b => b.DockRow).ThenBy(b => b.DockCol))
             {
                 var dock = bar.DockStyle == BarDockStyle.Standalone ? bar.StandaloneBarDockControl
-                    : DockControls.FirstOrDefault(d => d.Dock == (DockStyle)bar.DockStyle);
+                    : DockControls.FirstOrDefault(d => !(d is StandaloneBarDockControl) && d.Dock == (DockStyle)bar.DockStyle);
                 dock?.Show(bar.Strip);
             }
         }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
-using PRINETOR.CrmSolutionManager.Legacy.XmlObjects;
 
 namespace WelveLio.Common.XMLObjects
 {
@@ -17,7 +16,7 @@ namespace WelveLio.Common.XMLObjects
         /// Wraps the element, adding it to the parent element if it is not there yet.
         /// </summary>
         protected BaseSiteMapControl(XElement parentElement, XElement element)
-            : base(null, element)
+            : base(element)
         {
             if (parentElement != null && element.Parent != parentElement)
             {

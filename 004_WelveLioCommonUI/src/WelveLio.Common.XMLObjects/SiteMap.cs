@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Linq;
-using PRINETOR.CrmSolutionManager.Legacy.XmlObjects;
+using DevExpress.XtraTreeList;
 
 namespace WelveLio.Common.XMLObjects
 {
@@ -12,7 +12,7 @@ namespace WelveLio.Common.XMLObjects
     public class SiteMap : BaseXMLObject
     {
         public SiteMap(XElement element)
-            : base(null, element)
+            : base(element)
         {
         }
 
@@ -20,9 +20,9 @@ namespace WelveLio.Common.XMLObjects
     }
 
     /// <summary>
-    /// An &lt;Area&gt; of the sitemap.
+    /// An &lt;Area&gt; of the sitemap; as a tree list's data, its groups are the top nodes.
     /// </summary>
-    public class Area : BaseSiteMapControl
+    public class Area : BaseSiteMapControl, TreeList.IVirtualTreeListData
     {
         public Area(XElement parentElement, XElement element)
             : base(parentElement, element)
@@ -30,12 +30,28 @@ namespace WelveLio.Common.XMLObjects
         }
 
         public bool ShowGroups { get => GetAttributeValue<bool>("ShowGroups"); set => SetAttribute("ShowGroups", value); }
+
+        public List<Group> Groups => Element.Elements("Group").Select(element => new Group(Element, element)).ToList();
+
+        void TreeList.IVirtualTreeListData.VirtualTreeGetChildNodes(VirtualTreeGetChildNodesInfo info)
+        {
+            info.Children = Groups;
+        }
+
+        void TreeList.IVirtualTreeListData.VirtualTreeGetCellValue(VirtualTreeGetCellValueInfo info)
+        {
+            info.CellData = Id;
+        }
+
+        void TreeList.IVirtualTreeListData.VirtualTreeSetCellValue(VirtualTreeSetCellValueInfo info)
+        {
+        }
     }
 
     /// <summary>
-    /// A &lt;Group&gt; of an area.
+    /// A &lt;Group&gt; of an area; as a tree list's data, its sub areas are its child nodes.
     /// </summary>
-    public class Group : BaseSiteMapControl
+    public class Group : BaseSiteMapControl, TreeList.IVirtualTreeListData
     {
         public Group(XElement parentElement, XElement element)
             : base(parentElement, element)
@@ -43,6 +59,22 @@ namespace WelveLio.Common.XMLObjects
         }
 
         public bool IsProfile { get => GetAttributeValue<bool>("IsProfile"); set => SetAttribute("IsProfile", value); }
+
+        public List<SubArea> SubAreas => Element.Elements("SubArea").Select(element => new SubArea(Element, element)).ToList();
+
+        void TreeList.IVirtualTreeListData.VirtualTreeGetChildNodes(VirtualTreeGetChildNodesInfo info)
+        {
+            info.Children = SubAreas;
+        }
+
+        void TreeList.IVirtualTreeListData.VirtualTreeGetCellValue(VirtualTreeGetCellValueInfo info)
+        {
+            info.CellData = Id;
+        }
+
+        void TreeList.IVirtualTreeListData.VirtualTreeSetCellValue(VirtualTreeSetCellValueInfo info)
+        {
+        }
     }
 
     /// <summary>

@@ -1,5 +1,4 @@
 using System.Xml.Linq;
-using PRINETOR.CrmSolutionManager.Legacy.XmlObjects;
 
 namespace WelveLio.Common.XMLObjects
 {
@@ -9,7 +8,7 @@ namespace WelveLio.Common.XMLObjects
     public class TitleObject : BaseXMLObject
     {
         public TitleObject(XElement element)
-            : base(null, element)
+            : base(element)
         {
         }
 
@@ -24,7 +23,7 @@ namespace WelveLio.Common.XMLObjects
     public class DescriptionObject : BaseXMLObject
     {
         public DescriptionObject(XElement element)
-            : base(null, element)
+            : base(element)
         {
         }
 
@@ -39,7 +38,7 @@ namespace WelveLio.Common.XMLObjects
     public class PrivilegeItem : BaseXMLObject
     {
         public PrivilegeItem(XElement element)
-            : base(null, element)
+            : base(element)
         {
         }
 

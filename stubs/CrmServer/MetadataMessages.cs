@@ -86,8 +86,37 @@ namespace CrmServer
                 Set(entity, nameof(EntityMetadata.OneToManyRelationships), relationships.Where(r => r.ReferencedEntity == e.LogicalName).ToArray());
                 Set(entity, nameof(EntityMetadata.ManyToOneRelationships), relationships.Where(r => r.ReferencingEntity == e.LogicalName).ToArray());
                 Set(entity, nameof(EntityMetadata.ManyToManyRelationships), new ManyToManyRelationshipMetadata[0]);
+                Set(entity, nameof(EntityMetadata.OwnershipType), (OwnershipTypes?)OwnershipTypes.UserOwned);
+                Set(entity, nameof(EntityMetadata.IsCustomizable), new BooleanManagedProperty(true));
+                Set(entity, nameof(EntityMetadata.IsIntersect), (bool?)false);
+                Set(entity, nameof(EntityMetadata.IconSmallName), e.IconSmallName);
+                Set(entity, nameof(EntityMetadata.Privileges), _privilegeTypes.Select(type => Privilege(e.LogicalName, type)).ToArray());
                 return entity;
             }).ToList();
+        }
+
+        /// <summary>
+        /// The privileges of a user-owned entity.
+        /// </summary>
+        private static readonly PrivilegeType[] _privilegeTypes =
+        {
+            PrivilegeType.Create, PrivilegeType.Read, PrivilegeType.Write, PrivilegeType.Delete,
+            PrivilegeType.Assign, PrivilegeType.Share, PrivilegeType.Append, PrivilegeType.AppendTo
+        };
+
+        /// <summary>
+        /// The entity's privilege of the type, prv{Type}{entity}, at any depth.
+        /// </summary>
+        private static SecurityPrivilegeMetadata Privilege(string entityLogicalName, PrivilegeType type)
+        {
+            var privilege = (SecurityPrivilegeMetadata)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(SecurityPrivilegeMetadata));
+            string name = $"prv{type}{entityLogicalName}";
+            Set(privilege, nameof(SecurityPrivilegeMetadata.Name), name);
+            Set(privilege, nameof(SecurityPrivilegeMetadata.PrivilegeId), PrivilegeId(name));
+            Set(privilege, nameof(SecurityPrivilegeMetadata.PrivilegeType), type);
+            foreach (string depth in new[] { "CanBeBasic", "CanBeLocal", "CanBeDeep", "CanBeGlobal" })
+                Set(privilege, depth, true);
+            return privilege;
         }
 
         private static AttributeMetadata Attribute(string entityLogicalName, AttributeData data, OrganizationData organization)

@@ -68,6 +68,8 @@ namespace CrmServer
                     ["isvisible"] = true
                 });
             }
+            AddCustomizations(data);
+            AddRoles(data);
         }
 
         #endregion
@@ -222,6 +224,49 @@ namespace CrmServer
         #endregion
 
         #region Private Methods
+
+        /// <summary>
+        /// The sitemap, the dashboards and the web resources of the data file.
+        /// </summary>
+        private void AddCustomizations(OrganizationData data)
+        {
+            if (data.SiteMap != null)
+                Add(new Entity("sitemap", Guid.NewGuid()) { ["sitemapname"] = "SiteMap", ["sitemapxml"] = data.SiteMap });
+            foreach (NamedData dashboard in data.Dashboards)
+                Add(new Entity("systemform", dashboard.Id) { ["name"] = dashboard.Name, ["type"] = new OptionSetValue(0), ["objecttypecode"] = "none" });
+            foreach (WebResourceData webResource in data.WebResources)
+            {
+                Add(new Entity("webresource", Guid.NewGuid())
+                {
+                    ["name"] = webResource.Name,
+                    ["displayname"] = webResource.Name,
+                    ["webresourcetype"] = new OptionSetValue(webResource.Type),
+                    ["content"] = webResource.Content
+                });
+            }
+        }
+
+        /// <summary>
+        /// The roles of the data file, with their privileges as roleprivileges rows (roleid, privilegeid and
+        /// privilegedepthmask: 1 Basic, 2 Local, 4 Deep, 8 Global).
+        /// </summary>
+        private void AddRoles(OrganizationData data)
+        {
+            foreach (RoleData role in data.Roles)
+            {
+                Add(new Entity("role", role.Id)
+                {
+                    ["name"] = role.Name,
+                    ["businessunitid"] = new EntityReference("businessunit", data.BusinessUnit.Id) { Name = data.BusinessUnit.Name }
+                });
+                foreach (string privilege in role.Privileges)
+                {
+                    string[] parts = privilege.Split(':');
+                    var depth = (Microsoft.Crm.Sdk.Messages.PrivilegeDepth)Enum.Parse(typeof(Microsoft.Crm.Sdk.Messages.PrivilegeDepth), parts[1]);
+                    Add(Messages.RolePrivilegeRow(role.Id, Messages.PrivilegeId(parts[0]), depth));
+                }
+            }
+        }
 
         private void Add(Entity record)
         {

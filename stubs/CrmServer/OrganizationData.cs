@@ -38,12 +38,47 @@ namespace CrmServer
         public List<SolutionData> Solutions { get; set; } = new List<SolutionData>();
         public List<EntityData> Entities { get; set; } = new List<EntityData>();
         public List<OptionSetData> OptionSets { get; set; } = new List<OptionSetData>();
+
+        /// <summary>
+        /// The sitemap's XML (its one sitemap record).
+        /// </summary>
+        public string SiteMap { get; set; }
+
+        /// <summary>
+        /// The system dashboards (systemform records of type 0).
+        /// </summary>
+        public List<NamedData> Dashboards { get; set; } = new List<NamedData>();
+
+        public List<WebResourceData> WebResources { get; set; } = new List<WebResourceData>();
+
+        public List<RoleData> Roles { get; set; } = new List<RoleData>();
     }
 
     public class NamedData
     {
         public Guid Id { get; set; }
         public string Name { get; set; }
+    }
+
+    /// <summary>
+    /// A web resource: its name, its type (webresourcetype: 5 PNG, 6 JPG, 7 GIF, 10 ICO...) and its content in base 64.
+    /// </summary>
+    public class WebResourceData
+    {
+        public string Name { get; set; }
+        public int Type { get; set; }
+        public string Content { get; set; }
+    }
+
+    /// <summary>
+    /// A root security role of the business unit and its privileges, each "{privilege name}:{depth}", the depth a
+    /// PrivilegeDepth name (Basic, Local, Deep, Global); the entities' privileges are named prv{Type}{entity}.
+    /// </summary>
+    public class RoleData
+    {
+        public Guid Id { get; set; }
+        public string Name { get; set; }
+        public List<string> Privileges { get; set; } = new List<string>();
     }
 
     public class UserData
@@ -82,6 +117,7 @@ namespace CrmServer
         public string LogicalName { get; set; }
         public string DisplayName { get; set; }
         public int ObjectTypeCode { get; set; }
+        public string IconSmallName { get; set; }
         public string PrimaryIdAttribute { get; set; }
         public string PrimaryNameAttribute { get; set; }
         public List<AttributeData> Attributes { get; set; } = new List<AttributeData>();

@@ -21,17 +21,26 @@ namespace DevExpress.Data
         }
 
         /// <summary>
-        /// A member (property) of a record by name; the record itself when no name is given, null when it has none.
+        /// A member (property) of a record by name, or by a path of names (A.B); the record itself when no name is
+        /// given, null when it has none.
         /// </summary>
         public static object GetMember(object record, string member)
         {
             if (string.IsNullOrEmpty(member) || record == null)
                 return record;
+            int dot = member.IndexOf('.');
+            if (dot > 0)
+                return GetMember(GetMember(record, member.Substring(0, dot)), member.Substring(dot + 1));
             return TypeDescriptor.GetProperties(record).Find(member, true)?.GetValue(record);
         }
 
-        public static bool HasMember(object record, string member) =>
-            record != null && !string.IsNullOrEmpty(member) && TypeDescriptor.GetProperties(record).Find(member, true) != null;
+        public static bool HasMember(object record, string member)
+        {
+            int dot = member?.IndexOf('.') ?? -1;
+            if (dot > 0)
+                return HasMember(record, member.Substring(0, dot));
+            return record != null && !string.IsNullOrEmpty(member) && TypeDescriptor.GetProperties(record).Find(member, true) != null;
+        }
 
         /// <summary>
         /// Sets a member of a record, when it has a writable one of that name.

@@ -47,6 +47,16 @@ namespace DevExpress.Utils
         public Images Images => new Images(_list);
 
         /// <summary>
+        /// The control the images are drawn on (their scaling follows its DPI in DevExpress; not used here).
+        /// </summary>
+        public Control ParentControl { get; set; }
+
+        /// <summary>
+        /// Adds an image under a key name.
+        /// </summary>
+        public void AddImage(Image image, string name) => _list.Images.Add(name, image);
+
+        /// <summary>
         /// The images saved by a designer; the stand-in's resources carry none, so nothing is added.
         /// </summary>
         public ImageCollectionStreamer ImageStream { get; set; }

@@ -3,6 +3,7 @@
 // settings (Properties), which it applies to the WinForms controls it shows.
 using System;
 using System.ComponentModel;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
@@ -34,6 +35,23 @@ namespace DevExpress.XtraEditors
 
         protected virtual void OnBorderStyleChanged()
         {
+        }
+
+        /// <summary>
+        /// Tells a change of a bindable property to its listeners. Mono's WinForms never unhooks a binding removed
+        /// from a control, which would go on writing the control's values to its old object: only the bindings
+        /// the control has now hear of it.
+        /// </summary>
+        internal void RaiseBindable(EventHandler handler, EventArgs e)
+        {
+            if (handler == null)
+                return;
+            var bindings = DataBindings.Cast<Binding>().ToList();
+            foreach (EventHandler listener in handler.GetInvocationList())
+            {
+                if (!(listener.Target is Binding binding) || bindings.Contains(binding))
+                    listener(this, e);
+            }
         }
     }
 
@@ -150,7 +168,7 @@ namespace DevExpress.XtraEditors
         protected virtual void OnEditValueChanged(EventArgs e)
         {
             Properties.RaiseEditValueChanged(this, e);
-            EditValueChanged?.Invoke(this, e);
+            RaiseBindable(EditValueChanged, e);
         }
 
         protected override void OnCreateControl()

@@ -60,7 +60,7 @@ namespace DevExpress.XtraEditors
         protected override void OnEditValueChanged(EventArgs e)
         {
             base.OnEditValueChanged(e);
-            CheckedChanged?.Invoke(this, e);
+            RaiseBindable(CheckedChanged, e);
         }
     }
 

@@ -30,6 +30,7 @@ namespace DevExpress.XtraEditors
             {
                 if (Combo.SelectedItem is ListItem item)
                     SetValueFromEditor(item.Value);
+                SelectedValueChanged?.Invoke(this, EventArgs.Empty);
             };
             Combo.DropDown += (sender, e) =>
             {
@@ -38,6 +39,11 @@ namespace DevExpress.XtraEditors
                     PerformClick(combo);
             };
         }
+
+        /// <summary>
+        /// The user or the code chose another item of the list.
+        /// </summary>
+        public event EventHandler SelectedValueChanged;
 
         public new RepositoryItemComboBox Properties => (RepositoryItemComboBox)base.Properties;
 

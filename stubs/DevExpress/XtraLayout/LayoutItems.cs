@@ -189,10 +189,19 @@ namespace DevExpress.XtraLayout
     {
         private int _selectedTabPageIndex;
         private DefaultBoolean _showTabHeader;
+        private LayoutGroup _pendingPage;
 
         public TabbedGroup()
         {
             TabPages = new TabbedGroupPagesCollection(this);
+            TabPages.Changed += (sender, e) =>
+            {
+                if (_pendingPage != null && TabPages.Contains(_pendingPage))
+                {
+                    SelectedTabPageIndex = TabPages.IndexOf(_pendingPage);
+                    _pendingPage = null;
+                }
+            };
         }
 
         public event EventHandler SelectedPageChanged;
@@ -215,7 +224,14 @@ namespace DevExpress.XtraLayout
         public LayoutGroup SelectedTabPage
         {
             get { return _selectedTabPageIndex >= 0 && _selectedTabPageIndex < TabPages.Count ? TabPages[_selectedTabPageIndex] : null; }
-            set { SelectedTabPageIndex = TabPages.IndexOf(value); }
+            set
+            {
+                // A designer names the selected page before it adds the pages: it is selected once it is added.
+                if (value != null && !TabPages.Contains(value))
+                    _pendingPage = value;
+                else
+                    SelectedTabPageIndex = TabPages.IndexOf(value);
+            }
         }
 
         public DefaultBoolean ShowTabHeader

@@ -408,7 +408,11 @@ namespace DevExpress.XtraTreeList
             }, node => true));
             SortNodes(Nodes);
             UpdateFilter();
-            FocusedNode = focused ?? (Nodes.Count > 0 ? Nodes[0] : null);
+            // DevExpress loads a tree list that is not created yet only when it is shown: no focus change to tell.
+            if (!IsHandleCreated)
+                _focusedNode = focused ?? (Nodes.Count > 0 ? Nodes[0] : null);
+            else
+                FocusedNode = focused ?? (Nodes.Count > 0 ? Nodes[0] : null);
             EndUpdate();
         }
 

@@ -61,7 +61,7 @@ namespace CrmServer
         /// <summary>
         /// The id of the privilege of the name (the case aside), the same at every start.
         /// </summary>
-        internal static Guid PrivilegeId(string name)
+        public static Guid PrivilegeId(string name)
         {
             return Id("privilege." + name.ToLowerInvariant());
         }

@@ -103,7 +103,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                 shown.HeaderText = column.Caption ?? column.FieldName;
                 shown.Width = column.Width;
                 shown.FillWeight = Math.Max(1, column.Width);
-                if (column.OptionsColumn.FixedWidth)
+                // A column fixed at the left keeps its width: a grid's columns cannot fill its width past a frozen one.
+                if (column.OptionsColumn.FixedWidth || column.Fixed == FixedStyle.Left)
                     shown.AutoSizeMode = DataGridViewAutoSizeColumnMode.None;
                 shown.ReadOnly = !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly;
                 shown.Frozen = column.Fixed == FixedStyle.Left;

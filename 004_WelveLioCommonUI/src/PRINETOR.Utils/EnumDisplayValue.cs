@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 
 namespace PRINETOR.Utils
 {
@@ -17,5 +20,16 @@ namespace PRINETOR.Utils
         public string DisplayValue { get; }
 
         public object Value { get; }
+
+        /// <summary>
+        /// Each value of the enum with its display text (its first name's, or that name when it has no
+        /// <see cref="EnumDisplayValue"/>).
+        /// </summary>
+        public static Dictionary<T, string> GetDisplayNamesDictionary<T>() where T : struct, Enum
+        {
+            return typeof(T).GetFields(BindingFlags.Public | BindingFlags.Static)
+                .GroupBy(field => (T)field.GetValue(null))
+                .ToDictionary(values => values.Key, values => values.First().GetCustomAttribute<EnumDisplayValue>()?.DisplayValue ?? values.First().Name);
+        }
     }
 }

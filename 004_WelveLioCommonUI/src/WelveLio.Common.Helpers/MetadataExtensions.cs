@@ -5,7 +5,8 @@ using Microsoft.Xrm.Sdk.Metadata;
 namespace WelveLio.Common.Helpers
 {
     /// <summary>
-    /// Labels and names of the CRM metadata as the generated code shows them.
+    /// Labels and names of the CRM metadata as the generated code shows them (the display names the program shows
+    /// are WelveLio.Common.EntityMetadataExtensions').
     /// </summary>
     public static class MetadataExtensions
     {
@@ -18,22 +19,6 @@ namespace WelveLio.Common.Helpers
         {
             string text = label?.UserLocalizedLabel?.Label;
             return string.IsNullOrEmpty(text) ? label?.LocalizedLabels?.Select(l => l.Label).FirstOrDefault(l => !string.IsNullOrEmpty(l)) : text;
-        }
-
-        /// <summary>
-        /// The attribute's display name, or its logical name when it has none.
-        /// </summary>
-        public static string GetControlDisplayName(this AttributeMetadata attribute)
-        {
-            return attribute?.DisplayName.ToUserLocalizedString() ?? attribute?.LogicalName;
-        }
-
-        /// <summary>
-        /// The entity's display name, or its logical name when it has none.
-        /// </summary>
-        public static string GetControlDisplayName(this EntityMetadata entity)
-        {
-            return entity?.DisplayName.ToUserLocalizedString() ?? entity?.LogicalName;
         }
 
         /// <summary>

@@ -1,6 +1,6 @@
 using DevExpress.XtraBars;
 using SS.Crm.Linq;
-using SS.Utils;
+using PRINETOR.Utils;
 using WelveLio.Common.ApplicationObjects;
 using WelveLio.Common.Caching;
 using WelveLio.Common.ProxyClasses;

@@ -13,22 +13,14 @@ using DevExpress.XtraLayout;
 using DevExpress.XtraNavBar;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
-using Logger;
 using Microsoft.Xrm.Sdk;
 using Microsoft.Xrm.Sdk.Client;
 using Microsoft.Xrm.Sdk.Metadata;
 using Microsoft.Xrm.Sdk.Query;
-using SS.Crm.Common;
-using SS.Crm.Common.ApplicationObjects;
-using SS.Utils;
+using PRINETOR.Controls;
+using PRINETOR.Utils;
 using WelveLio.Common.ApplicationObjects;
 using WelveLio.Common.Caching;
-using WelveLio.Common.Constants;
-using WelveLio.Common.Constants.Resources.Queries;
-using WelveLio.Common.Constants.Resources.Queries.CustomActions;
-using WelveLio.Common.Constants.Resources.Queries.Webresources;
-using WelveLio.Common.Functions;
-using WelveLio.Common.Functions.CustomActions;
 using WelveLio.Common.UI.Properties;
 using WelveLio.Common.XMLObjects;
 using System;
@@ -228,6 +220,7 @@ namespace WelveLio.Common.UI.Controls
             NavBarControlSitemap.PaintStyleName = "SkinNav:" + SkinName;
         }
 
+#if RALLAFEN_COPY
         private async void SitemapEditor_Load(object sender, EventArgs e)
         {
             // Toggle the visibility off
@@ -286,6 +279,7 @@ namespace WelveLio.Common.UI.Controls
                 RefreshNavigationImages();
             }
         }
+#endif
 
         private void ShowLoading()
         {
@@ -327,6 +321,7 @@ namespace WelveLio.Common.UI.Controls
             _images?.Dispose();
         }
 
+#if RALLAFEN_COPY
         private async Task LoadDashboards(IOrganizationService service = null)
         {
             // Populate the dashboards list
@@ -353,6 +348,7 @@ namespace WelveLio.Common.UI.Controls
             // Populate dashboards dropdown
             LookUpEditDefaultDashboard.Properties.DataSource = dashboardsTemp;
         }
+#endif
 
         private void RefreshNavigationImages()
         {

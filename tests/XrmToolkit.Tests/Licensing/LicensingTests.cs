@@ -8,6 +8,9 @@ using Xunit;
 
 namespace XrmToolkit.Tests.Licensing
 {
+    // The licence server's address is the process's own (LicenseHelper.LicenseServerUrl): the licence tests run
+    // one at a time, with the licensing form's.
+    [Collection("WinForms")]
     public class LicensingTests
     {
         [Fact]

@@ -1,0 +1,10 @@
+namespace WelveLio.Common.Helpers
+{
+    /// <summary>
+    /// How the assembly of a project was built.
+    /// </summary>
+    public enum eBuildType
+    {
+        VisualStudioBuild
+    }
+}

@@ -6,13 +6,14 @@ using SS.Crm.Common.Helpers;
 namespace WelveLio.Common.ApplicationObjects
 {
     /// <summary>
-    /// How the user connects to a CRM organization.
+    /// How the user connects to a CRM organization: with a user name and password (the new solution wizard calls
+    /// that Online, the logon form Credentials) or with a connection string.
     /// </summary>
     public enum ConnectionType
     {
-        Online,
-        Credentials,
-        ConnectionString
+        Credentials = 0,
+        Online = Credentials,
+        ConnectionString = 1
     }
 
     /// <summary>

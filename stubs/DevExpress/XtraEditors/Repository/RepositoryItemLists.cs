@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
+using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -96,10 +97,21 @@ namespace DevExpress.XtraEditors.Repository
         private string _displayMember;
         private string _valueMember;
 
+        /// <summary>
+        /// The records; a binding list's changes (a filtered view's, say) show in the editor at once.
+        /// </summary>
         public object DataSource
         {
             get { return _dataSource; }
-            set { _dataSource = value; OnChanged(); }
+            set
+            {
+                if (_dataSource is IBindingList oldList)
+                    oldList.ListChanged -= DataSourceListChanged;
+                _dataSource = value;
+                if (_dataSource is IBindingList newList)
+                    newList.ListChanged += DataSourceListChanged;
+                OnChanged();
+            }
         }
 
         public string DisplayMember
@@ -115,6 +127,8 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         internal virtual List<object> Records() => DataHelper.Records(DataSource);
+
+        private void DataSourceListChanged(object sender, ListChangedEventArgs e) => OnChanged();
 
         internal object ValueOf(object record) => DataHelper.GetMember(record, ValueMember);
 

@@ -1,6 +1,9 @@
+using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using BitFactory.Logging;
 using Newtonsoft.Json;
+using SolutionsLegacy = PRINETOR.CrmSolutionManager.Legacy.Helpers;
 
 namespace WelveLio.Common.Caching
 {
@@ -11,6 +14,34 @@ namespace WelveLio.Common.Caching
     [JsonObject]
     public class LocalCache : JsonFileBase
     {
+        #region Properties
+
+        /// <summary>
+        /// The cached data of each organization the solution was connected to.
+        /// </summary>
+        public List<OrganizationCache> OrganizationCaches { get; set; } = new List<OrganizationCache>();
+
+        #endregion
+
+        #region Public Methods
+
+        /// <summary>
+        /// The cache of the organization at the URL (case and a trailing slash do not matter), added when there is none.
+        /// </summary>
+        public OrganizationCache GetOrganizationCache(string organizationUrl)
+        {
+            string url = SolutionsLegacy.FileHelper.FormatURL(organizationUrl);
+            OrganizationCache cache = OrganizationCaches.FirstOrDefault(c => SolutionsLegacy.FileHelper.FormatURL(c.OrganizationURL) == url);
+            if (cache == null)
+            {
+                cache = new OrganizationCache { OrganizationURL = organizationUrl };
+                OrganizationCaches.Add(cache);
+            }
+            return cache;
+        }
+
+        #endregion
+
         #region Public Static Methods
 
         /// <summary>

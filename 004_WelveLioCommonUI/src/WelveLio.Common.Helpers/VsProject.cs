@@ -15,6 +15,11 @@ namespace WelveLio.Common.Helpers
         string DefaultNamespace { get; }
 
         eProgrammingLanguage ProgrammingLanguage { get; }
+
+        /// <summary>
+        /// Full path of the project file.
+        /// </summary>
+        string FilePath { get; }
     }
 
     /// <summary>
@@ -38,6 +43,8 @@ namespace WelveLio.Common.Helpers
         #endregion
 
         #region Properties
+
+        public string FilePath => _project.FullName;
 
         /// <summary>
         /// The project's "DefaultNamespace" property (RootNamespace in Visual Basic), or its name.

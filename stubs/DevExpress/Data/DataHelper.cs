@@ -21,17 +21,22 @@ namespace DevExpress.Data
         }
 
         /// <summary>
-        /// A member (property) of a record by name; the record itself when no name is given, null when it has none.
+        /// A member (property) of a record by name, or by a path of names ("Parent.Name"); the record itself when no
+        /// name is given, null when it has none (or a member on the path is null).
         /// </summary>
         public static object GetMember(object record, string member)
         {
             if (string.IsNullOrEmpty(member) || record == null)
                 return record;
-            return TypeDescriptor.GetProperties(record).Find(member, true)?.GetValue(record);
+            foreach (string name in member.Split('.'))
+            {
+                record = record == null ? null : TypeDescriptor.GetProperties(record).Find(name, true)?.GetValue(record);
+            }
+            return record;
         }
 
         public static bool HasMember(object record, string member) =>
-            record != null && !string.IsNullOrEmpty(member) && TypeDescriptor.GetProperties(record).Find(member, true) != null;
+            record != null && !string.IsNullOrEmpty(member) && TypeDescriptor.GetProperties(record).Find(member.Split('.')[0], true) != null;
 
         /// <summary>
         /// Sets a member of a record, when it has a writable one of that name.

@@ -92,6 +92,17 @@ namespace DevExpress.XtraEditors
             base.OnCreateControl();
             Appearance.ApplyTo(this);
         }
+
+        /// <summary>
+        /// Scales the margin with the button, as WinForms on .NET does (Mono keeps the designer's margin, which
+        /// leaves a button docked in a scaled-down row no room for its text).
+        /// </summary>
+        protected override void ScaleControl(SizeF factor, BoundsSpecified specified)
+        {
+            base.ScaleControl(factor, specified);
+            Margin = new Padding((int)Math.Round(Margin.Left * factor.Width), (int)Math.Round(Margin.Top * factor.Height),
+                (int)Math.Round(Margin.Right * factor.Width), (int)Math.Round(Margin.Bottom * factor.Height));
+        }
     }
 
     /// <summary>

@@ -474,9 +474,9 @@ namespace WelveLio.Common.UI.Forms
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItemMFAReturnUrl;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItemHomeRealmURL;
         private DevExpress.XtraLayout.LayoutControlGroup layoutControlGroupGeneral;
-        private Controls.EnumLookupEdit EnumLookupEditConnectionProtocol;
+        private PRINETOR.Controls.EnumLookupEdit EnumLookupEditConnectionProtocol;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem4;
-        private Controls.EnumRadioGroup EnumRadioGroupConnectionType;
+        private PRINETOR.Controls.EnumRadioGroup EnumRadioGroupConnectionType;
         private DevExpress.XtraEditors.MemoEdit MemoEditConnectionString;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItem7;
         private DevExpress.XtraLayout.LayoutControlGroup layoutControlGroupConnectionString;

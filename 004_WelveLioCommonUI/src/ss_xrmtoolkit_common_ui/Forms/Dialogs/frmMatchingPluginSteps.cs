@@ -6,12 +6,11 @@ using Microsoft.Xrm.Sdk.Metadata;
 using Microsoft.Xrm.Sdk.Query;
 using SS.Crm.Linq;
 using WelveLio.Common.ApplicationObjects;
-using WelveLio.Common.Controllers;
+using WelveLio.Controllers;
 using WelveLio.Common.ProxyClasses;
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using static WelveLio.Common.ExtensionMethods;
 
 namespace WelveLio.Common.UI.Forms
 {

@@ -68,6 +68,7 @@ namespace CrmServer
                     ["isvisible"] = true
                 });
             }
+            AddPluginRegistration(data);
         }
 
         #endregion
@@ -195,13 +196,14 @@ namespace CrmServer
         }
 
         /// <summary>
-        /// The record with only the columns asked for, and always its primary id.
+        /// The record with only the columns asked for, and always its primary id; its lookups name the records
+        /// they point to, as CRM's do.
         /// </summary>
         public Entity Select(Entity record, ColumnSet columns)
         {
             var result = new Entity(record.LogicalName, record.Id);
             foreach (KeyValuePair<string, object> attribute in Columns(record, columns))
-                result[attribute.Key] = attribute.Value;
+                result[attribute.Key] = attribute.Value is EntityReference reference && reference.Name == null ? Named(reference) : attribute.Value;
             result[PrimaryIdAttribute(record.LogicalName)] = record.Id;
             return result;
         }
@@ -219,9 +221,78 @@ namespace CrmServer
             return Data.Entities.FirstOrDefault(e => e.LogicalName == logicalName)?.PrimaryIdAttribute ?? logicalName + "id";
         }
 
+        public string PrimaryNameAttribute(string logicalName)
+        {
+            return Data.Entities.FirstOrDefault(e => e.LogicalName == logicalName)?.PrimaryNameAttribute ?? (logicalName == "systemuser" ? "fullname" : "name");
+        }
+
+        /// <summary>
+        /// A copy of the lookup with the name of the record it points to, when that record has one.
+        /// </summary>
+        private EntityReference Named(EntityReference reference)
+        {
+            Entity target = reference.LogicalName == null ? null : Find(reference.LogicalName, reference.Id);
+            return new EntityReference(reference.LogicalName, reference.Id) { Name = target?.GetAttributeValue<string>(PrimaryNameAttribute(reference.LogicalName)) };
+        }
+
         #endregion
 
         #region Private Methods
+
+        /// <summary>
+        /// The messages and their filters that steps can be registered on, and the registered assemblies, plug-in
+        /// types and steps.
+        /// </summary>
+        private void AddPluginRegistration(OrganizationData data)
+        {
+            foreach (SdkMessageData message in data.SdkMessages)
+            {
+                Add(new Entity("sdkmessage", message.Id) { ["name"] = message.Name, ["isprivate"] = false });
+                foreach (SdkMessageFilterData filter in message.Filters)
+                {
+                    Add(new Entity("sdkmessagefilter", filter.Id)
+                    {
+                        ["sdkmessageid"] = new EntityReference("sdkmessage", message.Id) { Name = message.Name },
+                        ["primaryobjecttypecode"] = filter.PrimaryObjectTypeCode,
+                        ["secondaryobjecttypecode"] = filter.SecondaryObjectTypeCode,
+                        ["iscustomprocessingstepallowed"] = true
+                    });
+                }
+            }
+            foreach (PluginAssemblyData assembly in data.PluginAssemblies)
+            {
+                Add(new Entity("pluginassembly", assembly.Id) { ["name"] = assembly.Name, ["version"] = assembly.Version });
+                foreach (PluginTypeData type in assembly.Types)
+                {
+                    Add(new Entity("plugintype", type.Id)
+                    {
+                        ["name"] = type.TypeName,
+                        ["typename"] = type.TypeName,
+                        ["friendlyname"] = type.TypeName,
+                        ["pluginassemblyid"] = new EntityReference("pluginassembly", assembly.Id) { Name = assembly.Name }
+                    });
+                }
+            }
+            DateTime createdOn = DateTime.UtcNow;
+            foreach (StepData step in data.Steps)
+            {
+                SdkMessageData message = data.SdkMessages.First(m => m.Name == step.Message);
+                PluginTypeData type = data.PluginAssemblies.SelectMany(a => a.Types).First(t => t.TypeName == step.PluginType);
+                Add(new Entity("sdkmessageprocessingstep", step.Id)
+                {
+                    ["name"] = step.Name,
+                    ["plugintypeid"] = new EntityReference("plugintype", type.Id) { Name = type.TypeName },
+                    ["sdkmessageid"] = new EntityReference("sdkmessage", message.Id) { Name = message.Name },
+                    ["sdkmessagefilterid"] = new EntityReference("sdkmessagefilter", message.Filters.First(f => f.PrimaryObjectTypeCode == step.Entity).Id),
+                    ["stage"] = new OptionSetValue(step.Stage),
+                    ["rank"] = step.Rank,
+                    ["mode"] = new OptionSetValue(0),
+                    ["supporteddeployment"] = new OptionSetValue(0),
+                    ["statuscode"] = new OptionSetValue(1),
+                    ["createdon"] = createdOn
+                });
+            }
+        }
 
         private void Add(Entity record)
         {

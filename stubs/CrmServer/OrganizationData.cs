@@ -38,6 +38,9 @@ namespace CrmServer
         public List<SolutionData> Solutions { get; set; } = new List<SolutionData>();
         public List<EntityData> Entities { get; set; } = new List<EntityData>();
         public List<OptionSetData> OptionSets { get; set; } = new List<OptionSetData>();
+        public List<SdkMessageData> SdkMessages { get; set; } = new List<SdkMessageData>();
+        public List<PluginAssemblyData> PluginAssemblies { get; set; } = new List<PluginAssemblyData>();
+        public List<StepData> Steps { get; set; } = new List<StepData>();
     }
 
     public class NamedData
@@ -116,5 +119,53 @@ namespace CrmServer
     {
         public int Value { get; set; }
         public string Label { get; set; }
+    }
+
+    /// <summary>
+    /// A message that plug-in steps can be registered on, with its filters: the entities it is for.
+    /// </summary>
+    public class SdkMessageData
+    {
+        public Guid Id { get; set; }
+        public string Name { get; set; }
+        public List<SdkMessageFilterData> Filters { get; set; } = new List<SdkMessageFilterData>();
+    }
+
+    public class SdkMessageFilterData
+    {
+        public Guid Id { get; set; }
+        public string PrimaryObjectTypeCode { get; set; }
+        public string SecondaryObjectTypeCode { get; set; } = "none";
+    }
+
+    /// <summary>
+    /// A registered plug-in assembly and its plug-in types.
+    /// </summary>
+    public class PluginAssemblyData
+    {
+        public Guid Id { get; set; }
+        public string Name { get; set; }
+        public string Version { get; set; }
+        public List<PluginTypeData> Types { get; set; } = new List<PluginTypeData>();
+    }
+
+    public class PluginTypeData
+    {
+        public Guid Id { get; set; }
+        public string TypeName { get; set; }
+    }
+
+    /// <summary>
+    /// A registered plug-in step: its plug-in type (by type name), message and entity, stage and rank.
+    /// </summary>
+    public class StepData
+    {
+        public Guid Id { get; set; }
+        public string Name { get; set; }
+        public string PluginType { get; set; }
+        public string Message { get; set; }
+        public string Entity { get; set; }
+        public int Stage { get; set; }
+        public int Rank { get; set; }
     }
 }

@@ -48,6 +48,35 @@ namespace WelveLio.Common.ApplicationObjects
 
         #region Public Methods
 
+        /// <summary>
+        /// A new project of the organization for the Visual Studio project (not added to it yet): the
+        /// organization's preferences, and the settings of the project's kind.
+        /// </summary>
+        public static Project CreateFromVSProject(Helpers.IVsProject vsProject, CrmOrganization organization)
+        {
+            Project project = new Project
+            {
+                Name = vsProject.ProjectName,
+                ProjectPreferences = organization.OrganizationPreferences.Clone()
+            };
+            switch (vsProject.ProjectType)
+            {
+                case eProjectType.Plugin:
+                    project.ProjectSettings = new PluginSettings();
+                    break;
+                case eProjectType.Silverlight:
+                    project.ProjectSettings = new SilverlightSettings();
+                    break;
+                case eProjectType.Reports:
+                    project.ProjectSettings = new ReportSettings();
+                    break;
+                case eProjectType.WebSite:
+                    project.ProjectSettings = new WebsiteSettings();
+                    break;
+            }
+            return project;
+        }
+
         public T GetProjectSettings<T>() where T : ProjectSettingsBase
         {
             return ProjectSettings as T;

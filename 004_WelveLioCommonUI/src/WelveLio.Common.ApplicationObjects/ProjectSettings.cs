@@ -22,6 +22,11 @@ namespace WelveLio.Common.ApplicationObjects
     {
         #region Properties
 
+        /// <summary>
+        /// The assembly of the project registered in CRM (an empty id until it is registered).
+        /// </summary>
+        public PluginAssemblyRegistration PluginAssembly { get; set; } = new PluginAssemblyRegistration();
+
         public bool UseILMerge { get; set; }
 
         public string ILMergeOuputDirectory { get; set; }
@@ -55,6 +60,24 @@ namespace WelveLio.Common.ApplicationObjects
         public List<AssemblyReference> AssemblyReferences { get; set; } = new List<AssemblyReference>();
 
         #endregion
+    }
+
+    /// <summary>
+    /// The CRM plug-in assembly a project is registered as.
+    /// </summary>
+    public class PluginAssemblyRegistration
+    {
+        public Guid Id { get; set; }
+
+        public string Name { get; set; }
+
+        public string Version { get; set; }
+
+        /// <summary>
+        /// True once the assembly was registered in CRM.
+        /// </summary>
+        [JsonIgnore]
+        public bool IsRegistered => Id != Guid.Empty;
     }
 
     /// <summary>

@@ -7,7 +7,7 @@ namespace WelveLio.Common.Helpers
     /// <summary>
     /// Plug-in registration helpers.
     /// </summary>
-    public static class PluginHelper
+    public partial class PluginHelper
     {
         #region Public Methods
 

@@ -7,7 +7,7 @@ namespace WelveLio.Common.Helpers
     /// <summary>
     /// A Visual Studio project as the generators see it.
     /// </summary>
-    public interface IVsProject
+    public partial interface IVsProject
     {
         /// <summary>
         /// Namespace that new code files of the project start from.
@@ -25,7 +25,7 @@ namespace WelveLio.Common.Helpers
     /// <summary>
     /// A project of the open Visual Studio solution.
     /// </summary>
-    public class VsProject : IVsProject
+    public partial class VsProject : IVsProject
     {
         #region Member Variables
 

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using Microsoft.Xrm.Sdk;
 using Microsoft.Xrm.Sdk.Client;
 
@@ -159,6 +160,15 @@ namespace WelveLio.Common.ProxyClasses
         /// </summary>
         [AttributeLogicalName("modifiedon")]
         public DateTime? ModifiedOn => GetAttributeValue<DateTime?>("modifiedon");
+
+        #endregion
+
+        #region Registration Objects
+
+        /// <summary>
+        /// The plug-in and workflow activity types registered in the assembly.
+        /// </summary>
+        public List<Plug_inType> Types { get; } = new List<Plug_inType>();
 
         #endregion
     }

@@ -29,5 +29,8 @@ namespace DevExpress.XtraEditors
 
         public static DialogResult Show(string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) =>
             MessageBox.Show(text, caption, buttons, icon);
+
+        public static DialogResult Show(IWin32Window owner, string text, string caption, MessageBoxButtons buttons, MessageBoxIcon icon) =>
+            MessageBox.Show(owner, text, caption, buttons, icon);
     }
 }

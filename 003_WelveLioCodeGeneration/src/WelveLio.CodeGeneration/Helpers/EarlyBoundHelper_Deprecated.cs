@@ -14,7 +14,7 @@ using System.Reflection;
 
 namespace WelveLio.CodeGeneration.Helpers
 {
-    public class EarlyBoundHelper_Deprecated : IEarlyBoundHelper
+    public partial class EarlyBoundHelper_Deprecated : IEarlyBoundHelper
     {
         public CrmPreferences Preferences
         {

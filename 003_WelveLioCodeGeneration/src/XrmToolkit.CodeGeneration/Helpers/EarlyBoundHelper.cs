@@ -16,7 +16,7 @@ namespace WelveLio.CodeGeneration.Helpers
     using System.Linq;
     using System.Reflection;
 
-    public class EarlyBoundHelper : IEarlyBoundHelper
+    public partial class EarlyBoundHelper : IEarlyBoundHelper
     {
         private FileController _fileController;
         private Project _project;

@@ -22,7 +22,7 @@ namespace WelveLio.Controllers
     /// local cache file next to the solution) and the messages, message filters and users that plug-in steps are
     /// registered with. Tells <see cref="DataLoading"/> and <see cref="DataLoaded"/> around a load from CRM.
     /// </summary>
-    public class CacheController
+    public partial class CacheController
     {
         #region Member Variables
 

@@ -22,25 +22,27 @@ using Microsoft.Xrm.Sdk.Query;
 using Microsoft.Xrm.Sdk.WebServiceClient;
 using Microsoft.VisualStudio.Shell;
 
-using PRINETOR.ServiceBus;
-using PRINETOR.Streams;
 using PRINETOR.Utils;
 using PRINETOR.Crm.Linq;
 using PRINETOR.Controls;
 using WelveLio.Common;
 using WelveLio.Common.ApplicationObjects;
 using WelveLio.Common.Helpers;
-using WelveLio.Common.PackageDeployer;
 using WelveLio.Common.ProxyClasses;
 using WelveLio.Common.UI;
 using WelveLio.Common.UI.Helpers;
 using WelveLio.CodeGeneration;
 using WelveLio.Controllers;
 using WelveLio.Helpers;
-using WelveLio.Properties;
 using WelveLio.UI.Forms;
+using WelveLio.Extensions;
 
 using FileHelper = WelveLio.Common.Helpers.FileHelper;
+using WelveLio.UI.Helpers;
+using CancelEventArgs = System.ComponentModel.CancelEventArgs;
+using UserChart = WelveLio.Common.ApplicationObjects.UserChart;
+using SystemChart = WelveLio.Common.ApplicationObjects.SystemChart;
+using UserSettings = WelveLio.Common.ProxyClasses.UserSettings;
 
 #endregion
 
@@ -357,7 +359,7 @@ namespace WelveLio.UI.Forms
 
                     if (buildResult.Successfull)
                     {
-                        string content = FileHelper.GetSilverlightXAPContentForCRM(dteProject.GetXAPFilePath());
+                        string content = WelveLio.Helpers.FileHelper.GetSilverlightXAPContentForCRM(dteProject.GetXAPFilePath());
 
                         entity = new Entity("webresource");
 

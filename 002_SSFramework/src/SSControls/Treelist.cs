@@ -9,7 +9,7 @@ namespace PRINETOR.Controls
     /// A tree list that tells the user when it has no records, and whose check boxes may be kept from checking
     /// every node at once.
     /// </summary>
-    public class Treelist : TreeList
+    public partial class Treelist : TreeList
     {
         #region Member Variables
 

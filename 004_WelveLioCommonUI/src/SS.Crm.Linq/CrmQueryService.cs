@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using System.Reflection;
 using Microsoft.Xrm.Sdk;
@@ -169,11 +170,27 @@ namespace SS.Crm.Linq
         private static Dictionary<string, Type> FindProxyTypes()
         {
             return AppDomain.CurrentDomain.GetAssemblies()
-                .Where(a => a.IsDefined(typeof(ProxyTypesAssemblyAttribute)))
+                .Where(IsProxyTypesAssembly)
                 .SelectMany(a => a.GetTypes())
                 .Where(t => typeof(Entity).IsAssignableFrom(t) && !t.IsAbstract && t.IsDefined(typeof(EntityLogicalNameAttribute)))
                 .GroupBy(t => t.GetCustomAttribute<EntityLogicalNameAttribute>().LogicalName)
                 .ToDictionary(g => g.Key, g => g.First());
+        }
+
+        /// <summary>
+        /// True for an assembly marked as holding proxy types; an assembly whose attributes cannot be loaded (one
+        /// of a framework the process does not have) holds none.
+        /// </summary>
+        private static bool IsProxyTypesAssembly(Assembly assembly)
+        {
+            try
+            {
+                return assembly.IsDefined(typeof(ProxyTypesAssemblyAttribute));
+            }
+            catch (IOException)
+            {
+                return false;
+            }
         }
 
         #endregion

@@ -61,6 +61,15 @@ namespace WelveLio.Common.ApplicationObjects
             return CrmServiceHelper.GetOrganizationServiceAsync(OrganizationURL, UserName, Password, MFAAppId, MFAReturnURL, HomeRealmURL, ConnectionProtocol);
         }
 
+        /// <summary>
+        /// <see cref="CreateNewOrganizationServiceAsync"/>, waited for (off the caller's thread, so that a UI thread
+        /// waiting does not block the sign-in).
+        /// </summary>
+        public IOrganizationService CreateNewOrganizationService()
+        {
+            return Task.Run(CreateNewOrganizationServiceAsync).GetAwaiter().GetResult();
+        }
+
         #endregion
     }
 }

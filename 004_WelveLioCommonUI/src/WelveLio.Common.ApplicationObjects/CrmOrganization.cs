@@ -9,7 +9,7 @@ namespace WelveLio.Common.ApplicationObjects
     /// <summary>
     /// A CRM organization the solution is linked to: how to reach it, its preferences and its linked projects.
     /// </summary>
-    public class CrmOrganization
+    public partial class CrmOrganization
     {
         #region Member Variables
 

@@ -6,6 +6,7 @@ using System.Text;
 using System.Xml.Linq;
 using WelveLio.Common.ApplicationObjects;
 using WelveLio.Common.ProxyClasses;
+using UserSettings = WelveLio.Common.ApplicationObjects.UserSettings;
 
 namespace WelveLio.Common.Helpers
 {
@@ -138,9 +139,9 @@ namespace WelveLio.Common.Helpers
         /// <summary>
         /// The web resource type (webresourcetype value) of a kind of file, or null when it is no web resource.
         /// </summary>
-        public static int? GetWebResourceType(eXrmToolkitFileType fileType)
+        public static WebResource.eType? GetWebResourceType(eXrmToolkitFileType fileType)
         {
-            return (int?)WebResourceHelper.GetWebResourceType(fileType);
+            return WebResourceHelper.GetWebResourceType(fileType);
         }
 
         /// <summary>

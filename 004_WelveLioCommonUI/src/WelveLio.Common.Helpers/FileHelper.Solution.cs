@@ -11,6 +11,7 @@ using Microsoft.Xrm.Sdk.Metadata;
 using WelveLio.Common.ApplicationObjects;
 using WelveLio.Common.ApplicationObjects.WebResources;
 using WelveLio.Common.ProxyClasses;
+using UserSettings = WelveLio.Common.ApplicationObjects.UserSettings;
 
 namespace WelveLio.Common.Helpers
 {

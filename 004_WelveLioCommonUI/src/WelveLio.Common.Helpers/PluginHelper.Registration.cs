@@ -8,6 +8,7 @@ using Microsoft.Xrm.Sdk.Metadata;
 using Microsoft.Xrm.Sdk.Query;
 using WelveLio.Common.ApplicationObjects;
 using WelveLio.Common.ProxyClasses;
+using UserSettings = WelveLio.Common.ApplicationObjects.UserSettings;
 
 namespace WelveLio.Common.Helpers
 {

@@ -30,7 +30,7 @@ namespace WelveLio.Common.UI
         /// <summary>
         /// Covers the control with the loading panel, showing the caption (or changes the caption of the one shown).
         /// </summary>
-        public static void ShowLoadingPanel(this Control control, string caption)
+        public static void ShowLoadingPanel(this Control control, string caption = "Loading...")
         {
             if (FindLoadingPanel(control) != null)
             {

@@ -125,5 +125,9 @@ namespace DevExpress.Utils
 
     public class ImageCollectionResolveImageEventArgs : EventArgs
     {
+        /// <summary>
+        /// The image to show; the handler gives one the collection lacks.
+        /// </summary>
+        public Image Image { get; set; }
     }
 }

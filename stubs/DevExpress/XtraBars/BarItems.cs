@@ -255,6 +255,11 @@ namespace DevExpress.XtraBars
         public DevExpress.XtraBars.Ribbon.RibbonControl Ribbon { get; set; }
 
         /// <summary>
+        /// Shows the menu at a point of the screen.
+        /// </summary>
+        public void ShowPopup(System.Drawing.Point position) => Menu.Show(position);
+
+        /// <summary>
         /// The menu strip of the links, made when first shown.
         /// </summary>
         internal ContextMenuStrip Menu

@@ -96,11 +96,19 @@ namespace DevExpress.XtraEditors
                     return;
                 var item = Items[e.Index];
                 if (item.Enabled)
+                {
                     item.CheckState = e.NewValue;
+                    ItemCheck?.Invoke(this, e);
+                }
                 else
                     e.NewValue = e.CurrentValue;
             };
         }
+
+        /// <summary>
+        /// The user checked or unchecked an item.
+        /// </summary>
+        public event ItemCheckEventHandler ItemCheck;
 
         public CheckedListBoxItemCollection Items { get; } = new CheckedListBoxItemCollection();
 

@@ -14,6 +14,7 @@ using WelveLio.Common.ApplicationObjects.WebResources;
 using WelveLio.Common.Helpers;
 using WelveLio.Common.ProxyClasses;
 using Xunit;
+using UserSettings = WelveLio.Common.ApplicationObjects.UserSettings;
 
 namespace XrmToolkit.Tests.Crm
 {

@@ -16,7 +16,7 @@ namespace WelveLio.Controllers
     /// The XrmToolkit settings of the open Visual Studio solution: its XrmToolkit file, the users' solution settings
     /// file and the organization logged on to; finds the files and projects of the settings in the solution.
     /// </summary>
-    public class FileController
+    public partial class FileController
     {
         #region Member Variables
 

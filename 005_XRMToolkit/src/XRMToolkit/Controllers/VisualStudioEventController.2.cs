@@ -6,6 +6,7 @@ using WelveLio.Extensions;
 using System;
 using System.IO;
 using EnvDTE;
+using IVsProject = Microsoft.VisualStudio.Shell.Interop.IVsProject;
 
 // ReSharper disable once CheckNamespace
 namespace WelveLio.Controllers

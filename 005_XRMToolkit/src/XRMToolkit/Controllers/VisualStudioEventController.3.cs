@@ -17,12 +17,15 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Threading.Tasks;
+using GeneratedProxyClassInformation = WelveLio.Common.CodeGeneration.GenerateProxyFileResult;
 
 namespace WelveLio.Controllers
 {
     public partial class VisualStudioEventController : IVsTrackProjectDocumentsEvents2, IDisposable
     {
-        private async Task HandleFileRename(FileBase file)
+        private sealed partial class CrmFileOperation
+        {
+        internal async Task ProccessCrmFileAsync(FileBase file)
         {
             try
             {
@@ -240,7 +243,7 @@ namespace WelveLio.Controllers
 
                             if (tsFile != null)
                             {
-                                await this.HandleFileRename(tsFile);
+                                await this.ProccessCrmFileAsync(tsFile);
                             }
                         }
                     }
@@ -250,6 +253,7 @@ namespace WelveLio.Controllers
             {
                 AssemblyLogger.LogException(ex, LogSeverity.Error, "There was an error downloading the file '" + file.Name + "' from CRM.");
             }
+        }
         }
     }
 }

@@ -26,24 +26,15 @@ namespace WelveLio.Controllers
 	using Microsoft.Xrm.Sdk.Messages;
 	using Microsoft.Xrm.Sdk.Metadata;
 	using Microsoft.Xrm.Sdk.Query;
-	using SettingsManager;
 	using SS.Utils;
 	using WelveLio.ApplicationObjects;
-	using WelveLio.Attributes;
 	using WelveLio.CodeGeneration.Helpers;
 	using WelveLio.CodeGeneration.ProxyClass;
-	using WelveLio.CodeGeneration.XrmSchema;
 	using WelveLio.Common;
 	using WelveLio.Common.ApplicationObjects;
-	using WelveLio.Common.Controllers;
+	using WelveLio.Common.CodeGeneration;
 	using WelveLio.Common.Helpers;
-	using WelveLio.Controllers.WebResources;
-	using WelveLio.Enums;
 	using WelveLio.Helpers;
-	using WelveLio.ProxyClasses;
-	using WelveLio.CodeGeneration.Builders;
-	using WelveLio.CodeGeneration.ApplicationObjects;
-	using Constants = WelveLio.Common.Helpers.Constants;
 	using Project = EnvDTE.Project;
 	using ProjectItem = EnvDTE.ProjectItem;
 	using Thread = System.Threading.Thread;
@@ -202,9 +193,10 @@ namespace WelveLio.Controllers
 
 				var enumsAlreadyProccessed = typescriptEnumsToCreateOrRefresh.Where(o => codeGenerationHelper.EnumGenerationFinishedFor(o)).Distinct();
 
+				var crmFileOperation = new CrmFileOperation { xrmToolkit = this, progress = progress, service = service, crmProject = crmProject, dteProject = dteProject, codeGenerationHelper = codeGenerationHelper, pluginHelper = pluginHelper, allEntityMetadatas = allEntityMetadatas, entityMetadatasForFiles = entityMetadatasForFiles, optionSetInfos = optionSetInfos, sdkMessages = messages, javaScriptIntellisenseVersion = javaScriptIntellisenseVersion, typeScriptIntellisenseVersion = typeScriptIntellisenseVersion };
 				foreach (var file in files)
 				{
-					await this.ProccessCrmFileAsync(file, dteProject, crmProject, vsProject, service, this.FileController, this._userSettings, codeGenerationHelper, pluginHelper, proxies, projectLanguage);
+					await crmFileOperation.ProccessCrmFileAsync(file);
 				}
 
 				if (enumsAlreadyProccessed.Any() && (typeScriptIntellisenseVersion >= 6 || javaScriptIntellisenseVersion >= 6))

@@ -23,7 +23,6 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 
 using SolutionsLegacy = PRINETOR.CrmSolutionManager.Legacy.Helpers;
-using Constants = WelveLio.Common.Constants;
 using Microsoft.VisualStudio.Threading;
 using ProxyFile = WelveLio.Common.ApplicationObjects.ProxyFile;
 using Project = WelveLio.Common.ApplicationObjects.Project;
@@ -33,6 +32,7 @@ using Microsoft.Xrm.Sdk.Messages;
 using Microsoft.Crm.Sdk.Messages;
 using Microsoft.Xrm.Sdk;
 using FileHelper = WelveLio.Common.Helpers.FileHelper;
+using UserSettings = WelveLio.Common.ApplicationObjects.UserSettings;
 
 namespace WelveLio.Controllers
 {

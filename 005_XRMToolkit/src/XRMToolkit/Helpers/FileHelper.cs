@@ -14,7 +14,7 @@ namespace WelveLio.Helpers
     /// Visual Studio's side of the linked files: writing a file of a project (through source control) and where the
     /// common intellisense files go.
     /// </summary>
-    public static class FileHelper
+    public static partial class FileHelper
     {
         #region Public Methods
 

@@ -12,7 +12,7 @@ namespace WelveLio.Helpers
     /// Visual Studio's side of the jobs: where new solutions go, the paths and language of projects and their items,
     /// the assembly a project builds, and which kinds of project can be added to a solution.
     /// </summary>
-    public static class VisualStudioHelper
+    public static partial class VisualStudioHelper
     {
         #region Public Methods
 

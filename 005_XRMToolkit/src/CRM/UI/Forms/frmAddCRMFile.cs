@@ -4,15 +4,13 @@ using System.IO;
 using DevExpress.XtraWizard;
 using WelveLio.Common;
 using WelveLio.Common.ApplicationObjects;
-using WelveLio.Common.Enums;
 using WelveLio.Common.Helpers;
 using WelveLio.Common.ProxyClasses;
-using WelveLio.Common.ProxyClasses.Extensions;
 using WelveLio.Controllers;
-using WelveLio.Controllers.ManagedClasses;
 using System.Linq;
 using DevExpress.XtraEditors;
 using FileHelper = WelveLio.Common.Helpers.FileHelper;
+using UserSettings = WelveLio.Common.ApplicationObjects.UserSettings;
 
 namespace WelveLio.UI.Forms
 {
@@ -26,10 +24,10 @@ namespace WelveLio.UI.Forms
         };
 
         #region Variables
-        private readonly List<ReportRelatedCategory> _reportRelatedCategories = new List<ReportRelatedCategory>();
-        private readonly List<ReportRelatedEntity> _reportRelatedEntities = new List<ReportRelatedEntity>();
-        private readonly List<ReportVisibility> _reportRelatedAreas = new List<ReportVisibility>();
-        private readonly List<Report> _existingReports = new List<Report>();
+        private List<ReportRelatedCategory> _reportRelatedCategories = new List<ReportRelatedCategory>();
+        private List<ReportRelatedEntity> _reportRelatedEntities = new List<ReportRelatedEntity>();
+        private List<ReportVisibility> _reportRelatedAreas = new List<ReportVisibility>();
+        private List<Report> _existingReports = new List<Report>();
 
         #region Constructor Variables
         private readonly UserSettings _userSettings;

@@ -3,7 +3,7 @@ using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes;
 using EnvDTE;
 using Microsoft.Xrm.Sdk.Metadata;
-using WelveLio.CodeGeneration.Helpers;
+using WelveLio.Common.CodeGeneration;
 using WelveLio.Common.ApplicationObjects;
 using WelveLio.Common.Caching;
 using WelveLio.Helpers;

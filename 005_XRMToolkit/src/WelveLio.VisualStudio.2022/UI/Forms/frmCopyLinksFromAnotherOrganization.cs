@@ -6,7 +6,7 @@ using DevExpress.XtraTreeList.Nodes;
 using PRINETOR.Crm.Linq;
 using WelveLio.Common;
 using WelveLio.Common.ApplicationObjects;
-using WelveLio.Common.Controllers;
+using WelveLio.Controllers;
 using WelveLio.Common.Helpers;
 using WelveLio.Common.ProxyClasses;
 using WelveLio.Common.UI;
@@ -21,7 +21,7 @@ using System.Windows.Forms;
 using Microsoft.Xrm.Sdk;
 using Microsoft.Xrm.Sdk.Metadata;
 using Microsoft.Xrm.Sdk.Query;
-using PRINETOR.Crm.Linq.Expressions;
+using WelveLio.UI.Helpers;
 using BitFactory.Logging;
 using WelveLio.Common.UI.Helpers;
 

@@ -9,22 +9,23 @@ using Microsoft.Xrm.Sdk;
 using Microsoft.Xrm.Sdk.Metadata;
 using Microsoft.Xrm.Sdk.Query;
 using SS.Crm.Linq;
-using SS.Crm.Linq.Extensions;
 using WelveLio.Common;
 using WelveLio.Common.ApplicationObjects;
 using WelveLio.Common.Helpers;
 using WelveLio.Common.ProxyClasses;
 using WelveLio.Common.UI;
-using WelveLio.Common.ProxyClasses.WebResource;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Design;
 using System.Linq;
 using System.Threading.Tasks;
 using System.Web;
-using System.Web.Services.Description;
 using System.Windows.Forms;
 using System.Xml.Linq;
+using UserChart = WelveLio.Common.ProxyClasses.UserChart;
+using SystemChart = WelveLio.Common.ProxyClasses.SystemChart;
+using View = WelveLio.Common.ProxyClasses.View;
+using IXrmToolkitFile = WelveLio.Common.ApplicationObjects.FileBase;
 
 namespace WelveLio.UI.Forms
 {
@@ -37,8 +38,9 @@ namespace WelveLio.UI.Forms
         /// Load resources
         /// </summary>
         /// <returns>Task</returns>
-        private async Task LoadResourcesAsync()
+        private async Task LoadItems(IOrganizationService organizationService = null)
         {
+            this.service = organizationService ?? this.service;
             try
             {
                 #region Get Proxies
@@ -127,7 +129,7 @@ namespace WelveLio.UI.Forms
                                     if (parentNodes.ContainsKey(category) == false)
                                         parentNodes.Add(category, new CategoryDataNode(category));
 
-                                    var linkedFile = allLinkedFiles.FirstOrDefault(f => f.CrmItemId == wr.Id) as IXrmToolkitFile;
+                                    var linkedFile = allLinkedFiles.FirstOrDefault(f => f.CrmId == wr.Id) as IXrmToolkitFile;
                                     parentNodes[category].AddNode(new RecordDataNode(wr.Name, wr, linkedFile, fileMapping));
                                 }
                             }
@@ -455,7 +457,7 @@ namespace WelveLio.UI.Forms
                         foreach (Process proc in _processes)
                         {
                             var linkedFile = _crmOrganization.FindFile<WorkflowFile>(proc.Id);
-                            parentNode.AddNode(new RecordDataNode(proc.Name, proc, linkedFile, linkedFile == null ? Common.eXrmToolkitFileType.Unknown : linkedFile.FileMap.FileType));
+                            parentNode.AddNode(new RecordDataNode(proc.Name, proc, linkedFile, linkedFile == null ? Common.eXrmToolkitFileType.Unknown : FileHelper.GetXrmToolkitType(linkedFile)));
                         }
                     });
 
@@ -517,7 +519,7 @@ namespace WelveLio.UI.Forms
                         //Start parsing the reports
                         foreach (Report report in reports)
                         {
-                            var linkedFile = allLinkedFiles.FirstOrDefault(f => f.CrmItemId == report.Id) as IXrmToolkitFile;
+                            var linkedFile = allLinkedFiles.FirstOrDefault(f => f.CrmId == report.Id) as IXrmToolkitFile;
                             reportNode.AddNode(new RecordDataNode(report.Name, report, linkedFile, Common.eXrmToolkitFileType.Report));
                         }
 
@@ -534,7 +536,7 @@ namespace WelveLio.UI.Forms
                     //Load the entity info
                     List<EntityMetadata> entityMetas = await _cacheController.LoadLiteMetadatasAsync(service);
 
-                    entityMetas = entityMetas.OrderBy(entityMeta => entityMeta.DisplayName.LabelText() ?? entityMeta.LogicalName).ToList();
+                    entityMetas = entityMetas.OrderBy(entityMeta => entityMeta.DisplayName.ToUserLocalizedString() ?? entityMeta.LogicalName).ToList();
                     CategoryDataNode mainProxyNode = new CategoryDataNode(Common.eFileCategory.Proxy);
                     GroupDataNode proxyNode = new GroupDataNode("Main Proxy Classes");
                     GroupDataNode intersectProxyNode = new GroupDataNode("Intersect Entity Proxy Classes");

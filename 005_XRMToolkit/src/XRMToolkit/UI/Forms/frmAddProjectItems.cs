@@ -3,7 +3,6 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraTreeList;
 using Microsoft.Xrm.Sdk;
 using Microsoft.Xrm.Sdk.Metadata;
-using PRINETOR.Crm.Common.Helpers;
 using WelveLio.Common;
 using WelveLio.Common.ApplicationObjects;
 using WelveLio.Common.Helpers;
@@ -13,6 +12,8 @@ using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Linq;
 using System.Threading.Tasks;
+using UserChart = WelveLio.Common.ProxyClasses.UserChart;
+using SystemChart = WelveLio.Common.ProxyClasses.SystemChart;
 
 namespace WelveLio.UI.Forms
 {
@@ -20,7 +21,7 @@ namespace WelveLio.UI.Forms
     {
         #region Internal Classes
 
-        private class DataNodeBase : TreeList.IVirtualTreeListData
+        private partial class DataNodeBase : TreeList.IVirtualTreeListData
         {
             private Guid _id;
             private DataNodeBase _parent;

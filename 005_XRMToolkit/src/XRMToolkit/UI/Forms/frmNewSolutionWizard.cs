@@ -23,6 +23,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using Microsoft.Xrm.Sdk;
 using Microsoft.Xrm.Sdk.Messages;
+using Solution = WelveLio.Common.ProxyClasses.Solution;
 
 namespace WelveLio.UI.Forms
 {

@@ -7,15 +7,12 @@ using WelveLio.Common;
 using WelveLio.Common.ApplicationObjects;
 using WelveLio.Common.Helpers;
 using WelveLio.Common.XrmToolkit.Licensing.Legacy;
-using WelveLio.ConnectionParameters;
 using WelveLio.Controllers;
-using WelveLio.Dialogs;
 using WelveLio.Helpers;
 using WelveLio.UI.Forms;
 using System;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using ProjectHelper = WelveLio.Common.ProjectHelper;
 
 namespace WelveLio.UI.Menus
 {

@@ -15,6 +15,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using Project = EnvDTE.Project;
+using FileHelper = WelveLio.Common.Helpers.FileHelper;
 
 namespace WelveLio.UI.Menus
 {

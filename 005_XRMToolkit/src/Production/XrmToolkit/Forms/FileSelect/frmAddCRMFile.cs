@@ -6,14 +6,12 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors;
-using Logger;
 using WelveLio.Common;
 using WelveLio.Common.ApplicationObjects;
 using WelveLio.Common.Helpers;
 using WelveLio.Common.ProxyClasses;
 using SS.Utils;
 using WelveLio.Controllers;
-using WelveLio.Settings;
 using System.IO;
 
 namespace WelveLio.UI.Forms

@@ -4,7 +4,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Layout;
 using DevExpress.XtraLayout.Utils;
 using DevExpress.XtraWizard;
-using Microsoft.VisualStudio.LanguageServices;
 using Microsoft.Xrm.Sdk;
 using Microsoft.Xrm.Sdk.Metadata;
 using Microsoft.Xrm.Sdk.Query;
@@ -12,16 +11,15 @@ using PRINETOR.Crm.Linq;
 using WelveLio.Common;
 using WelveLio.Common.ApplicationObjects;
 using WelveLio.Common.ApplicationObjects.WebResources;
-using WelveLio.Common.Controllers;
+using WelveLio.Controllers;
 using WelveLio.Common.Helpers;
 using WelveLio.Common.ProxyClasses;
-using WelveLio.CRMItems;
-using WelveLio.VisualStudio;
-using WelveLio.UI.Commands;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using UserChart = WelveLio.Common.ProxyClasses.UserChart;
+using SystemChart = WelveLio.Common.ProxyClasses.SystemChart;
 
 namespace WelveLio.UI.Forms
 {
@@ -106,7 +104,7 @@ namespace WelveLio.UI.Forms
                     }
                     else if (_file is WebResourceFileBase || selectedType == eXrmToolkitFileType.Unknown)
                     {
-                        int? webResourceType = FileHelper.GetWebResourceType(selectedType);
+                        var webResourceType = FileHelper.GetWebResourceType(selectedType);
                         var cols = new ColumnSet("name", "displayname", "description", "iscustomizable", "modifiedon");
 
                         if (isDefaultSolution)

@@ -14,7 +14,6 @@ namespace WelveLio.UI.Menus
 {
     using Common;
     using Common.ApplicationObjects;
-    using Common.Controllers;
     using Common.Helpers;
 
     public class CommonMenuCommandLogic

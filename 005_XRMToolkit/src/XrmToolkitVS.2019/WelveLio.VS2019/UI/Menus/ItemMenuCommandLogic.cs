@@ -15,7 +15,6 @@ using Microsoft.VisualStudio.Shell.Interop;
 using Microsoft.Xrm.Sdk;
 using WelveLio.Common;
 using WelveLio.Common.ApplicationObjects;
-using WelveLio.Common.Controllers;
 using WelveLio.Common.ProxyClasses;
 using WelveLio.Controllers;
 using WelveLio.Extensions;
@@ -23,6 +22,7 @@ using WelveLio.Helpers;
 using WelveLio.UI.Forms;
 using WelveLio.UI.Helpers;
 using WelveLio.UI.ToolWindows.FetchXMLResults;
+using UserSettings = WelveLio.Common.ApplicationObjects.UserSettings;
 
 namespace WelveLio.UI.Menus
 {

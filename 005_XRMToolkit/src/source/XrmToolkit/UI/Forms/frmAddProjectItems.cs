@@ -23,11 +23,9 @@ using WelveLio.Common.CodeGeneration;
 using WelveLio.Common.Helpers;
 using WelveLio.Common.ProxyClasses;
 using WelveLio.Common.UI;
-using WelveLio.CreateProject;
 using WelveLio.Extensions;
 using WelveLio.Helpers;
-using WelveLio.SolutionManager;
-using WelveLio.ViewModels.Settings;
+using ICodeGenerationHelper = WelveLio.Common.CodeGeneration.IEarlyBoundHelper;
 
 namespace WelveLio.UI.Forms
 {
@@ -102,7 +100,7 @@ namespace WelveLio.UI.Forms
                 var programmingLanguage = _dteProject.GetProgrammingLanguage();
                 var typeScriptObjectsWereProcessed = false;
                 var javaScriptObjectsWereProcessed = false;
-                FileBase existingJavaScriptIntellisenseFile = null;
+                List<SdkMessageFilter> sdkMessageFilters = null;
                 var entityLogicalNames = new List<string>();
 
                 List<EntityMetadataNode> entityMetadataNodes = resourceNodes.Where(node => node is EntityMetadataNode).Select(node => node as EntityMetadataNode).ToList();
@@ -148,7 +146,7 @@ namespace WelveLio.UI.Forms
 
                 foreach (ResourceDataNode resourceDataNode in resourceNodes)
                 {
-                    var processResults = await ProcessNodeAsync(resourceDataNode, orgService, javaScriptIntellisenseVersion, typeScriptIntellisenseVersion, systemForms, optionSetsAndRelatedEntities, existingJavaScriptIntellisenseFile, projectDirectoryPath, overwriteDialogResult);
+                    var processResults = await ProcessNodeAsync(resourceDataNode, orgService, javaScriptIntellisenseVersion, typeScriptIntellisenseVersion, systemForms, optionSetsAndRelatedEntities, sdkMessageFilters, projectDirectoryPath, overwriteDialogResult);
                     javaScriptObjectsWereProcessed = javaScriptObjectsWereProcessed || processResults.Item1;
                     typeScriptObjectsWereProcessed = typeScriptObjectsWereProcessed || processResults.Item2;
                     overwriteDialogResult = processResults.Item3;

@@ -10,6 +10,7 @@ using SDKRegistration = WelveLio.Common.ProxyClasses.SdkMessageProcessingStep;
 using ApplicationFile = WelveLio.Common.ApplicationObjects.FileBase;
 using ProxyFile = WelveLio.Common.ApplicationObjects.ProxyFile;
 using WelveLio.Common.ApplicationObjects;
+using Project = EnvDTE.Project;
 
 namespace WelveLio.UI.Forms 
 {

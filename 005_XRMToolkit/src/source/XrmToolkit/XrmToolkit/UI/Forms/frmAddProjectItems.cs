@@ -124,14 +124,6 @@ namespace WelveLio.UI.Forms
 
         #region Solution
 
-        private Solution SelectedSolution
-        {
-            get
-            {
-                return LookUpEditSolution.EditValue as Solution;
-            }
-        }
-
         private async void LookUpEditSolution_EditValueChanged(object sender, EventArgs e)
         {
             var oldSelectedSolution = _solutionContainers.FirstOrDefault(solution => solution.Id == _crmOrganization.SelectedSolution?.Id);

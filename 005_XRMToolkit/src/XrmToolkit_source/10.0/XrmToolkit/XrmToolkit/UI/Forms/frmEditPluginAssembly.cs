@@ -14,8 +14,7 @@ namespace WelveLio.UI.Forms
     using Common.UI;
     using Common.UI.Helpers;
     using Controllers;
-    using Crm.Common.Helpers;
-    using Crm.Linq;
+    using SS.Crm.Linq;
     using DevExpress.XtraBars;
     using DevExpress.XtraEditors;
     using DevExpress.XtraEditors.Controls;
@@ -23,6 +22,8 @@ namespace WelveLio.UI.Forms
     using Microsoft.Xrm.Sdk;
     using Microsoft.Xrm.Sdk.Query;
     using SS.Utils.Forms;
+    using BuildHelper = WelveLio.Helpers.BuildHelper;
+    using Process = System.Diagnostics.Process;
 
     internal partial class frmEditPluginAssembly : XtraForm
     {

@@ -24,8 +24,14 @@ namespace VisualStudio
 {
     public sealed class Host
     {
+        /// <summary>
+        /// Mono posts the work of every WindowsFormsSynchronizationContext to one control, made by the thread that
+        /// first needed one (a test's thread when tests showed forms before the host started).
+        /// </summary>
+        private static readonly FieldInfo MonoInvokeControl = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static);
         private static Host _current;
         private SynchronizationContext _ui;
+        private Control _marshal;
 
         private Host()
         {
@@ -47,7 +53,10 @@ namespace VisualStudio
         public static Host Start()
         {
             if (_current != null)
+            {
+                _current.BindWinForms();
                 return _current;
+            }
             Host host = new Host();
             using (ManualResetEventSlim ready = new ManualResetEventSlim())
             {
@@ -85,6 +94,24 @@ namespace VisualStudio
             if (error != null)
                 throw new TargetInvocationException(error.Message, error);
             return result;
+        }
+
+        /// <summary>
+        /// Gives Mono's WinForms posting to the calling thread (a test's own UI thread; Start takes it back for the
+        /// host): Visual Studio has one UI thread, a test process may have another.
+        /// </summary>
+        public void ReleaseWinForms()
+        {
+            if (MonoInvokeControl == null)
+                return;
+            Control control = new Control();
+            control.CreateControl();
+            MonoInvokeControl.SetValue(null, control);
+        }
+
+        private void BindWinForms()
+        {
+            MonoInvokeControl?.SetValue(null, _marshal);
         }
 
         public void Invoke(Action action) => Invoke(() =>
@@ -167,6 +194,9 @@ namespace VisualStudio
         private void Initialize()
         {
             PresentationFramework.Register();
+            _marshal = new Control();
+            _marshal.CreateControl();
+            BindWinForms();
             SynchronizationContext.SetSynchronizationContext(_ui = new WindowsFormsSynchronizationContext());
             Shell = new Shell();
             Shell.Add(new TaskSchedulerService(new JoinableTaskContext(System.Threading.Thread.CurrentThread, _ui)), typeof(SVsTaskSchedulerService));

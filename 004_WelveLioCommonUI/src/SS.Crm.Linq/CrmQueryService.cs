@@ -178,14 +178,17 @@ namespace SS.Crm.Linq
         }
 
         /// <summary>
-        /// True for an assembly marked as holding proxy types; an assembly whose attributes cannot be loaded (one
-        /// of a framework the process does not have) holds none.
+        /// True for an assembly marked as holding proxy types. Only an assembly built against the SDK can be one:
+        /// the attributes of the others are not read (reading them loads the assemblies they name, which may be of
+        /// a framework the process does not have); an assembly whose attributes cannot be loaded holds none.
         /// </summary>
         private static bool IsProxyTypesAssembly(Assembly assembly)
         {
+            string sdk = typeof(ProxyTypesAssemblyAttribute).Assembly.GetName().Name;
             try
             {
-                return assembly.IsDefined(typeof(ProxyTypesAssemblyAttribute));
+                return (assembly.IsDynamic || assembly.GetReferencedAssemblies().Any(reference => reference.Name == sdk))
+                       && assembly.IsDefined(typeof(ProxyTypesAssemblyAttribute));
             }
             catch (IOException)
             {

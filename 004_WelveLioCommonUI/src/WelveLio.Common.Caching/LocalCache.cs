@@ -50,12 +50,21 @@ namespace WelveLio.Common.Caching
         /// </summary>
         public static T Load<T>(string fileName) where T : LocalCache, new()
         {
+            return Load(fileName, new T());
+        }
+
+        /// <summary>
+        /// Loads the cache into <paramref name="cache"/> (which stays empty when there is no file yet).
+        /// </summary>
+        public static T Load<T>(string fileName, T cache) where T : LocalCache
+        {
             if (!File.Exists(fileName))
             {
                 AssemblyLogger.LogInfo("There is no local cache yet, starting an empty one: '{0}'", fileName);
-                return new T { FileName = fileName };
+                cache.FileName = fileName;
+                return cache;
             }
-            return LoadInto(fileName, new T());
+            return LoadInto(fileName, cache);
         }
 
         #endregion

@@ -71,11 +71,11 @@ namespace WelveLio.Controllers
         #region Loading and Unloading
 
         /// <summary>
-        /// Loads the local cache file of the solution.
+        /// Loads the local cache file of the solution (checked out of source control when it is saved).
         /// </summary>
         public void LoadCache(string filePath)
         {
-            LocalCacheFile = LocalCache.Load(filePath);
+            LocalCacheFile = LocalCache.Load(filePath, new LocalCache(_application));
         }
 
         /// <summary>

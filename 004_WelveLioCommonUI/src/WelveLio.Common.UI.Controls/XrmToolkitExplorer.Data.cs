@@ -17,11 +17,16 @@ namespace WelveLio.Common.UI.Controls
 
         #region Public Methods
 
+        /// <summary>
+        /// Follows the cache; once loaded, the explorer shows what the cache holds already (the tool window may open
+        /// after the organization's data loaded).
+        /// </summary>
         public void Initialize(CacheController cacheController)
         {
             _cacheController = cacheController;
             _cacheController.DataLoading += CacheController_DataLoading;
             _cacheController.DataLoaded += CacheController_DataLoaded;
+            Load += CacheController_DataLoaded;
         }
 
         #endregion

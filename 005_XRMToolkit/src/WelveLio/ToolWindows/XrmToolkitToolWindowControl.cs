@@ -19,6 +19,7 @@ namespace WelveLio.UI.ToolWindows
         public void Initialize(CacheController cacheController)
         {
             _cacheController = cacheController;
+            xrmToolkitExplorer1.Initialize(cacheController);
 
             AttachEventListeners();
         }

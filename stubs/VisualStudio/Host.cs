@@ -1,6 +1,7 @@
 // Stands in for Visual Studio (the host): the process that plays Visual Studio. Start() runs a WinForms UI thread
-// that is the SDK's main thread (a JoinableTaskContext made on it, given to ThreadHelper through the task
-// scheduler service, ThreadHelper.SetUIThread), sets the global service provider and registers the services.
+// that is the SDK's main thread (a JoinableTaskContext made on it with a synchronization context that posts to it,
+// given to ThreadHelper through the task scheduler service, ThreadHelper.SetUIThread), sets the global service
+// provider and registers the services.
 // LoadPackage sites a package as Visual Studio does (IVsPackage.SetSite, then for an AsyncPackage
 // IAsyncLoadablePackageInitialize.Initialize, waited for); Query / Exec ask and run its menu commands.
 using System;
@@ -167,7 +168,8 @@ namespace VisualStudio
         private void Initialize()
         {
             PresentationFramework.Register();
-            SynchronizationContext.SetSynchronizationContext(_ui = new WindowsFormsSynchronizationContext());
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            SynchronizationContext.SetSynchronizationContext(_ui = new UIThreadContext());
             Shell = new Shell();
             Shell.Add(new TaskSchedulerService(new JoinableTaskContext(System.Threading.Thread.CurrentThread, _ui)), typeof(SVsTaskSchedulerService));
             Shell.Add(new ActivityLog(), typeof(SVsActivityLog));
@@ -216,6 +218,34 @@ namespace VisualStudio
                 }
             }
             return sets;
+        }
+
+        /// <summary>
+        /// Posts to the host's UI thread through a control made on it. Mono's WindowsFormsSynchronizationContext posts
+        /// to the thread that first made one in the process, which in a test run may be another thread than the host's;
+        /// and Mono installs one in each new control's thread unless AutoInstall is off (for the whole process).
+        /// </summary>
+        private sealed class UIThreadContext : SynchronizationContext
+        {
+            private readonly Control _control = new Control();
+
+            public UIThreadContext()
+            {
+                _control.CreateControl();
+                GC.KeepAlive(_control.Handle);
+            }
+
+            public override void Post(SendOrPostCallback d, object state) => _control.BeginInvoke(d, state);
+
+            public override void Send(SendOrPostCallback d, object state)
+            {
+                if (_control.InvokeRequired)
+                    _control.Invoke(d, state);
+                else
+                    d(state);
+            }
+
+            public override SynchronizationContext CreateCopy() => this;
         }
 
         private static IEnumerable<Type> Types(Assembly assembly)

@@ -1,17 +1,25 @@
 // Stands in for Visual Studio (the host): VsHost.exe, Visual Studio's part for one run of the product:
 //   VsHost.exe [--package <dll>] [--list] <solution.sln> [<command> [<item>]]
 // loads the package (XrmToolkit.dll beside VsHost.exe unless --package names another), sites and initialises it,
-// opens the solution (SolutionEvents.Opened), selects the item (a project item's or project's path, relative to
-// the solution's folder or absolute, or a project's name; a file becomes the active document too), asks the
-// command's status and runs it, then stays while a window is showing. A command is [<command-set GUID>:]<id>
+// opens the solution (SolutionEvents.Opened), and before a command waits while a window is showing (the logon to
+// the solution's organization), selects the item (a project item's or project's path, relative to the solution's
+// folder or absolute, or a project's name; a file becomes the active document too), asks the command's status and
+// runs it, then stays while a window is showing. A command is [<command-set GUID>:]<id>
 // (decimal or 0x hex) or a name from the package's UICmdIDList; --list prints the commands and their state.
+// Before it loads the package it applies the CRM stand-in's fixes for Mono (WCF, WinForms image lists) and starts
+// the licence server's stand-in, whose address it writes into the user's settings (LicenseServerUrl), as a user
+// changes a setting: the product's licence checks go there, and are refused, instead of to the vendor.
 using System;
 using System.Collections.Generic;
 using System.ComponentModel.Design;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using LicenseServer;
 using Microsoft.VisualStudio.OLE.Interop;
+using WelveLio.Common.ApplicationObjects;
+using WelveLio.Common.Helpers;
 
 namespace VisualStudio
 {
@@ -39,6 +47,8 @@ namespace VisualStudio
                 return 1;
             }
             CrmServer.MonoWcfFix.Apply();
+            CrmServer.MonoWinFormsFix.Apply();
+            UseLicenseServer(LicenseServerHost.Start().Url);
             Assembly assembly = Assembly.LoadFrom(packagePath);
             Type packageType = Host.FindPackageType(assembly);
             if (packageType == null)
@@ -49,6 +59,8 @@ namespace VisualStudio
             Host host = Host.Start();
             host.LoadPackage(packageType);
             host.Invoke(() => host.Dte.Solution.Open(arguments[0]));
+            if (arguments.Count > 1)
+                WaitWhileWindowsShow(host);
             try
             {
                 if (arguments.Count == 3)
@@ -87,10 +99,30 @@ namespace VisualStudio
                     return 2;
                 host.Exec(command.CommandID);
             }
-            for (int idle = 0; idle < 8; idle = host.AnyWindowShown() ? 0 : idle + 1)
-                System.Threading.Thread.Sleep(250);
+            WaitWhileWindowsShow(host);
             host.Invoke(() => host.Dte.Solution.Close(false));
             return 0;
+        }
+
+        /// <summary>
+        /// Waits until no window has shown for two seconds: the user has answered what the solution's opening asked
+        /// (the logon to its organization) or what the command showed.
+        /// </summary>
+        private static void WaitWhileWindowsShow(Host host)
+        {
+            for (int idle = 0; idle < 8; idle = host.AnyWindowShown() ? 0 : idle + 1)
+                System.Threading.Thread.Sleep(250);
+        }
+
+        /// <summary>
+        /// Writes the licence server's address into the user's settings of the product.
+        /// </summary>
+        private static void UseLicenseServer(string url)
+        {
+            UserSettings settings = UserSettings.Load(FileHelper.ConfigurationFilePath);
+            settings.LicenseServerUrl = url;
+            settings.Save();
+            Console.WriteLine($"VsHost: licence server {url}, in the settings {settings.FileName}");
         }
 
         private static void Select(Host host, string item)
@@ -110,8 +142,9 @@ namespace VisualStudio
             int colon = text.LastIndexOf(':');
             Guid? set = colon > 0 ? new Guid(text.Substring(0, colon)) : (Guid?)null;
             string id = text.Substring(colon + 1);
-            uint value = names.TryGetValue(id, out uint named) ? named
-                : id.StartsWith("0x", StringComparison.OrdinalIgnoreCase) ? Convert.ToUInt32(id.Substring(2), 16) : uint.Parse(id);
+            bool hex = id.StartsWith("0x", StringComparison.OrdinalIgnoreCase);
+            if (!names.TryGetValue(id, out uint value) && !uint.TryParse(hex ? id.Substring(2) : id, hex ? NumberStyles.HexNumber : NumberStyles.None, null, out value))
+                return null;
             return commands.FirstOrDefault(c => c.CommandID.ID == value && (set == null || c.CommandID.Guid == set));
         }
 

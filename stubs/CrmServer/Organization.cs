@@ -252,7 +252,7 @@ namespace CrmServer
                 Add(new Entity("systemform", dashboard.Id) { ["name"] = dashboard.Name, ["type"] = new OptionSetValue(0), ["objecttypecode"] = "none" });
             foreach (WebResourceData webResource in data.WebResources)
             {
-                Add(new Entity("webresource", Guid.NewGuid())
+                Add(new Entity("webresource", webResource.Id == Guid.Empty ? Guid.NewGuid() : webResource.Id)
                 {
                     ["name"] = webResource.Name,
                     ["displayname"] = webResource.Name,

@@ -64,10 +64,12 @@ namespace CrmServer
     }
 
     /// <summary>
-    /// A web resource: its name, its type (webresourcetype: 5 PNG, 6 JPG, 7 GIF, 10 ICO...) and its content in base 64.
+    /// A web resource: its id (a new one when none is given), name, type (webresourcetype: 5 PNG, 6 JPG, 7 GIF,
+    /// 10 ICO...) and its content in base 64.
     /// </summary>
     public class WebResourceData
     {
+        public Guid Id { get; set; }
         public string Name { get; set; }
         public int Type { get; set; }
         public string Content { get; set; }

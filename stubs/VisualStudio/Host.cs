@@ -1,6 +1,7 @@
 // Stands in for Visual Studio (the host): the process that plays Visual Studio. Start() runs a WinForms UI thread
-// that is the SDK's main thread (a JoinableTaskContext made on it, given to ThreadHelper through the task
-// scheduler service, ThreadHelper.SetUIThread), sets the global service provider and registers the services.
+// that is the SDK's main thread (a JoinableTaskContext made on it with a synchronization context that posts to it,
+// given to ThreadHelper through the task scheduler service, ThreadHelper.SetUIThread), sets the global service
+// provider and registers the services.
 // LoadPackage sites a package as Visual Studio does (IVsPackage.SetSite, then for an AsyncPackage
 // IAsyncLoadablePackageInitialize.Initialize, waited for); Query / Exec ask and run its menu commands.
 using System;
@@ -24,14 +25,8 @@ namespace VisualStudio
 {
     public sealed class Host
     {
-        /// <summary>
-        /// Mono posts the work of every WindowsFormsSynchronizationContext to one control, made by the thread that
-        /// first needed one (a test's thread when tests showed forms before the host started).
-        /// </summary>
-        private static readonly FieldInfo MonoInvokeControl = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static);
         private static Host _current;
         private SynchronizationContext _ui;
-        private Control _marshal;
 
         private Host()
         {
@@ -53,10 +48,7 @@ namespace VisualStudio
         public static Host Start()
         {
             if (_current != null)
-            {
-                _current.BindWinForms();
                 return _current;
-            }
             Host host = new Host();
             using (ManualResetEventSlim ready = new ManualResetEventSlim())
             {
@@ -94,24 +86,6 @@ namespace VisualStudio
             if (error != null)
                 throw new TargetInvocationException(error.Message, error);
             return result;
-        }
-
-        /// <summary>
-        /// Gives Mono's WinForms posting to the calling thread (a test's own UI thread; Start takes it back for the
-        /// host): Visual Studio has one UI thread, a test process may have another.
-        /// </summary>
-        public void ReleaseWinForms()
-        {
-            if (MonoInvokeControl == null)
-                return;
-            Control control = new Control();
-            control.CreateControl();
-            MonoInvokeControl.SetValue(null, control);
-        }
-
-        private void BindWinForms()
-        {
-            MonoInvokeControl?.SetValue(null, _marshal);
         }
 
         public void Invoke(Action action) => Invoke(() =>
@@ -194,10 +168,8 @@ namespace VisualStudio
         private void Initialize()
         {
             PresentationFramework.Register();
-            _marshal = new Control();
-            _marshal.CreateControl();
-            BindWinForms();
-            SynchronizationContext.SetSynchronizationContext(_ui = new WindowsFormsSynchronizationContext());
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            SynchronizationContext.SetSynchronizationContext(_ui = new UIThreadContext());
             Shell = new Shell();
             Shell.Add(new TaskSchedulerService(new JoinableTaskContext(System.Threading.Thread.CurrentThread, _ui)), typeof(SVsTaskSchedulerService));
             Shell.Add(new ActivityLog(), typeof(SVsActivityLog));
@@ -246,6 +218,34 @@ namespace VisualStudio
                 }
             }
             return sets;
+        }
+
+        /// <summary>
+        /// Posts to the host's UI thread through a control made on it. Mono's WindowsFormsSynchronizationContext posts
+        /// to the thread that first made one in the process, which in a test run may be another thread than the host's;
+        /// and Mono installs one in each new control's thread unless AutoInstall is off (for the whole process).
+        /// </summary>
+        private sealed class UIThreadContext : SynchronizationContext
+        {
+            private readonly Control _control = new Control();
+
+            public UIThreadContext()
+            {
+                _control.CreateControl();
+                GC.KeepAlive(_control.Handle);
+            }
+
+            public override void Post(SendOrPostCallback d, object state) => _control.BeginInvoke(d, state);
+
+            public override void Send(SendOrPostCallback d, object state)
+            {
+                if (_control.InvokeRequired)
+                    _control.Invoke(d, state);
+                else
+                    d(state);
+            }
+
+            public override SynchronizationContext CreateCopy() => this;
         }
 
         private static IEnumerable<Type> Types(Assembly assembly)

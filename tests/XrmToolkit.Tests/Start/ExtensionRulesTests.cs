@@ -30,38 +30,27 @@ namespace XrmToolkit.Tests.Start
 
         private readonly CrmServerFixture _crm;
         private readonly VisualStudioFixture _vs;
-        private readonly TempFolder _folder = new TempFolder();
+        private readonly LinkedSolution _solution;
 
         public ExtensionRulesTests(CrmServerFixture crm, VisualStudioFixture vs)
         {
             _crm = crm;
             _vs = vs;
+            _solution = new LinkedSolution(crm, vs);
         }
 
-        public void Dispose()
-        {
-            _vs.Host.Invoke(() =>
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    form.Close();
-                }
-            });
-            _vs.ClosePackage();
-            _folder.Dispose();
-        }
+        public void Dispose() => _solution.Dispose();
 
         [Fact]
         public void SolutionMenu_OffersTheLinkToAnUnlinkedSolution_AndItsRemovalToALinkedOne()
         {
             _vs.LoadPackage();
-            string solution = NewSolution();
-            OpenSolution(solution);
+            _solution.Open();
             Assert.True(IsVisible(LinkOrganizationCommand));
             Assert.False(IsVisible(RemoveLinkCommand));
 
-            LinkSolution(solution, new JavaScriptWebResource { RelativeFilePath = @"scripts\a.js" });
-            OpenSolution(solution);
+            _solution.Link(new JavaScriptWebResource { RelativeFilePath = @"scripts\a.js" });
+            _solution.Open();
             Assert.False(IsVisible(LinkOrganizationCommand));
             Assert.True(IsVisible(RemoveLinkCommand));
         }
@@ -70,9 +59,9 @@ namespace XrmToolkit.Tests.Start
         public void ProjectItems_AreCrmFilesByTheirKind_AndOfAProjectOnlyInsideOne()
         {
             _vs.LoadPackage();
-            OpenSolution(NewSolution());
-            ProjectItem script = _vs.Host.Invoke(() => ((DTE)_vs.Host.Dte.Proxy).Solution.FindProjectItem(_folder.File(@"Web/scripts/a.js")));
-            ProjectItem code = _vs.Host.Invoke(() => ((DTE)_vs.Host.Dte.Proxy).Solution.FindProjectItem(_folder.File(@"Web/Startup.cs")));
+            _solution.Open();
+            ProjectItem script = _vs.Host.Invoke(() => ((DTE)_vs.Host.Dte.Proxy).Solution.FindProjectItem(_solution.Folder.File(@"Web/scripts/a.js")));
+            ProjectItem code = _vs.Host.Invoke(() => ((DTE)_vs.Host.Dte.Proxy).Solution.FindProjectItem(_solution.Folder.File(@"Web/Startup.cs")));
 
             Assert.True(VisualStudioEventController.IsValidFileType(script));
             Assert.False(VisualStudioEventController.IsValidFileType(code));
@@ -93,11 +82,10 @@ namespace XrmToolkit.Tests.Start
                 ["content"] = Convert.ToBase64String(Encoding.UTF8.GetBytes("var old = 0;"))
             });
             VisualStudioEventController controller = _vs.LoadPackage();
-            string solution = NewSolution();
-            LinkSolution(solution,
+            _solution.Link(
                 new JavaScriptWebResource { CrmId = existing, RelativeFilePath = @"scripts\a.js" },
                 new JavaScriptWebResource { RelativeFilePath = @"scripts\b.js" });
-            OpenSolution(solution);
+            _solution.Open();
             var files = controller.FileController.XrmToolkitFile.Organizations.Single().Projects.Single().Files.ToList();
 
             var results = _vs.Host.Invoke(() =>
@@ -115,50 +103,6 @@ namespace XrmToolkit.Tests.Start
             Assert.NotEqual(existing, files[1].CrmId);
             Assert.Contains("b = 2", Content(service, files[1].CrmId));
         }
-
-
-
-
-
-
-
-
-        /// <summary>
-        /// A solution with one web project holding two scripts and a code file.
-        /// </summary>
-        private string NewSolution()
-        {
-            TempFolder folder = _folder;
-            Directory.CreateDirectory(folder.File("Web/scripts"));
-            File.WriteAllText(folder.File("Web/Web.csproj"), "<Project Sdk=\"Microsoft.NET.Sdk\">\n</Project>\n");
-            File.WriteAllText(folder.File("Web/scripts/a.js"), "var a = 1;\n");
-            File.WriteAllText(folder.File("Web/scripts/b.js"), "var b = 2;\n");
-            File.WriteAllText(folder.File("Web/Startup.cs"), "class Startup { }\n");
-            string solution = folder.File("Contoso.sln");
-            File.WriteAllText(solution, "Microsoft Visual Studio Solution File, Format Version 12.00\n"
-                + "Project(\"{FAE04EC0-301F-11D3-BF4B-00C04F79EFBC}\") = \"Web\", \"Web\\Web.csproj\", \"{6F1D0A43-0000-0000-0000-000000000001}\"\nEndProject\n"
-                + "Global\nEndGlobal\n");
-            return solution;
-        }
-
-        /// <summary>
-        /// The solution's XrmToolkit file, linking the web project's files to the CRM stand-in's organization.
-        /// </summary>
-        private void LinkSolution(string solution, params FileBase[] files)
-        {
-            var xrmFile = new WelveLio.ApplicationObjects.XrmToolkitFile(null) { FileName = WelveLio.Common.Helpers.FileHelper.GetSuggestedXrmToolkitFileName(solution) };
-            var organization = new CrmOrganization { OrganizationURL = _crm.Organization.Url, UserFriendlyName = "Contoso" };
-            xrmFile.AddOrganization(organization);
-            var project = new Project { Name = "Web.csproj", ProjectSettings = new WebsiteSettings() };
-            organization.AddProject(project);
-            foreach (FileBase file in files)
-            {
-                project.AddFile(file);
-            }
-            xrmFile.Save();
-        }
-
-        private void OpenSolution(string solution) => _vs.Host.Invoke(() => _vs.Host.Dte.Solution.Open(solution));
 
         private bool IsVisible(int command) => (_vs.Host.Query(new CommandID(ContextCommands, command)) & OLECMDF.OLECMDF_INVISIBLE) == 0;
 

@@ -33,28 +33,16 @@ namespace XrmToolkit.Tests.Start
         private static readonly Guid ToolWindowCommands = new Guid("08497d6e-cbf0-4337-a028-57d0950e23a6");
         private static readonly int[] CrmSubMenus = { 0x1700, 0x1500, 0x1100 };
 
-        private readonly CrmServerFixture _crm;
         private readonly VisualStudioFixture _vs;
-        private readonly TempFolder _folder = new TempFolder();
+        private readonly LinkedSolution _solution;
 
         public PackageStartTests(CrmServerFixture crm, VisualStudioFixture vs)
         {
-            _crm = crm;
             _vs = vs;
+            _solution = new LinkedSolution(crm, vs);
         }
 
-        public void Dispose()
-        {
-            _vs.Host.Invoke(() =>
-            {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
-                {
-                    form.Close();
-                }
-            });
-            _vs.ClosePackage();
-            _folder.Dispose();
-        }
+        public void Dispose() => _solution.Dispose();
 
         [Fact]
         public void Package_RegistersEveryCommandOfTheMenus_AndTheToolWindowsCommands()
@@ -74,15 +62,13 @@ namespace XrmToolkit.Tests.Start
         public void OpeningALinkedSolution_LoadsItsXrmToolkitFile_AndTheLogonShowsTheOrganizationInTheMenusAndTheExplorer()
         {
             VisualStudioEventController controller = _vs.LoadPackage();
-            string solution = NewLinkedSolution();
+            _solution.Link();
 
-            _vs.Host.Invoke(() => _vs.Host.Dte.Solution.Open(solution));
+            _solution.OpenAndLogOn(controller);
 
-            Assert.Equal(_folder.File("Contoso.xrm"), controller.FileController.XrmToolkitFile.FileName);
+            Assert.Equal(_solution.Folder.File("Contoso.xrm"), controller.FileController.XrmToolkitFile.FileName);
             Assert.Equal("Contoso", controller.FileController.XrmToolkitFile.Organizations.Single().UserFriendlyName);
-            LogOn();
-            WaitUntil(() => CrmSubMenus.All(id => Caption(id) == "CRM (Contoso)"));
-            WaitUntil(() => controller.CacheController.EntityMetadatas.Count > 0);
+            LinkedSolution.WaitUntil(() => CrmSubMenus.All(id => Caption(id) == "CRM (Contoso)"));
 
             _vs.Host.Exec(new CommandID(ToolWindowCommands, 0x100));
             GridView entities = _vs.Host.Invoke(() =>
@@ -97,73 +83,18 @@ namespace XrmToolkit.Tests.Start
         [Fact]
         public void PackageLoadedWhileALinkedSolutionIsOpen_LoadsItsXrmToolkitFile()
         {
-            string solution = NewLinkedSolution();
-            _vs.Host.Invoke(() => _vs.Host.Dte.Solution.Open(solution));
+            _solution.Link();
+            _solution.Open();
 
             VisualStudioEventController controller = _vs.LoadPackage();
 
-            Assert.Equal(_folder.File("Contoso.xrm"), controller.FileController.XrmToolkitFile?.FileName);
-            Assert.NotNull(LogonForm());
-        }
-
-        /// <summary>
-        /// A solution with a web project, linked to the CRM stand-in's organization.
-        /// </summary>
-        private string NewLinkedSolution()
-        {
-            Directory.CreateDirectory(_folder.File("Web"));
-            File.WriteAllText(_folder.File("Web/Web.csproj"), "<Project Sdk=\"Microsoft.NET.Sdk\">\n</Project>\n");
-            string solution = _folder.File("Contoso.sln");
-            File.WriteAllText(solution, "Microsoft Visual Studio Solution File, Format Version 12.00\n"
-                + "Project(\"{FAE04EC0-301F-11D3-BF4B-00C04F79EFBC}\") = \"Web\", \"Web\\Web.csproj\", \"{6F1D0A43-0000-0000-0000-000000000011}\"\nEndProject\n"
-                + "Global\nEndGlobal\n");
-
-            var xrmToolkitFile = new WelveLio.ApplicationObjects.XrmToolkitFile(null) { FileName = _folder.File("Contoso.xrm") };
-            var organization = new CrmOrganization { OrganizationURL = _crm.Organization.Url, UserFriendlyName = "Contoso" };
-            xrmToolkitFile.AddOrganization(organization);
-            organization.AddProject(new Project { Name = "Web.csproj", ProjectSettings = new WebsiteSettings() });
-            xrmToolkitFile.Save();
-            return solution;
-        }
-
-        private frmConnectToOrganization LogonForm() => _vs.Host.Invoke(() => Application.OpenForms.OfType<frmConnectToOrganization>().SingleOrDefault());
-
-        /// <summary>
-        /// Logs on as the administrator in the form that opening the solution showed.
-        /// </summary>
-        private void LogOn()
-        {
-            frmConnectToOrganization form = LogonForm();
-            Assert.NotNull(form);
-            WaitUntil(() => _vs.Host.Invoke(() => WinForms.Find<LookUpEdit>(form, "lookUpEditOrganization").Properties.DataSource != null));
-            _vs.Host.Invoke(() =>
-            {
-                WinForms.Find<EnumRadioGroup>(form, "EnumRadioGroupConnectionType").Controls.OfType<RadioButton>().Single(b => b.Text == "Credentials").PerformClick();
-                WinForms.Find<Control>(form, "TextEditUserName").Text = _crm.Admin.UserName;
-                WinForms.Find<Control>(form, "TextEditPassword").Text = _crm.Admin.Password;
-                WinForms.Find<Button>(form, "simpleButtonLogon").PerformClick();
-            });
+            Assert.Equal(_solution.Folder.File("Contoso.xrm"), controller.FileController.XrmToolkitFile?.FileName);
+            Assert.NotNull(_vs.Host.Invoke(() => Application.OpenForms.OfType<frmConnectToOrganization>().SingleOrDefault()));
         }
 
         private string Caption(int subMenu) => _vs.Host.Invoke(() =>
             (((IServiceProvider)_vs.Host.Package).GetService(typeof(IMenuCommandService)) as OleMenuCommandService)
             ?.FindCommand(new CommandID(ContextCommands, subMenu)) is OleMenuCommand menu ? menu.Text : null);
-
-        /// <summary>
-        /// Waits while the stand-in's UI thread works (its message loop runs the package's async work).
-        /// </summary>
-        private static void WaitUntil(Func<bool> condition, int timeoutSeconds = 60)
-        {
-            DateTime until = DateTime.UtcNow.AddSeconds(timeoutSeconds);
-            while (!condition())
-            {
-                if (DateTime.UtcNow > until)
-                {
-                    throw new TimeoutException("The package did not get there in time.");
-                }
-                Thread.Sleep(50);
-            }
-        }
 
         /// <summary>
         /// A command service of its own, that lists what is registered in it.

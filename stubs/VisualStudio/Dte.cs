@@ -1,6 +1,6 @@
 // Stands in for Visual Studio (the host): the automation root DTE2 and its small parts: the events objects, the
-// selection (SelectedItems and Solution Explorer's selected items), documents and windows, source control (nothing
-// is under source control), the status bar (printed), item operations and commands (recorded in ExecutedCommands).
+// selection (SelectedItems and Solution Explorer's selected items), documents and windows, source control (the files
+// put under it are checked in until checked out; check-outs are recorded), the status bar (printed), item operations and commands (recorded in ExecutedCommands).
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -44,7 +44,7 @@ namespace VisualStudio
         public Collection SelectedItems { get; }
         public Named ToolWindows { get; }
         public StatusBarObject StatusBar { get; } = new StatusBarObject();
-        public object SourceControl => new Named(typeof(SourceControl), "SourceControl", null, this);
+        public SourceControlObject SourceControl { get; } = new SourceControlObject();
         internal TrackDocuments Tracker { get; set; }
         public object ItemOperations => this;
         public object DTE => this;
@@ -137,7 +137,7 @@ namespace VisualStudio
 
     /// <summary>
     /// A small named object: a Property (Name, Value), SelectedItem and UIHierarchyItem (Name, Object, Project,
-    /// ProjectItem), SourceControl (nothing is under source control; check-outs succeed), ToolWindows.
+    /// ProjectItem), ToolWindows.
     /// </summary>
     public sealed class Named : ComObject
     {
@@ -160,10 +160,33 @@ namespace VisualStudio
         public object Project => Value as ProjectObject;
         public object ProjectItem => Value as ItemObject;
         public bool IsSelected => true;
-        public bool IsItemUnderSCC(string itemName) => false;
-        public bool IsItemCheckedOut(string itemName) => false;
-        public bool CheckOutItem(string itemName) => true;
-        public bool CheckOutItems(ref object[] itemNames) => true;
+    }
+
+    /// <summary>
+    /// Source control (SourceControl): the files a test puts under it (UnderSourceControl) are checked in until
+    /// they are checked out; the check-outs asked for are recorded (CheckedOut).
+    /// </summary>
+    public sealed class SourceControlObject : ComObject
+    {
+        public SourceControlObject() : base(typeof(SourceControl))
+        {
+        }
+
+        public List<string> UnderSourceControl { get; } = new List<string>();
+        public List<string> CheckedOut { get; } = new List<string>();
+
+        public bool IsItemUnderSCC(string itemName) => UnderSourceControl.Any(f => SolutionObject.SamePath(f, itemName));
+        public bool IsItemCheckedOut(string itemName) => CheckedOut.Any(f => SolutionObject.SamePath(f, itemName));
+
+        public bool CheckOutItem(string itemName)
+        {
+            lock (CheckedOut)
+                CheckedOut.Add(itemName);
+            Console.WriteLine("VsHost: checked out " + itemName);
+            return true;
+        }
+
+        public bool CheckOutItems(ref object[] itemNames) => itemNames.All(name => CheckOutItem((string)name));
     }
 
     /// <summary>

@@ -23,6 +23,11 @@ namespace WelveLio.Common.ApplicationObjects
         public bool CachePluginAssembliesToDisk { get; set; }
 
         /// <summary>
+        /// Publishes a linked web resource or report to CRM each time it is saved.
+        /// </summary>
+        public bool AutoPublishFilesOnSave { get; set; }
+
+        /// <summary>
         /// Preferences that a newly linked organization starts with.
         /// </summary>
         public CrmPreferences DefaultCrmPreferences { get; set; } = new CrmPreferences();

@@ -69,8 +69,8 @@ namespace WelveLio.Controllers
         #region Events Wiring
 
         /// <summary>
-        /// Subscribes the handlers to the events of Visual Studio (solution opened, closing and renamed, items
-        /// renamed) and of the menu commands (new solution created, organization linked).
+        /// Subscribes the handlers to the events of Visual Studio (solution opened, closing and renamed, documents
+        /// saved, items renamed) and of the menu commands (new solution created, organization linked).
         /// </summary>
         public void AdviseEvents()
         {
@@ -79,6 +79,10 @@ namespace WelveLio.Controllers
                 _solutionEvents.Opened += OnSolutionOpened;
                 _solutionEvents.BeforeClosing += OnSolutionClosing;
                 _solutionEvents.Renamed += Solution_Renamed;
+            }
+            if (_documentEvents != null)
+            {
+                _documentEvents.DocumentSaved += DocumentEvents_DocumentSaved;
             }
             if (_cSharpProjectItemsEvents != null)
             {
@@ -113,6 +117,10 @@ namespace WelveLio.Controllers
                 _solutionEvents.Opened -= OnSolutionOpened;
                 _solutionEvents.BeforeClosing -= OnSolutionClosing;
                 _solutionEvents.Renamed -= Solution_Renamed;
+            }
+            if (_documentEvents != null)
+            {
+                _documentEvents.DocumentSaved -= DocumentEvents_DocumentSaved;
             }
             if (_cSharpProjectItemsEvents != null)
             {

@@ -33,6 +33,7 @@ namespace WelveLio.UI.Forms
             this.checkEditCheckOutXrmToolkitFile = new DevExpress.XtraEditors.CheckEdit();
             this.checkEditAutoFormatJavaScript = new DevExpress.XtraEditors.CheckEdit();
             this.checkEditCachePluginAssemblies = new DevExpress.XtraEditors.CheckEdit();
+            this.checkEditAutoPublishFilesOnSave = new DevExpress.XtraEditors.CheckEdit();
             this.textEditJavaScriptsPath = new DevExpress.XtraEditors.TextEdit();
             this.textEditTypeScriptsPath = new DevExpress.XtraEditors.TextEdit();
             this.textEditCSSPath = new DevExpress.XtraEditors.TextEdit();
@@ -73,6 +74,7 @@ namespace WelveLio.UI.Forms
             this.layoutControlItemCheckOutXrmToolkitFile = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutControlItemAutoFormatJavaScript = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutControlItemCachePluginAssemblies = new DevExpress.XtraLayout.LayoutControlItem();
+            this.layoutControlItemAutoPublishFilesOnSave = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutControlItemJavaScriptsPath = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutControlItemTypeScriptsPath = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutControlItemCSSPath = new DevExpress.XtraLayout.LayoutControlItem();
@@ -110,6 +112,7 @@ namespace WelveLio.UI.Forms
             ((System.ComponentModel.ISupportInitialize)(this.checkEditCheckOutXrmToolkitFile.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.checkEditAutoFormatJavaScript.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.checkEditCachePluginAssemblies.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.checkEditAutoPublishFilesOnSave.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.textEditJavaScriptsPath.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.textEditTypeScriptsPath.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.textEditCSSPath.Properties)).BeginInit();
@@ -148,6 +151,7 @@ namespace WelveLio.UI.Forms
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemCheckOutXrmToolkitFile)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemAutoFormatJavaScript)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemCachePluginAssemblies)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemAutoPublishFilesOnSave)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemJavaScriptsPath)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemTypeScriptsPath)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemCSSPath)).BeginInit();
@@ -187,6 +191,7 @@ namespace WelveLio.UI.Forms
             this.layoutControl1.Controls.Add(this.checkEditCheckOutXrmToolkitFile);
             this.layoutControl1.Controls.Add(this.checkEditAutoFormatJavaScript);
             this.layoutControl1.Controls.Add(this.checkEditCachePluginAssemblies);
+            this.layoutControl1.Controls.Add(this.checkEditAutoPublishFilesOnSave);
             this.layoutControl1.Controls.Add(this.textEditJavaScriptsPath);
             this.layoutControl1.Controls.Add(this.textEditTypeScriptsPath);
             this.layoutControl1.Controls.Add(this.textEditCSSPath);
@@ -260,6 +265,15 @@ namespace WelveLio.UI.Forms
             this.checkEditCachePluginAssemblies.Size = new System.Drawing.Size(496, 20);
             this.checkEditCachePluginAssemblies.StyleController = this.layoutControl1;
             this.checkEditCachePluginAssemblies.TabIndex = 3;
+            // 
+            // checkEditAutoPublishFilesOnSave
+            // 
+            this.checkEditAutoPublishFilesOnSave.Location = new System.Drawing.Point(24, 142);
+            this.checkEditAutoPublishFilesOnSave.Name = "checkEditAutoPublishFilesOnSave";
+            this.checkEditAutoPublishFilesOnSave.Properties.Caption = "Publish a linked web resource or report to CRM when it is saved";
+            this.checkEditAutoPublishFilesOnSave.Size = new System.Drawing.Size(496, 20);
+            this.checkEditAutoPublishFilesOnSave.StyleController = this.layoutControl1;
+            this.checkEditAutoPublishFilesOnSave.TabIndex = 4;
             // 
             // textEditJavaScriptsPath
             // 
@@ -562,10 +576,11 @@ namespace WelveLio.UI.Forms
             this.layoutControlItemPromptToLogon,
             this.layoutControlItemCheckOutXrmToolkitFile,
             this.layoutControlItemAutoFormatJavaScript,
-            this.layoutControlItemCachePluginAssemblies});
+            this.layoutControlItemCachePluginAssemblies,
+            this.layoutControlItemAutoPublishFilesOnSave});
             this.layoutControlGroupGeneral.Location = new System.Drawing.Point(0, 0);
             this.layoutControlGroupGeneral.Name = "layoutControlGroupGeneral";
-            this.layoutControlGroupGeneral.Size = new System.Drawing.Size(520, 116);
+            this.layoutControlGroupGeneral.Size = new System.Drawing.Size(520, 140);
             this.layoutControlGroupGeneral.Text = "General";
             // 
             // layoutControlItemPromptToLogon
@@ -603,6 +618,15 @@ namespace WelveLio.UI.Forms
             this.layoutControlItemCachePluginAssemblies.Size = new System.Drawing.Size(500, 24);
             this.layoutControlItemCachePluginAssemblies.TextSize = new System.Drawing.Size(0, 0);
             this.layoutControlItemCachePluginAssemblies.TextVisible = false;
+            // 
+            // layoutControlItemAutoPublishFilesOnSave
+            // 
+            this.layoutControlItemAutoPublishFilesOnSave.Control = this.checkEditAutoPublishFilesOnSave;
+            this.layoutControlItemAutoPublishFilesOnSave.Location = new System.Drawing.Point(0, 96);
+            this.layoutControlItemAutoPublishFilesOnSave.Name = "layoutControlItemAutoPublishFilesOnSave";
+            this.layoutControlItemAutoPublishFilesOnSave.Size = new System.Drawing.Size(500, 24);
+            this.layoutControlItemAutoPublishFilesOnSave.TextSize = new System.Drawing.Size(0, 0);
+            this.layoutControlItemAutoPublishFilesOnSave.TextVisible = false;
             // 
             // layoutControlGroupFolders
             // 
@@ -953,6 +977,7 @@ namespace WelveLio.UI.Forms
             ((System.ComponentModel.ISupportInitialize)(this.checkEditCheckOutXrmToolkitFile.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.checkEditAutoFormatJavaScript.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.checkEditCachePluginAssemblies.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.checkEditAutoPublishFilesOnSave.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.textEditJavaScriptsPath.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.textEditTypeScriptsPath.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.textEditCSSPath.Properties)).EndInit();
@@ -991,6 +1016,7 @@ namespace WelveLio.UI.Forms
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemCheckOutXrmToolkitFile)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemAutoFormatJavaScript)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemCachePluginAssemblies)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemAutoPublishFilesOnSave)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemJavaScriptsPath)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemTypeScriptsPath)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(this.layoutControlItemCSSPath)).EndInit();
@@ -1039,6 +1065,7 @@ namespace WelveLio.UI.Forms
         private DevExpress.XtraEditors.CheckEdit checkEditCheckOutXrmToolkitFile;
         private DevExpress.XtraEditors.CheckEdit checkEditAutoFormatJavaScript;
         private DevExpress.XtraEditors.CheckEdit checkEditCachePluginAssemblies;
+        private DevExpress.XtraEditors.CheckEdit checkEditAutoPublishFilesOnSave;
         private DevExpress.XtraEditors.TextEdit textEditJavaScriptsPath;
         private DevExpress.XtraEditors.TextEdit textEditTypeScriptsPath;
         private DevExpress.XtraEditors.TextEdit textEditCSSPath;
@@ -1071,6 +1098,7 @@ namespace WelveLio.UI.Forms
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItemCheckOutXrmToolkitFile;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItemAutoFormatJavaScript;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItemCachePluginAssemblies;
+        private DevExpress.XtraLayout.LayoutControlItem layoutControlItemAutoPublishFilesOnSave;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItemJavaScriptsPath;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItemTypeScriptsPath;
         private DevExpress.XtraLayout.LayoutControlItem layoutControlItemCSSPath;

@@ -67,6 +67,7 @@ namespace WelveLio.UI.Forms
             checkEditCheckOutXrmToolkitFile.Checked = _userSettings.CheckXrmFileForVersionControlSystemBeforeApplyingChanges;
             checkEditAutoFormatJavaScript.Checked = _userSettings.AutoFormatJavaScriptCodeOnDownload;
             checkEditCachePluginAssemblies.Checked = _userSettings.CachePluginAssembliesToDisk;
+            checkEditAutoPublishFilesOnSave.Checked = _userSettings.AutoPublishFilesOnSave;
 
             CrmPreferences preferences = _userSettings.DefaultCrmPreferences ?? new CrmPreferences();
             textEditJavaScriptsPath.Text = preferences.JavaScriptsPath;
@@ -107,6 +108,7 @@ namespace WelveLio.UI.Forms
             _userSettings.CheckXrmFileForVersionControlSystemBeforeApplyingChanges = checkEditCheckOutXrmToolkitFile.Checked;
             _userSettings.AutoFormatJavaScriptCodeOnDownload = checkEditAutoFormatJavaScript.Checked;
             _userSettings.CachePluginAssembliesToDisk = checkEditCachePluginAssemblies.Checked;
+            _userSettings.AutoPublishFilesOnSave = checkEditAutoPublishFilesOnSave.Checked;
 
             CrmPreferences preferences = _userSettings.DefaultCrmPreferences ?? (_userSettings.DefaultCrmPreferences = new CrmPreferences());
             preferences.JavaScriptsPath = textEditJavaScriptsPath.Text;

@@ -89,7 +89,7 @@ namespace PRINETOR.CrmSolutionManager.Legacy.Helpers
                 HomeRealmUri = legacyOrganization.HomeRealmUri,
                 OrganizationName = legacyOrganization.OrganizationName,
                 OrganizationDisplayName = legacyOrganization.OrganizationDisplayName,
-                UserFriendlyName = legacyOrganization.OrganizationDisplayName ?? legacyOrganization.OrganizationName,
+                UserFriendlyName = string.IsNullOrEmpty(legacyOrganization.OrganizationDisplayName) ? legacyOrganization.OrganizationName : legacyOrganization.OrganizationDisplayName,
                 OrganizationVersion = legacyOrganization.OrganizationVersion
             };
             if (legacyOrganization.CurrentSolution != null && legacyOrganization.CurrentSolution.Id != Guid.Empty)

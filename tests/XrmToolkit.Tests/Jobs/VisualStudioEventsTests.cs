@@ -9,13 +9,11 @@ using Microsoft.Xrm.Sdk;
 using PRINETOR.CrmSolutionManager.Legacy.ApplicationObjects;
 using WelveLio.Common.ApplicationObjects;
 using WelveLio.Common.ApplicationObjects.WebResources;
-using WelveLio.Common.UI.Forms;
 using WelveLio.Controllers;
 using WelveLio.UI.ToolWindows.FetchXMLResults;
 using XrmToolkit.Tests.Crm;
 using XrmToolkit.Tests.Start;
 using Xunit;
-using XrmToolkitFile = WelveLio.Common.ApplicationObjects.XrmToolkitFile;
 
 namespace XrmToolkit.Tests.Jobs
 {
@@ -57,9 +55,9 @@ namespace XrmToolkit.Tests.Jobs
         }
 
         [Fact]
-        public void OpeningASolutionWithACrmSolutionManagerFile_MigratesItToAnXrmToolkitFile_AndOffersTheLogon()
+        public void OpeningASolutionWithACrmSolutionManagerFile_MigratesItToAnXrmToolkitFile_ThatTheLogonUses()
         {
-            Guid scriptId = Guid.NewGuid();
+            Guid scriptId = CreateWebResource(_crm.ConnectAsync().GetAwaiter().GetResult(), "var a = 1;");
             var legacy = new CRMSolutionFile();
             var organization = new CRMOrganization { OrganizationURL = _crm.Organization.Url, OrganizationName = "Contoso" };
             var website = new WebsiteProject { Name = "Web.csproj" };
@@ -69,11 +67,11 @@ namespace XrmToolkit.Tests.Jobs
             legacy.SaveAs(_solution.Folder.File("Contoso.crmsm"));
             VisualStudioEventController controller = _vs.LoadPackage();
 
-            _solution.Open();
+            _solution.OpenAndLogOn(controller);
 
-            LinkedSolution.WaitUntil(() => _vs.Host.Invoke(() => Application.OpenForms.OfType<frmConnectToOrganization>().Any()));
             Assert.Equal(_solution.Folder.File("Contoso.xrm"), controller.FileController.XrmToolkitFile.FileName);
-            FileBase file = Assert.Single(Saved().Organizations.Single().AllFiles);
+            Assert.Equal("Contoso", controller.CurrentOrganization.UserFriendlyName);
+            FileBase file = Assert.Single(controller.CurrentOrganization.AllFiles);
             Assert.IsType<JavaScriptWebResource>(file);
             Assert.Equal(scriptId, file.CrmId);
             Assert.True(File.Exists(_solution.Folder.File("Contoso.crmsm.bak")));
@@ -129,7 +127,7 @@ namespace XrmToolkit.Tests.Jobs
             _vs.Host.Invoke(() => ((VisualStudio.ItemObject)_vs.Host.Dte.Solution.FindProjectItem(_solution.Folder.File("Web/scripts/a.js"))).Name = "c.js");
             _vs.Host.Invoke(() => ((VisualStudio.ItemObject)_vs.Host.Dte.Solution.FindProjectItem(_solution.Folder.File("Web/scripts/b.js"))).Remove());
 
-            FileBase file = Assert.Single(Saved().Organizations.Single().AllFiles);
+            FileBase file = Assert.Single(controller.CurrentOrganization.AllFiles);
             Assert.Equal(a, file.CrmId);
             Assert.Equal(@"scripts\c.js", file.RelativeFilePath);
         }
@@ -174,9 +172,6 @@ namespace XrmToolkit.Tests.Jobs
                 sourceControl.CheckedOut.Clear();
             }
         }
-
-        private XrmToolkitFile Saved() =>
-            XrmToolkitFile.Load(_solution.Folder.File("Contoso.xrm"), new WelveLio.ApplicationObjects.XrmToolkitFile(null));
 
         private static Guid CreateWebResource(IOrganizationService service, string content) => service.Create(new Entity("webresource")
         {

@@ -79,13 +79,14 @@ namespace XrmToolkit.Tests.Start
         public void Open() => _vs.Host.Invoke(() => _vs.Host.Dte.Solution.Open(FileName));
 
         /// <summary>
-        /// Opens the linked solution and logs on as the administrator in the form that opening it shows; waits
-        /// until the controller has the organization's metadata.
+        /// Opens the linked solution and logs on as the administrator in the form that opening it shows (at once, or
+        /// once a legacy file is migrated); waits until the controller has the organization's metadata.
         /// </summary>
         public void OpenAndLogOn(VisualStudioEventController controller)
         {
             Open();
-            frmConnectToOrganization form = _vs.Host.Invoke(() => Application.OpenForms.OfType<frmConnectToOrganization>().Single());
+            frmConnectToOrganization form = null;
+            WaitUntil(() => (form = _vs.Host.Invoke(() => Application.OpenForms.OfType<frmConnectToOrganization>().SingleOrDefault())) != null);
             WaitUntil(() => _vs.Host.Invoke(() => WinForms.Find<LookUpEdit>(form, "lookUpEditOrganization").Properties.DataSource != null));
             _vs.Host.Invoke(() =>
             {

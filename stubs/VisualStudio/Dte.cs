@@ -180,8 +180,7 @@ namespace VisualStudio
 
         public bool CheckOutItem(string itemName)
         {
-            lock (CheckedOut)
-                CheckedOut.Add(itemName);
+            CheckedOut.Add(itemName);
             Console.WriteLine("VsHost: checked out " + itemName);
             return true;
         }

@@ -163,8 +163,8 @@ namespace XrmToolkit.Tests.Jobs
             {
                 _solution.OpenAndLogOn(controller);
 
-                LinkedSolution.WaitUntil(() => sourceControl.CheckedOut.Distinct().Count() == 2, 10);
-                Assert.Equal(files, sourceControl.CheckedOut.Distinct().OrderBy(f => f, StringComparer.Ordinal));
+                LinkedSolution.WaitUntil(() => _vs.Host.Invoke(() => sourceControl.CheckedOut.Distinct().Count()) == 2, 10);
+                Assert.Equal(files, _vs.Host.Invoke(() => sourceControl.CheckedOut.Distinct().OrderBy(f => f, StringComparer.Ordinal).ToList()));
             }
             finally
             {

@@ -327,6 +327,7 @@ namespace CrmServer
                 {
                     ["name"] = step.Name,
                     ["plugintypeid"] = new EntityReference("plugintype", type.Id) { Name = type.TypeName },
+                    ["eventhandler"] = new EntityReference("plugintype", type.Id) { Name = type.TypeName },
                     ["sdkmessageid"] = new EntityReference("sdkmessage", message.Id) { Name = message.Name },
                     ["sdkmessagefilterid"] = new EntityReference("sdkmessagefilter", message.Filters.First(f => f.PrimaryObjectTypeCode == step.Entity).Id),
                     ["stage"] = new OptionSetValue(step.Stage),

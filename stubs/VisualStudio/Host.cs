@@ -153,6 +153,11 @@ namespace VisualStudio
         public bool AnyWindowShown() => Invoke(() => Application.OpenForms.Cast<Form>().Any(f => f.Visible));
 
         /// <summary>
+        /// Whether async void work started on the UI thread (a form's or a command's handler) is still going on.
+        /// </summary>
+        public bool Busy => ((UIThreadContext)_ui).Operations > 0;
+
+        /// <summary>
         /// Waits for the task on the UI thread while its messages are handled.
         /// </summary>
         public static void Wait(Task task)
@@ -228,6 +233,7 @@ namespace VisualStudio
         private sealed class UIThreadContext : SynchronizationContext
         {
             private readonly Control _control = new Control();
+            private int _operations;
 
             public UIThreadContext()
             {
@@ -246,6 +252,12 @@ namespace VisualStudio
             }
 
             public override SynchronizationContext CreateCopy() => this;
+
+            public int Operations => _operations;
+
+            public override void OperationStarted() => Interlocked.Increment(ref _operations);
+
+            public override void OperationCompleted() => Interlocked.Decrement(ref _operations);
         }
 
         private static IEnumerable<Type> Types(Assembly assembly)

@@ -111,7 +111,7 @@ namespace XrmToolkit.Tests.Jobs
         public void LoadDefaultSitemap_OverwritesTheSitemapFileWithTheVersionsDefault_WhenConfirmed()
         {
             File.WriteAllText(_solution.Folder.File("Web/SiteMap.crmsitemap"), "<SiteMap><Area Id=\"Old\" /></SiteMap>");
-            VisualStudioEventController controller = Start(new SitemapFile { CrmId = Guid.NewGuid(), RelativeFilePath = "SiteMap.crmsitemap" });
+            VisualStudioEventController controller = Start(new SitemapFile { CrmId = _service.RetrieveMultiple(new QueryExpression("sitemap")).Entities.First().Id, RelativeFilePath = "SiteMap.crmsitemap" });
             Select("Web/SiteMap.crmsitemap");
 
             _solution.Run(() => Items(controller).LoadDefaultSitemap_Clicked(null, EventArgs.Empty), form => LinkedSolution.Press(form, "No"));
@@ -209,6 +209,8 @@ namespace XrmToolkit.Tests.Jobs
             VisualStudioEventController controller = _solution.LoadPackage();
             _solution.Link(files);
             _solution.OpenAndLogOn(controller);
+            // The logon goes on checking the links in CRM (unlinking what is not there) and saving the XrmToolkit file.
+            LinkedSolution.WaitUntil(() => !_vs.Host.Busy);
             return controller;
         }
 

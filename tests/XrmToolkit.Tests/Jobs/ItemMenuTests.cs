@@ -204,6 +204,22 @@ namespace XrmToolkit.Tests.Jobs
             Assert.Equal("Fourth Coffee", table.Rows[0]["name"]);
         }
 
+        [Fact]
+        public void ExecuteFetchXml_NotLoggedOn_AsksToLogOn_AndShowsNoResultsWhenTheLogonIsCancelled()
+        {
+            File.WriteAllText(_solution.Folder.File("Web/accounts.xml"), "<fetch><entity name=\"account\" /></fetch>");
+            VisualStudioEventController controller = _solution.LoadPackage();
+            _solution.Link();
+            _solution.Open();
+            Select("Web/accounts.xml");
+
+            _solution.Run(() => Items(controller).ExecuteFetchXmlStatement_Clicked(null, EventArgs.Empty), form => LinkedSolution.Press(form, "Cancel"));
+
+            Assert.Contains("frmConnectToOrganization", _solution.Shown);
+            Assert.False(controller.FileController.IsLoggedOnToOrganization);
+            Assert.DoesNotContain("Form", _solution.Shown);
+        }
+
         private VisualStudioEventController Start(params FileBase[] files)
         {
             VisualStudioEventController controller = _solution.LoadPackage();

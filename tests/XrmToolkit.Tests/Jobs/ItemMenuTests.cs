@@ -22,9 +22,7 @@ using Xunit;
 namespace XrmToolkit.Tests.Jobs
 {
     /// <summary>
-    /// The item and document-tab commands (ItemMenuCommandLogic) run through their handlers on a linked solution,
-    /// logged on to the CRM stand-in: adding a file to CRM, removing links, publishing, loading the default
-    /// sitemap, editing an item's CRM properties, editing a plug-in's steps, comparing with CRM, running FetchXML.
+    /// The item and document-tab commands (ItemMenuCommandLogic) run through their handlers on a linked solution.
     /// </summary>
     [Collection("WinForms")]
     public sealed class ItemMenuTests : IClassFixture<VisualStudioFixture>, IDisposable
@@ -225,7 +223,7 @@ namespace XrmToolkit.Tests.Jobs
             VisualStudioEventController controller = _solution.LoadPackage();
             _solution.Link(files);
             _solution.OpenAndLogOn(controller);
-            // The logon goes on checking the links in CRM (unlinking what is not there) and saving the XrmToolkit file.
+            // The logon goes on checking the links in CRM and saving the XrmToolkit file.
             LinkedSolution.WaitUntil(() => !_vs.Host.Busy);
             return controller;
         }
@@ -237,15 +235,11 @@ namespace XrmToolkit.Tests.Jobs
         private static System.Collections.Generic.List<FileBase> LinkedFiles(VisualStudioEventController controller) =>
             controller.FileController.XrmToolkitFile.Organizations.Single().Projects.SelectMany(p => p.Files).ToList();
 
-        /// <summary>
-        /// Selects the items (paths in the solution folder) in Solution Explorer.
-        /// </summary>
+        /// <summary>Selects the items (paths in the solution folder) in Solution Explorer.</summary>
         private void Select(params string[] paths) => _vs.Host.Invoke(() =>
             _vs.Host.Dte.Select(paths.Select(p => ((DTE)_vs.Host.Dte.Proxy).Solution.FindProjectItem(_solution.Folder.File(p))).ToArray()));
 
-        /// <summary>
-        /// A script of the web project linked to a new web resource of the CRM stand-in holding the content.
-        /// </summary>
+        /// <summary>A script of the web project linked to a new web resource holding the content.</summary>
         private T Script<T>(string name, string content, T file) where T : FileBase
         {
             file.RelativeFilePath = @"scripts\" + name;

@@ -220,7 +220,8 @@ namespace CrmServer
 
         public string PrimaryIdAttribute(string logicalName)
         {
-            return Data.Entities.FirstOrDefault(e => e.LogicalName == logicalName)?.PrimaryIdAttribute ?? logicalName + "id";
+            // A form's key is CRM's one exception to "<entity>id" among the records kept here.
+            return Data.Entities.FirstOrDefault(e => e.LogicalName == logicalName)?.PrimaryIdAttribute ?? (logicalName == "systemform" ? "formid" : logicalName + "id");
         }
 
         public string PrimaryNameAttribute(string logicalName)

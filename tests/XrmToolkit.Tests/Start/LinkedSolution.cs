@@ -85,6 +85,15 @@ namespace XrmToolkit.Tests.Start
         public void OpenAndLogOn(VisualStudioEventController controller)
         {
             Open();
+            LogOn(controller);
+        }
+
+        /// <summary>
+        /// Logs on as the administrator in the logon form that shows; waits until the controller has the
+        /// organization's metadata.
+        /// </summary>
+        public void LogOn(VisualStudioEventController controller)
+        {
             frmConnectToOrganization form = _vs.Host.Invoke(() => Application.OpenForms.OfType<frmConnectToOrganization>().Single());
             WaitUntil(() => _vs.Host.Invoke(() => WinForms.Find<LookUpEdit>(form, "lookUpEditOrganization").Properties.DataSource != null));
             _vs.Host.Invoke(() =>

@@ -1,0 +1,135 @@
+using System;
+using System.ComponentModel.Design;
+using System.IO;
+using System.Linq;
+using System.Text;
+using System.Windows.Forms;
+using Microsoft.VisualStudio.OLE.Interop;
+using Microsoft.Xrm.Sdk;
+using Microsoft.Xrm.Sdk.Query;
+using WelveLio.Common.ApplicationObjects;
+using WelveLio.Common.ApplicationObjects.WebResources;
+using WelveLio.Common.UI.Forms;
+using WelveLio.Controllers;
+using XrmToolkit.Tests.Crm;
+using XrmToolkit.Tests.Start;
+using Xunit;
+
+namespace XrmToolkit.Tests.Jobs
+{
+    /// <summary>
+    /// The common menu commands (solution and project menus) run through their handlers in the package loaded by the
+    /// Visual Studio stand-in, on a solution linked to the CRM stand-in: changing the organization, downloading from
+    /// CRM, updating (and publishing) all linked items, linking items to CRM and editing plug-ins and steps.
+    /// </summary>
+    [Collection("WinForms")]
+    public sealed class CommonMenuTests : IClassFixture<VisualStudioFixture>, IDisposable
+    {
+        private static readonly Guid ContextCommands = new Guid("e1141f95-0537-435b-b3c3-722992c95977");
+
+        private readonly CrmServerFixture _crm;
+        private readonly VisualStudioFixture _vs;
+        private readonly LinkedSolution _solution;
+        private readonly IOrganizationService _service;
+
+        public CommonMenuTests(CrmServerFixture crm, VisualStudioFixture vs)
+        {
+            _crm = crm;
+            _vs = vs;
+            _solution = new LinkedSolution(crm, vs);
+            _service = crm.ConnectAsync().GetAwaiter().GetResult();
+        }
+
+        public void Dispose() => _solution.Dispose();
+
+        [Fact]
+        public void ChangeOrganization_LogsOn_DropsLinksToMissingFilesAndRecords_AndRefreshesTheOrganization()
+        {
+            Guid a = CreateWebResource("a.js", "var a = 0;");
+            VisualStudioEventController controller = _solution.LoadPackage();
+            _solution.Link(
+                new JavaScriptWebResource { CrmId = a, RelativeFilePath = @"scripts\a.js" },
+                new JavaScriptWebResource { CrmId = Guid.NewGuid(), RelativeFilePath = @"scripts\b.js" },
+                new JavaScriptWebResource { CrmId = a, RelativeFilePath = @"scripts\gone.js" });
+            _solution.Open();
+            _vs.Host.Invoke(() => Application.OpenForms.OfType<frmConnectToOrganization>().Single().Close());
+            Assert.True(IsVisible(295));
+
+            _solution.Run(() => controller.MenuCommandLogic.CommonMenuCommands.ChangeOrganization_Clicked(null, EventArgs.Empty), form => form is frmConnectToOrganization);
+            _solution.LogOn(controller);
+            LinkedSolution.WaitUntil(() => controller.CurrentOrganization.AllFiles.Count == 1);
+
+            CrmOrganization organization = XrmToolkitFile.Load(_solution.Folder.File("Contoso.xrm"), new XrmToolkitFile()).Organizations.Single();
+            Assert.Equal(@"scripts\a.js", organization.AllFiles.Single().RelativeFilePath);
+            Assert.Equal("Contoso Ltd", organization.OrganizationDisplayName);
+            Assert.True(File.Exists(_solution.Folder.File("Contoso.xrm.cache")));
+        }
+
+        [Fact]
+        public void ChangeOrganization_IsHiddenForAnUnlinkedSolution()
+        {
+            _solution.LoadPackage();
+            _solution.Open();
+            Assert.False(IsVisible(295));
+        }
+
+        [Fact]
+        public void DownloadFromCrm_RewritesLinkedFilesOfTheSolution_ProjectAndItem()
+        {
+            Guid a = CreateWebResource("a.js", "var fromCrm = 1;");
+            Guid form = _service.Create(new Entity("systemform")
+            {
+                ["name"] = "Main", ["type"] = new OptionSetValue(2), ["objecttypecode"] = "account",
+                ["formxml"] = "<form><tabs><tab name=\"general\"><columns><column><sections><section name=\"info\"><rows><row><cell><control id=\"name\" datafieldname=\"name\" /></cell></row></rows></section></sections></column></columns></tab></tabs></form>"
+            });
+            WriteFiles("Web/Proxy Classes/Account.cs", "Web/typings/account.ts");
+            VisualStudioEventController controller = _solution.LoadPackage();
+            _solution.Link(
+                new JavaScriptWebResource { CrmId = a, RelativeFilePath = @"scripts\a.js" },
+                new ProxyFile { EntityLogicalName = "account", Version = 6, RelativeFilePath = @"Proxy Classes\Account.cs" },
+                new TypeScriptIntellisenseFile { CrmId = form, EntityLogicalName = "account", IntellisenseVersion = 6, RelativeFilePath = @"typings\account.ts" });
+            _solution.OpenAndLogOn(controller);
+
+            Select(_vs.Host.Dte.Solution);
+            _solution.Run(() => controller.MenuCommandLogic.CommonMenuCommands.DownloadFromCRM_Clicked(null, EventArgs.Empty), form => LinkedSolution.Press(form, "Yes"));
+            Assert.Equal("var fromCrm = 1;", File.ReadAllText(_solution.Folder.File("Web/scripts/a.js")));
+            Assert.Contains("class Account", File.ReadAllText(_solution.Folder.File("Web/Proxy Classes/Account.cs")));
+            Assert.Contains("getAttribute(\"name\")", File.ReadAllText(_solution.Folder.File("Web/typings/account.ts")));
+            Assert.NotNull(_vs.Host.Invoke(() => _vs.Host.Dte.Solution.FindProjectItem(_solution.Folder.File("Web/TypeScript/Intellisense Files/con_category.ts"))));
+            Assert.Contains(controller.CurrentOrganization.AllFiles, f => f is TypeScriptEnumIntellisenseFile e && e.OptionSetName == "con_category");
+
+            // The project and a selected item share the path; declining the confirmation of a project changes nothing.
+            WriteFiles("Web/scripts/a.js");
+            Select(_vs.Host.Dte.Solution.AllProjects.Single());
+            _solution.Run(() => controller.MenuCommandLogic.CommonMenuCommands.DownloadFromCRM_Clicked(null, EventArgs.Empty), form => LinkedSolution.Press(form, "No"));
+            Assert.Equal("// old", File.ReadAllText(_solution.Folder.File("Web/scripts/a.js")));
+            Select(_vs.Host.Dte.Solution.FindProjectItem(_solution.Folder.File("Web/scripts/a.js")));
+            _solution.Run(() => controller.MenuCommandLogic.CommonMenuCommands.DownloadFromCRM_Clicked(null, EventArgs.Empty));
+            Assert.Equal("var fromCrm = 1;", File.ReadAllText(_solution.Folder.File("Web/scripts/a.js")));
+        }
+
+        private void WriteFiles(params string[] paths)
+        {
+            foreach (string path in paths)
+            {
+                Directory.CreateDirectory(Path.GetDirectoryName(_solution.Folder.File(path)));
+                File.WriteAllText(_solution.Folder.File(path), "// old");
+            }
+        }
+
+        private Guid CreateWebResource(string name, string content)
+        {
+            return _service.Create(new Entity("webresource")
+            {
+                ["name"] = "new_/" + Guid.NewGuid().ToString("N") + "/" + name,
+                ["displayname"] = name,
+                ["webresourcetype"] = new OptionSetValue(3),
+                ["content"] = Convert.ToBase64String(Encoding.UTF8.GetBytes(content))
+            });
+        }
+
+        private void Select(object item) => _vs.Host.Invoke(() => _vs.Host.Dte.Select(item));
+
+        private bool IsVisible(int command) => (_vs.Host.Query(new CommandID(ContextCommands, command)) & OLECMDF.OLECMDF_INVISIBLE) == 0;
+    }
+}

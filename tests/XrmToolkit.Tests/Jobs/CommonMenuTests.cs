@@ -108,6 +108,44 @@ namespace XrmToolkit.Tests.Jobs
             Assert.Equal("var fromCrm = 1;", File.ReadAllText(_solution.Folder.File("Web/scripts/a.js")));
         }
 
+        [Fact]
+        public void UpdateAllLinkedItems_OfAProject_SendsAndPublishesThem_AndReportsTheOneThatFailed()
+        {
+            Guid a = CreateWebResource("a.js", "var old = 0;");
+            Guid b = CreateWebResource("b.js", "var old = 0;");
+            VisualStudioEventController controller = _solution.LoadPackage();
+            _solution.Link(
+                new JavaScriptWebResource { CrmId = a, RelativeFilePath = @"scripts\a.js" },
+                new JavaScriptWebResource { CrmId = b, RelativeFilePath = @"scripts\b.js" });
+            _solution.OpenAndLogOn(controller);
+            File.Delete(_solution.Folder.File("Web/scripts/b.js"));
+            string error = null;
+
+            Select(_vs.Host.Dte.Solution.AllProjects.Single());
+            _solution.Run(() => controller.MenuCommandLogic.CommonMenuCommands.UpdateAllLinkedItems_Clicked(null, EventArgs.Empty),
+                form => (error = error ?? LinkedSolution.MessageText(form)) != null && false);
+
+            Assert.Contains("var a = 1;", Content(_crm.Organization.FindPublished("webresource", a)));
+            Assert.Contains("var old = 0;", Content(_service.Retrieve("webresource", b, new ColumnSet("content"))));
+            Assert.Contains("b.js", error);
+        }
+
+        [Fact]
+        public void UpdateAllLinkedItemsAndPublishAll_OfTheSolution_SendsTheItemsAndPublishesAll()
+        {
+            Guid a = CreateWebResource("a.js", "var old = 0;");
+            Guid notLinked = CreateWebResource("c.js", "var c = 3;");
+            VisualStudioEventController controller = _solution.LoadPackage();
+            _solution.Link(new JavaScriptWebResource { CrmId = a, RelativeFilePath = @"scripts\a.js" });
+            _solution.OpenAndLogOn(controller);
+
+            Select(_vs.Host.Dte.Solution);
+            _solution.Run(() => controller.MenuCommandLogic.CommonMenuCommands.UpdateAllLinkedItemsAndPublishAll_Clicked(null, EventArgs.Empty));
+
+            Assert.Contains("var a = 1;", Content(_crm.Organization.FindPublished("webresource", a)));
+            Assert.Contains("var c = 3;", Content(_crm.Organization.FindPublished("webresource", notLinked)));
+        }
+
         private void WriteFiles(params string[] paths)
         {
             foreach (string path in paths)
@@ -127,6 +165,8 @@ namespace XrmToolkit.Tests.Jobs
                 ["content"] = Convert.ToBase64String(Encoding.UTF8.GetBytes(content))
             });
         }
+
+        private static string Content(Entity webResource) => Encoding.UTF8.GetString(Convert.FromBase64String(webResource.GetAttributeValue<string>("content")));
 
         private void Select(object item) => _vs.Host.Invoke(() => _vs.Host.Dte.Select(item));
 

@@ -200,8 +200,8 @@ namespace WelveLio.Common.Helpers
         }
 
         /// <summary>
-        /// The name suggested for a new web resource: the publisher prefix and the file's path in its project, with
-        /// slashes (the prefix's folder itself left out).
+        /// The name suggested for a new web resource after its publisher prefix (which callers put before it): the
+        /// file's path in its project, with slashes (the prefix's folder itself left out).
         /// </summary>
         public static string GetSuggestedResourceName(List<string> prefixes, eXrmToolkitFileType fileType, CrmPreferences preferences, string relativePath)
         {
@@ -212,11 +212,7 @@ namespace WelveLio.Common.Helpers
                 int prefixFolder = parts.FindIndex(p => string.Equals(p.TrimEnd('_') + "_", prefix, StringComparison.OrdinalIgnoreCase));
                 parts = parts.Skip(prefixFolder + 1).ToList();
             }
-            else
-            {
-                prefix = (prefixes?.FirstOrDefault() ?? "new").TrimEnd('_') + "_";
-            }
-            return prefix + "/" + string.Join("/", parts);
+            return "/" + string.Join("/", parts);
         }
 
         #endregion

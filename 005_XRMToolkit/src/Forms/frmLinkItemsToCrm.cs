@@ -132,7 +132,7 @@ namespace WelveLio.UI.Forms
 
 				var columns = new ColumnSet(false);
 
-				if (projectTypes.Contains(eProjectType.Charts))
+				if (projectTypes.Contains(eProjectType.Charts) || projectTypes.Contains(eProjectType.WebResource) || projectTypes.Contains(eProjectType.WebSite))
 				{
 					columns = new ColumnSet("name", "description", "modifiedon");
 					this.UpdateLoadingPanelCaption("Loading user charts...");

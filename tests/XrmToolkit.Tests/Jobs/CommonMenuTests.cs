@@ -11,6 +11,7 @@ using WelveLio.Common.ApplicationObjects;
 using WelveLio.Common.ApplicationObjects.WebResources;
 using WelveLio.Common.UI.Forms;
 using WelveLio.Controllers;
+using XrmToolkit.Tests.CommonUI;
 using XrmToolkit.Tests.Crm;
 using XrmToolkit.Tests.Start;
 using Xunit;
@@ -66,11 +67,13 @@ namespace XrmToolkit.Tests.Jobs
         }
 
         [Fact]
-        public void ChangeOrganization_IsHiddenForAnUnlinkedSolution()
+        public void CommonCommands_OnAProjectOfAnUnlinkedSolution_AreHidden()
         {
             _solution.LoadPackage();
             _solution.Open();
-            Assert.False(IsVisible(295));
+            Select(_vs.Host.Dte.Solution.AllProjects.Single());
+
+            Assert.All(new[] { 295, 279, 313, 320, 328, 296 }, command => Assert.False(IsVisible(command), command.ToString()));
         }
 
         [Fact]
@@ -146,6 +149,41 @@ namespace XrmToolkit.Tests.Jobs
             Assert.Contains("var c = 3;", Content(_crm.Organization.FindPublished("webresource", notLinked)));
         }
 
+        [Fact]
+        public void LinkItemsToCrm_CreatesRecordsForNewFiles_LinksTheOthersToExistingOnes_AndAddsThemToTheSolution()
+        {
+            // A CRM assets project: content only.
+            File.WriteAllText(_solution.Folder.File("Web/Web.csproj"), "<Project Sdk=\"Microsoft.NET.Sdk\"><PropertyGroup><EnableDefaultCompileItems>false</EnableDefaultCompileItems></PropertyGroup></Project>");
+            Guid b = CreateWebResource("b.js", "var old = 0;", "con_/scripts/b.js");
+            VisualStudioEventController controller = _solution.LoadPackage();
+            _solution.Link();
+            _solution.OpenAndLogOn(controller);
+            controller.CurrentOrganization.SelectedSolution = new CrmSolution { Id = new Guid("992511bc-d3a8-4ae5-af36-8ee602d2fb29"), Name = "Contoso Core", UniqueName = "ContosoCore" };
+
+            Select(_vs.Host.Dte.Solution.AllProjects.Single());
+            _solution.Run(() => controller.MenuCommandLogic.CommonMenuCommands.LinkItemsToCrm_Clicked(null, EventArgs.Empty), form => form.GetType().Name == "frmLinkItemsToCrm");
+            Form linkForm = _vs.Host.Invoke(() => Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "frmLinkItemsToCrm"));
+            LinkedSolution.WaitUntil(() => _vs.Host.Invoke(() => WinForms.Find<DevExpress.XtraTreeList.TreeList>(linkForm, "treeListItemsToLink").DataSource != null));
+            _vs.Host.Invoke(() =>
+            {
+                WinForms.Find<DevExpress.XtraEditors.CheckEdit>(linkForm, "checkEditUpdateAndPublish").Checked = true;
+                WinForms.Find<DevExpress.XtraEditors.CheckEdit>(linkForm, "checkEditAddItemsToCurrentSolution").Checked = true;
+                LinkedSolution.Press(linkForm, "Link");
+            });
+            string results = null;
+            LinkedSolution.WaitUntil(() => (results = _vs.Host.Invoke(() => Application.OpenForms.Cast<Form>().Select(LinkedSolution.MessageText).FirstOrDefault(t => t != null))) != null);
+
+            Assert.Contains("Total Linked to Existing Items: 1", results);
+            Assert.Contains("Total Created in CRM: 1", results);
+            FileBase[] linked = controller.CurrentOrganization.AllFiles.OrderBy(f => f.Name).ToArray();
+            Assert.Equal(b, linked[1].CrmId);
+            Assert.Contains("var b = 2;", Content(_crm.Organization.FindPublished("webresource", b)));
+            Entity created = _service.Retrieve("webresource", linked[0].CrmId, new ColumnSet("name", "content"));
+            Assert.Equal("con_/scripts/a.js", created.GetAttributeValue<string>("name"));
+            Assert.Contains("var a = 1;", Content(created));
+            Assert.Contains(_crm.Organization.All("solutioncomponent"), c => c.GetAttributeValue<Guid>("objectid") == linked[0].CrmId);
+        }
+
         private void WriteFiles(params string[] paths)
         {
             foreach (string path in paths)
@@ -155,13 +193,14 @@ namespace XrmToolkit.Tests.Jobs
             }
         }
 
-        private Guid CreateWebResource(string name, string content)
+        private Guid CreateWebResource(string name, string content, string crmName = null)
         {
             return _service.Create(new Entity("webresource")
             {
-                ["name"] = "new_/" + Guid.NewGuid().ToString("N") + "/" + name,
+                ["name"] = crmName ?? "new_/" + Guid.NewGuid().ToString("N") + "/" + name,
                 ["displayname"] = name,
                 ["webresourcetype"] = new OptionSetValue(3),
+                ["ishidden"] = new BooleanManagedProperty(false),
                 ["content"] = Convert.ToBase64String(Encoding.UTF8.GetBytes(content))
             });
         }

@@ -112,7 +112,7 @@ namespace WelveLio.UI.Forms
 
             string resourceName = FileHelper.GetSuggestedResourceName(prefixes, fileType, _organization.OrganizationPreferences, _fileNameForSuggestedNames);
             _suggestedPrefix = prefixes[0] + "_";
-            _suggestedName = resourceName.Substring(resourceName.IndexOf('_') + 1);
+            _suggestedName = resourceName;
             _suggestedDisplayName = FileHelper.GetSuggestedDisplayName(fileType, _fileNameForSuggestedNames);
         }
 

@@ -343,6 +343,9 @@ namespace CrmServer
         private void Add(Entity record)
         {
             record[PrimaryIdAttribute(record.LogicalName)] = record.Id;
+            // CRM keeps a step's plug-in type also as its event handler, which the steps are queried by.
+            if (record.LogicalName == "sdkmessageprocessingstep" && !record.Contains("eventhandler") && record.GetAttributeValue<EntityReference>("plugintypeid") is EntityReference type)
+                record["eventhandler"] = type;
             if (!_records.TryGetValue(record.LogicalName, out var table))
                 _records[record.LogicalName] = table = new Dictionary<Guid, Entity>();
             table[record.Id] = record;

@@ -59,7 +59,7 @@ namespace XrmToolkit.Tests.CommonUI
         /// <summary>
         /// Chooses the record of the lookup's list whose field has the value, as the user picks it.
         /// </summary>
-        private static void Choose<T>(Control form, string lookup, Func<T, bool> record)
+        internal static void Choose<T>(Control form, string lookup, Func<T, bool> record)
         {
             var edit = WinForms.Find<LookUpEdit>(form, lookup);
             edit.EditValue = ((IEnumerable<object>)edit.Properties.DataSource).OfType<T>().Single(record);

@@ -1,16 +1,24 @@
 using System;
+using System.Collections.Generic;
 using System.ComponentModel.Design;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Threading.Tasks;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using DevExpress.XtraTreeList;
+using DevExpress.XtraTreeList.Nodes;
 using Microsoft.VisualStudio.OLE.Interop;
 using Microsoft.Xrm.Sdk;
+using Microsoft.Xrm.Sdk.Metadata;
 using Microsoft.Xrm.Sdk.Query;
 using WelveLio.Common.ApplicationObjects;
 using WelveLio.Common.ApplicationObjects.WebResources;
 using WelveLio.Common.UI.Forms;
+using WelveLio.Common.ProxyClasses;
 using WelveLio.Controllers;
+using WelveLio.UI.Controls;
 using XrmToolkit.Tests.CommonUI;
 using XrmToolkit.Tests.Crm;
 using XrmToolkit.Tests.Start;
@@ -182,6 +190,78 @@ namespace XrmToolkit.Tests.Jobs
             Assert.Equal("con_/scripts/a.js", created.GetAttributeValue<string>("name"));
             Assert.Contains("var a = 1;", Content(created));
             Assert.Contains(_crm.Organization.All("solutioncomponent"), c => c.GetAttributeValue<Guid>("objectid") == linked[0].CrmId);
+        }
+
+        [Fact]
+        public void EditPluginsAndSteps_OfAPluginProject_RegistersAStepWithAnImage_DisablesAndEnablesIt_AndUnregistersIt()
+        {
+            CrmServer.MonoWinFormsFix.Apply();
+            Guid assembly = _crm.Organization.Data.PluginAssemblies.Single().Id;
+            VisualStudioEventController controller = _solution.LoadPackage();
+            var xrmFile = _solution.Link();
+            xrmFile.Organizations.Single().Projects.Single().ProjectSettings = new PluginSettings { PluginAssembly = { Id = assembly } };
+            xrmFile.Save();
+            _solution.OpenAndLogOn(controller);
+            Select(_vs.Host.Dte.Solution.AllProjects.Single());
+
+            _solution.Run(() => controller.MenuCommandLogic.CommonMenuCommands.EditPluginsAndSteps_Clicked(null, EventArgs.Empty));
+            PluginsControl plugins = _vs.Host.Invoke(() => Application.OpenForms.Cast<Form>().SelectMany(WinFormsDriver.Descendants).OfType<PluginsControl>().Single());
+            TreeList tree = WinForms.Find<TreeList>(plugins, "TreeListCustomAssemblies");
+            Assert.Equal(3, _vs.Host.Invoke(() => Nodes(tree.Nodes).Count(n => n.GetValue("MessageName") != null)));
+
+            bool chosen = false;
+            Click(plugins, "Contoso.Plugins.AccountPlugin", "Register Step", form =>
+            {
+                if (!(form is frmEditStep) || WinForms.IsLoading(form))
+                    return false;
+                if (!chosen)
+                {
+                    PluginStepTests.Choose<EntityMetadata>(form, "LookUpEditEntity", e => e.LogicalName == "account");
+                    PluginStepTests.Choose<SdkMessage>(form, "LookUpEditMessage", m => m.Name == "Create");
+                    return !(chosen = true);
+                }
+                if (!WinForms.Find<Button>(form, "SimpleButtonRegister").Enabled)
+                    return false;
+                WinForms.Find<CheckEdit>(form, "CheckEditPostImage").Checked = true;
+                WinForms.Find<Control>(form, "TextEditImageName").Text = "PostImage";
+                WinForms.Find<Control>(form, "TextEditImageEntityAlias").Text = "account";
+                return LinkedSolution.Press(form, "Register in CRM");
+            });
+            Entity step = null;
+            LinkedSolution.WaitUntil(() => (step = _crm.Organization.All("sdkmessageprocessingstep").SingleOrDefault(s => s.GetAttributeValue<string>("name") == "Create - Account - Post Operation")) != null
+                && _vs.Host.Invoke(() => Nodes(tree.Nodes).Any(n => (string)n.GetValue("Name") == "PostImage")));
+            Assert.Contains(_crm.Organization.All("sdkmessageprocessingstepimage"), i => i.GetAttributeValue<EntityReference>("sdkmessageprocessingstepid")?.Id == step.Id);
+
+            Click(plugins, "Create - Account - Post Operation", "Disable Step/s");
+            LinkedSolution.WaitUntil(() => _crm.Organization.Find("sdkmessageprocessingstep", step.Id).GetAttributeValue<OptionSetValue>("statecode")?.Value == 1);
+            Click(plugins, "Create - Account - Post Operation", "Enable Step/s");
+            LinkedSolution.WaitUntil(() => _crm.Organization.Find("sdkmessageprocessingstep", step.Id).GetAttributeValue<OptionSetValue>("statecode")?.Value == 0);
+
+            // Declining the confirmation unregisters nothing; confirming unregisters the step and its image.
+            Click(plugins, "Create - Account - Post Operation", "Unregister", form => LinkedSolution.Press(form, "No"));
+            Assert.NotNull(_crm.Organization.Find("sdkmessageprocessingstep", step.Id));
+            Click(plugins, "Create - Account - Post Operation", "Unregister", form => LinkedSolution.Press(form, "Yes"));
+            LinkedSolution.WaitUntil(() => _crm.Organization.Find("sdkmessageprocessingstep", step.Id) == null);
+            Assert.DoesNotContain(_crm.Organization.All("sdkmessageprocessingstepimage"), i => i.GetAttributeValue<EntityReference>("sdkmessageprocessingstepid")?.Id == step.Id);
+        }
+
+        private static IEnumerable<TreeListNode> Nodes(IEnumerable<TreeListNode> nodes) => nodes.SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes))).ToList();
+
+        /// <summary>
+        /// Clicks the node of the name in the registrations' tree, then the ribbon's button of the caption once the
+        /// registrations shown enable it, as the user does; the answers take the windows the command shows.
+        /// </summary>
+        private void Click(PluginsControl plugins, string node, string caption, params Func<Form, bool>[] answers)
+        {
+            ToolStripItem button = null;
+            LinkedSolution.WaitUntil(() => _vs.Host.Invoke(() =>
+            {
+                TreeList tree = WinForms.Find<TreeList>(plugins, "TreeListCustomAssemblies");
+                tree.FocusedNode = Nodes(tree.Nodes).FirstOrDefault(n => (string)n.GetValue("Name") == node) ?? tree.FocusedNode;
+                button = WinFormsDriver.Descendants(plugins).OfType<ToolStrip>().SelectMany(s => s.Items.OfType<ToolStripItem>()).FirstOrDefault(i => i.Text == caption && i.Enabled);
+                return !WinForms.IsLoading(plugins) && button != null;
+            }));
+            _solution.Run(() => { button.PerformClick(); return Task.CompletedTask; }, answers);
         }
 
         private void WriteFiles(params string[] paths)

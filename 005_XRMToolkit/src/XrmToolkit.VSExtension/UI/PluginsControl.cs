@@ -429,7 +429,12 @@ namespace WelveLio.UI.Controls
             {
                 return;
             }
-            SdkMessageProcessingStep step = new SdkMessageProcessingStep { Plug_InType = new EntityReference("plugintype", type.Id), PluginTypeObject = type };
+            // The step form shows the step's stage, mode, order and deployment: a new one starts with CRM's defaults.
+            SdkMessageProcessingStep step = new SdkMessageProcessingStep
+            {
+                Plug_InType = new EntityReference("plugintype", type.Id), PluginTypeObject = type, ExecutionStage = SdkMessageProcessingStep.eStage.PostOperation,
+                ExecutionMode = SdkMessageProcessingStep.eMode.Synchronous, ExecutionOrder = 1, Deployment = SdkMessageProcessingStep.eSupportedDeployment.ServerOnly
+            };
             await EditStepAsync(step);
         }
 

@@ -27,9 +27,8 @@ using Xunit;
 namespace XrmToolkit.Tests.Jobs
 {
     /// <summary>
-    /// The common menu commands (solution and project menus) run through their handlers in the package loaded by the
-    /// Visual Studio stand-in, on a solution linked to the CRM stand-in: changing the organization, downloading from
-    /// CRM, updating (and publishing) all linked items, linking items to CRM and editing plug-ins and steps.
+    /// The common menu commands of the solution and project menus, run through their handlers in the package loaded
+    /// by the Visual Studio stand-in on a solution linked to the CRM stand-in.
     /// </summary>
     [Collection("WinForms")]
     public sealed class CommonMenuTests : IClassFixture<VisualStudioFixture>, IDisposable
@@ -91,7 +90,7 @@ namespace XrmToolkit.Tests.Jobs
             Guid form = _service.Create(new Entity("systemform")
             {
                 ["name"] = "Main", ["type"] = new OptionSetValue(2), ["objecttypecode"] = "account",
-                ["formxml"] = "<form><tabs><tab name=\"general\"><columns><column><sections><section name=\"info\"><rows><row><cell><control id=\"name\" datafieldname=\"name\" /></cell></row></rows></section></sections></column></columns></tab></tabs></form>"
+                ["formxml"] = "<form><tabs><tab name=\"general\"><control id=\"name\" datafieldname=\"name\" /></tab></tabs></form>"
             });
             WriteFiles("Web/Proxy Classes/Account.cs", "Web/typings/account.ts");
             VisualStudioEventController controller = _solution.LoadPackage();
@@ -100,9 +99,10 @@ namespace XrmToolkit.Tests.Jobs
                 new ProxyFile { EntityLogicalName = "account", Version = 6, RelativeFilePath = @"Proxy Classes\Account.cs" },
                 new TypeScriptIntellisenseFile { CrmId = form, EntityLogicalName = "account", IntellisenseVersion = 6, RelativeFilePath = @"typings\account.ts" });
             _solution.OpenAndLogOn(controller);
+            void Download(Func<Form, bool> answer) => _solution.Run(() => controller.MenuCommandLogic.CommonMenuCommands.DownloadFromCRM_Clicked(null, EventArgs.Empty), answer);
 
             Select(_vs.Host.Dte.Solution);
-            _solution.Run(() => controller.MenuCommandLogic.CommonMenuCommands.DownloadFromCRM_Clicked(null, EventArgs.Empty), form => LinkedSolution.Press(form, "Yes"));
+            Download(form => LinkedSolution.Press(form, "Yes"));
             Assert.Equal("var fromCrm = 1;", File.ReadAllText(_solution.Folder.File("Web/scripts/a.js")));
             Assert.Contains("class Account", File.ReadAllText(_solution.Folder.File("Web/Proxy Classes/Account.cs")));
             Assert.Contains("getAttribute(\"name\")", File.ReadAllText(_solution.Folder.File("Web/typings/account.ts")));
@@ -112,10 +112,10 @@ namespace XrmToolkit.Tests.Jobs
             // The project and a selected item share the path; declining the confirmation of a project changes nothing.
             WriteFiles("Web/scripts/a.js");
             Select(_vs.Host.Dte.Solution.AllProjects.Single());
-            _solution.Run(() => controller.MenuCommandLogic.CommonMenuCommands.DownloadFromCRM_Clicked(null, EventArgs.Empty), form => LinkedSolution.Press(form, "No"));
+            Download(form => LinkedSolution.Press(form, "No"));
             Assert.Equal("// old", File.ReadAllText(_solution.Folder.File("Web/scripts/a.js")));
             Select(_vs.Host.Dte.Solution.FindProjectItem(_solution.Folder.File("Web/scripts/a.js")));
-            _solution.Run(() => controller.MenuCommandLogic.CommonMenuCommands.DownloadFromCRM_Clicked(null, EventArgs.Empty));
+            Download(form => false);
             Assert.Equal("var fromCrm = 1;", File.ReadAllText(_solution.Folder.File("Web/scripts/a.js")));
         }
 
@@ -134,7 +134,7 @@ namespace XrmToolkit.Tests.Jobs
 
             Select(_vs.Host.Dte.Solution.AllProjects.Single());
             _solution.Run(() => controller.MenuCommandLogic.CommonMenuCommands.UpdateAllLinkedItems_Clicked(null, EventArgs.Empty),
-                form => (error = error ?? LinkedSolution.MessageText(form)) != null && false);
+                form => (error = error ?? LinkedSolution.MessageText(form)) == null);
 
             Assert.Contains("var a = 1;", Content(_crm.Organization.FindPublished("webresource", a)));
             Assert.Contains("var old = 0;", Content(_service.Retrieve("webresource", b, new ColumnSet("content"))));
@@ -171,11 +171,11 @@ namespace XrmToolkit.Tests.Jobs
             Select(_vs.Host.Dte.Solution.AllProjects.Single());
             _solution.Run(() => controller.MenuCommandLogic.CommonMenuCommands.LinkItemsToCrm_Clicked(null, EventArgs.Empty), form => form.GetType().Name == "frmLinkItemsToCrm");
             Form linkForm = _vs.Host.Invoke(() => Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "frmLinkItemsToCrm"));
-            LinkedSolution.WaitUntil(() => _vs.Host.Invoke(() => WinForms.Find<DevExpress.XtraTreeList.TreeList>(linkForm, "treeListItemsToLink").DataSource != null));
+            LinkedSolution.WaitUntil(() => _vs.Host.Invoke(() => WinForms.Find<TreeList>(linkForm, "treeListItemsToLink").DataSource != null));
             _vs.Host.Invoke(() =>
             {
-                WinForms.Find<DevExpress.XtraEditors.CheckEdit>(linkForm, "checkEditUpdateAndPublish").Checked = true;
-                WinForms.Find<DevExpress.XtraEditors.CheckEdit>(linkForm, "checkEditAddItemsToCurrentSolution").Checked = true;
+                WinForms.Find<CheckEdit>(linkForm, "checkEditUpdateAndPublish").Checked = true;
+                WinForms.Find<CheckEdit>(linkForm, "checkEditAddItemsToCurrentSolution").Checked = true;
                 LinkedSolution.Press(linkForm, "Link");
             });
             string results = null;

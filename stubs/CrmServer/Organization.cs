@@ -220,7 +220,8 @@ namespace CrmServer
 
         public string PrimaryIdAttribute(string logicalName)
         {
-            return Data.Entities.FirstOrDefault(e => e.LogicalName == logicalName)?.PrimaryIdAttribute ?? logicalName + "id";
+            // A form's key is CRM's one exception to "<entity>id" among the records kept here.
+            return Data.Entities.FirstOrDefault(e => e.LogicalName == logicalName)?.PrimaryIdAttribute ?? (logicalName == "systemform" ? "formid" : logicalName + "id");
         }
 
         public string PrimaryNameAttribute(string logicalName)
@@ -327,7 +328,6 @@ namespace CrmServer
                 {
                     ["name"] = step.Name,
                     ["plugintypeid"] = new EntityReference("plugintype", type.Id) { Name = type.TypeName },
-                    ["eventhandler"] = new EntityReference("plugintype", type.Id) { Name = type.TypeName },
                     ["sdkmessageid"] = new EntityReference("sdkmessage", message.Id) { Name = message.Name },
                     ["sdkmessagefilterid"] = new EntityReference("sdkmessagefilter", message.Filters.First(f => f.PrimaryObjectTypeCode == step.Entity).Id),
                     ["stage"] = new OptionSetValue(step.Stage),
@@ -343,6 +343,9 @@ namespace CrmServer
         private void Add(Entity record)
         {
             record[PrimaryIdAttribute(record.LogicalName)] = record.Id;
+            // CRM keeps a step's plug-in type also as its event handler, which the steps are queried by.
+            if (record.LogicalName == "sdkmessageprocessingstep" && !record.Contains("eventhandler") && record.GetAttributeValue<EntityReference>("plugintypeid") is EntityReference type)
+                record["eventhandler"] = type;
             if (!_records.TryGetValue(record.LogicalName, out var table))
                 _records[record.LogicalName] = table = new Dictionary<Guid, Entity>();
             table[record.Id] = record;

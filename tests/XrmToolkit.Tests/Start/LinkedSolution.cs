@@ -190,7 +190,9 @@ namespace XrmToolkit.Tests.Start
             {
                 foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                 {
+                    // A tool window only hides when it is closed: its package goes, so it goes too.
                     form.Close();
+                    form.Dispose();
                 }
             });
             _vs.ClosePackage();

@@ -51,9 +51,18 @@ namespace VisualStudio
         public object Application => this;
         public string Version => "17.0";
         public string Name => "Microsoft Visual Studio";
+        public string FullName => typeof(Dte).Assembly.Location;
         public string Edition => "Community";
         public int LocaleID => 1033;
         public bool SuppressUI { get; set; }
+
+        /// <summary>
+        /// Options, Projects and Solutions, Locations: the folder new solutions go to (Visual Studio's source\repos).
+        /// </summary>
+        public string ProjectsLocation { get; set; } = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), "source", "repos");
+
+        public object get_Properties(string category, string page) => new Collection(typeof(Properties), this,
+            () => category == "Environment" && page == "ProjectsAndSolution" ? new[] { new Named(typeof(Property), "ProjectsLocation", ProjectsLocation, this) } : new Named[0]);
         public bool UserControl { get; set; } = true;
         public object ActiveSolutionProjects => _selection.Select(s => (s as ItemObject)?.Project ?? s)
             .OfType<ProjectObject>().Distinct().Select(p => p.Proxy).ToArray();

@@ -25,6 +25,14 @@ namespace DevExpress.XtraEditors
     {
         private BorderStyles _borderStyle;
 
+        /// <summary>
+        /// An appearance may make the control's background transparent, as DevExpress controls allow.
+        /// </summary>
+        public BaseControl()
+        {
+            SetStyle(ControlStyles.SupportsTransparentBackColor, true);
+        }
+
         public IStyleController StyleController { get; set; }
 
         public BorderStyles BorderStyle

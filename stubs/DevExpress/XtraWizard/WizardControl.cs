@@ -143,9 +143,9 @@ namespace DevExpress.XtraWizard
         private void MoveNext()
         {
             var page = _selectedPage;
-            if (page == null || !page.AllowNext || !ValidatePage(page))
-                return;
             int index = Pages.IndexOf(page);
+            if (page == null || !(index == Pages.Count - 1 ? page.AllowFinish : page.AllowNext) || !ValidatePage(page))
+                return;
             if (index < Pages.Count - 1)
                 ChangePage(Pages[index + 1], Direction.Forward);
             else
@@ -183,7 +183,7 @@ namespace DevExpress.XtraWizard
         {
             int index = Pages.IndexOf(_selectedPage);
             _backButton.Enabled = index > 0 && _selectedPage.AllowBack;
-            _nextButton.Enabled = _selectedPage != null && _selectedPage.AllowNext;
+            _nextButton.Enabled = _selectedPage != null && (index == Pages.Count - 1 ? _selectedPage.AllowFinish : _selectedPage.AllowNext);
             _nextButton.Text = index >= 0 && index == Pages.Count - 1 ? FinishText : NextText;
         }
 

@@ -22,6 +22,11 @@ namespace DevExpress.XtraWizard
             set { _allowNext = value; (Parent as WizardControl)?.PageSettingsChanged(this); }
         }
 
+        /// <summary>
+        /// Enables Finish, which stands for Next on the wizard's last page.
+        /// </summary>
+        public bool AllowFinish { get; set; } = true;
+
         public bool AllowBack
         {
             get { return _allowBack; }

@@ -126,8 +126,8 @@ namespace XrmToolkit.Tests.Jobs
                 Environment.SetEnvironmentVariable("XRMTOOLKIT_BROWSER_LOG", null);
             }
 
-            Assert.Equal(new[] { "https://www.vendor.example/Home/Purchase", "https://www.vendor.example/Documentation" },
-                File.ReadAllLines(opened).OrderByDescending(l => l.Length));
+            Assert.Equal(new[] { "https://www.vendor.example/Documentation", "https://www.vendor.example/Home/Purchase" },
+                File.ReadAllLines(opened).OrderBy(l => l));
         }
 
         [Fact]

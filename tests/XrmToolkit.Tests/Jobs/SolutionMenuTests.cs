@@ -1,10 +1,20 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraNavBar;
+using DevExpress.XtraTreeList;
+using Microsoft.Xrm.Sdk;
+using Microsoft.Xrm.Sdk.Metadata;
+using WelveLio.Common;
 using PRINETOR.Controls;
 using WelveLio.Common.ApplicationObjects;
+using WelveLio.Common.Caching;
+using WelveLio.Common.Helpers;
 using WelveLio.Common.UI.Forms;
 using WelveLio.Controllers;
 using WelveLio.UI.Forms;
@@ -30,6 +40,7 @@ namespace XrmToolkit.Tests.Jobs
         public SolutionMenuTests(CrmServerFixture crm, VisualStudioFixture vs)
         {
             _crm = crm;
+            CrmServer.MonoWinFormsFix.Apply();
             _solution = new LinkedSolution(crm, vs);
             _controller = _solution.LoadPackage();
         }
@@ -87,6 +98,96 @@ namespace XrmToolkit.Tests.Jobs
 
             Assert.Equal("Contoso Test", Saved.UserFriendlyName);
         }
+
+        [Fact]
+        public void AddNewProjects_AddAPluginReportCrmAssetsAndSilverlightProjectToTheSolution()
+        {
+            _solution.Link();
+            _solution.Open();
+
+            _solution.Run(() => Commands.AddNewPluginProject_Clicked(null, EventArgs.Empty));
+            _solution.Run(() => Commands.AddNewReportProject_Clicked(null, EventArgs.Empty));
+            _solution.Run(() => Commands.AddNewCrmAssetsProject_Clicked(null, EventArgs.Empty));
+            _solution.Run(() => Commands.AddNewSilverlightProject_Clicked(null, EventArgs.Empty));
+
+            var kinds = _solution.Host.Invoke(() => _controller.Application.Solution.Projects.Cast<EnvDTE.Project>()
+                .ToDictionary(p => Path.GetFileName(p.FullName), p => _controller.FileController.GetProject(p).ProjectType));
+            Assert.Equal(eProjectType.Plugin, kinds["Contoso.Plugins.csproj"]);
+            Assert.Equal(eProjectType.Reports, kinds["Contoso.Reports.rptproj"]);
+            Assert.Equal(eProjectType.WebResource, kinds["Contoso.CrmAssets.csproj"]);
+            Assert.Equal(eProjectType.Silverlight, kinds["Contoso.Silverlight.csproj"]);
+            Assert.True(File.Exists(_solution.Folder.File("Contoso.Plugins/Contoso.Plugins.snk")));
+        }
+
+        [Fact]
+        public void RefreshMetadata_RewritesTheCacheFile_ClearCache_RebuildsItForTheOrganizationAlone()
+        {
+            _solution.Link();
+            _solution.OpenAndLogOn(_controller);
+            _solution.Host.Invoke(() => _controller.CacheController.LocalCacheFile.GetOrganizationCache("http://127.0.0.1/Fabrikam"));
+            File.Delete(_solution.Folder.File("Contoso.xrm.cache"));
+
+            _solution.Run(() => Commands.RefreshMetadataAsync_Clicked(null, EventArgs.Empty));
+            Assert.Equal(2, CachedOrganizations().Count);
+            Assert.Equal(new[] { "account", "contact" }, CachedEntities());
+
+            _solution.Run(() => Commands.ClearCacheAndRefreshMetadataAsync_Clicked(null, EventArgs.Empty));
+            Assert.Equal(_crm.Organization.Url, CachedOrganizations().Single().OrganizationURL);
+            Assert.Equal(new[] { "account", "contact" }, CachedEntities());
+        }
+
+        [Fact]
+        public void EditSitemap_OpensTheOrganizationsSitemap_AndSavingUpdatesAndPublishesIt()
+        {
+            _solution.Link();
+            _solution.OpenAndLogOn(_controller);
+
+            _solution.Run(() => Commands.EditSitemap_Clicked(null, EventArgs.Empty), form => form is frmEditSitemap);
+            frmEditSitemap editor = _solution.Host.Invoke(() => Application.OpenForms.OfType<frmEditSitemap>().Single());
+            LinkedSolution.WaitUntil(() => _solution.Host.Invoke(() => WinForms.Find<SimpleButton>(editor, "simpleButtonSave").Enabled));
+            Guid sitemapId = _solution.Host.Invoke(() =>
+            {
+                TreeList tree = WinFormsDriver.Find<TreeList>(WinFormsDriver.Find<NavBarControl>(editor).Groups[0].ControlContainer);
+                tree.FocusedNode = tree.Nodes[0].Nodes[0];
+                WinForms.Find<TextEdit>(editor, "TextEditURL").EditValue = "/con/home.htm";
+                LinkedSolution.Press(editor, "Save and Publish");
+                return _crm.Organization.All("sitemap").Single().Id;
+            });
+
+            LinkedSolution.WaitUntil(() => _crm.Organization.FindPublished("sitemap", sitemapId)?.GetAttributeValue<string>("sitemapxml").Contains("/con/home.htm") == true);
+            LinkedSolution.WaitUntil(() => !_solution.Host.Invoke(() => editor.Visible));
+        }
+
+        [Fact]
+        public void EditEntitySecurity_ShowsTheRolesOfTheOrganizationLoggedOn_AndSavesTheirPrivileges()
+        {
+            _solution.Link();
+            _solution.OpenAndLogOn(_controller);
+
+            _solution.Run(() => Commands.EditEntitySecurity_Clicked(null, EventArgs.Empty), form => form is frmEditEntityPermissions);
+            frmEditEntityPermissions security = _solution.Host.Invoke(() => Application.OpenForms.OfType<frmEditEntityPermissions>().Single());
+            var view = _solution.Host.Invoke(() => (GridView)WinFormsDriver.Find<GridControl>(security).MainView);
+            LinkedSolution.WaitUntil(() => _solution.Host.Invoke(() => view.RowCount) == 3);
+            _solution.Host.Invoke(() =>
+            {
+                var entity = WinFormsDriver.Find<LookUpEdit>(security);
+                entity.EditValue = ((IEnumerable<EntityMetadata>)entity.Properties.DataSource).Single(e => e.LogicalName == "contact");
+                int row = Enumerable.Range(0, view.RowCount).Single(i => ((RoleContainer)view.GetRow(i)).RoleName == "Customer Service Representative");
+                var grid = WinFormsDriver.Find<DataGridView>(security);
+                WinFormsDriver.ClickCell(grid, row, grid.Columns.Cast<DataGridViewColumn>().Single(c => c.HeaderText == "Delete").Index);
+                WinFormsDriver.ClickButton(security, "Save");
+            });
+
+            Guid roleId = _crm.Organization.Data.Roles.Single(r => r.Name == "Customer Service Representative").Id;
+            LinkedSolution.WaitUntil(() => _crm.Organization.All("roleprivileges").Any(r => r.GetAttributeValue<Guid>("roleid") == roleId
+                && r.GetAttributeValue<Guid>("privilegeid") == CrmServer.Messages.PrivilegeId("prvDeletecontact")));
+        }
+
+        private List<OrganizationCache> CachedOrganizations() =>
+            WelveLio.Common.Caching.LocalCache.Load<WelveLio.Common.Caching.LocalCache>(_solution.Folder.File("Contoso.xrm.cache")).OrganizationCaches;
+
+        private IEnumerable<string> CachedEntities() =>
+            CachedOrganizations().Single(c => c.OrganizationURL == _crm.Organization.Url).MetadataCache.EntityMetadatas.Select(e => e.LogicalName).OrderBy(n => n);
 
         /// <summary>
         /// Fills in the wizard's logon page as the administrator and goes on, choosing the Contoso Core solution to

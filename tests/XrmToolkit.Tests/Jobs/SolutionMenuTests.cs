@@ -1,18 +1,23 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel.Design;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraNavBar;
 using DevExpress.XtraTreeList;
+using Microsoft.VisualStudio.OLE.Interop;
 using Microsoft.Xrm.Sdk;
 using Microsoft.Xrm.Sdk.Metadata;
+using Microsoft.Xrm.Sdk.Query;
 using WelveLio.Common;
 using PRINETOR.Controls;
 using WelveLio.Common.ApplicationObjects;
+using WelveLio.Common.ApplicationObjects.WebResources;
 using WelveLio.Common.Caching;
 using WelveLio.Common.Helpers;
 using WelveLio.Common.UI.Forms;
@@ -51,7 +56,7 @@ namespace XrmToolkit.Tests.Jobs
 
         private string XrmFile => _solution.Folder.File("Contoso.xrm");
 
-        private CrmOrganization Saved => XrmToolkitFile.Load(XrmFile, new WelveLio.ApplicationObjects.XrmToolkitFile(null)).Organizations.Single();
+        private CrmOrganization Saved => XrmToolkitFile.Load(XrmFile, new WelveLio.ApplicationObjects.XrmToolkitFile(null)).FindOrganization(_crm.Organization.Url);
 
         [Fact]
         public void LinkOrganization_LinksTheSolutionToTheOrganizationAndSolutionChosenInTheWizard()
@@ -183,11 +188,84 @@ namespace XrmToolkit.Tests.Jobs
                 && r.GetAttributeValue<Guid>("privilegeid") == CrmServer.Messages.PrivilegeId("prvDeletecontact")));
         }
 
+        [Fact]
+        public void CopyLinks_LogsOnToTheOtherOrganization_AndCreatesItsLinkedRecordsMissingInTheCurrentOne()
+        {
+            CrmServer.Organization fabrikam = _crm.Host.FindOrganization("Fabrikam");
+            var fabrikamScript = fabrikam.Data.WebResources.Single();
+            var xrmFile = _solution.Link();
+            var other = new CrmOrganization { OrganizationURL = fabrikam.Url, UserFriendlyName = "Fabrikam" };
+            xrmFile.AddOrganization(other);
+            other.AddProject(new Project { Name = "Web.csproj", ProjectSettings = new WebsiteSettings() });
+            other.Projects[0].AddFile(new JavaScriptWebResource { CrmId = fabrikamScript.Id, RelativeFilePath = @"scripts\b.js" });
+            xrmFile.Save();
+            var recent = new XrmToolkitUserSolutionSetting { OrganizationURL = _crm.Organization.Url, WindowsLoginName = Environment.UserName };
+            new XrmToolkitUserSolutionSettingsFile { FileName = FileHelper.GetSuggestedXrmToolkitUserSolutionsFileName(_solution.FileName), RecentSetting = recent }.Save();
+            _solution.OpenAndLogOn(_controller);
+
+            _solution.Run(() => Commands.CopyLinksFromAnotherOrganization_Clicked(null, EventArgs.Empty),
+                form => form is frmConnectToOrganization logon && LogOn(logon, fabrikam.Data.Users[0]),
+                form => form is frmCopyLinksFromAnotherOrganization copy && CopyFrom(copy, fabrikam.Url));
+
+            var copied = Saved.Projects.Single().Files.Single();
+            Assert.Equal(fabrikamScript.Id, copied.CrmId);
+            Entity created = _crm.ConnectAsync().GetAwaiter().GetResult().Retrieve("webresource", fabrikamScript.Id, new ColumnSet("name", "content"));
+            Assert.Equal("fab_/scripts/b.js", created.GetAttributeValue<string>("name"));
+            Assert.Equal("var b = 2;\n", Encoding.UTF8.GetString(Convert.FromBase64String(created.GetAttributeValue<string>("content"))));
+        }
+
+        [Fact]
+        public void Mistakes_LinkCancelled_ProjectWithoutASolution_CommandsOfTheOrganizationBeforeTheLogon_CopyWithOneOrganization()
+        {
+            string message = null;
+            _solution.Run(() => Commands.AddNewPluginProject_Clicked(null, EventArgs.Empty), form => (message = LinkedSolution.MessageText(form)) != null && LinkedSolution.Press(form, "OK"));
+            Assert.StartsWith("There was an error adding the project to the solution.", message);
+
+            _solution.Open();
+            _solution.Run(() => Commands.LinkCRMOrganization_Clicked(null, EventArgs.Empty), form => form is frmNewSolutionWizard && LinkedSolution.Press(form, "Cancel"));
+            Assert.False(File.Exists(XrmFile));
+
+            _solution.Link();
+            _solution.Open();
+            Assert.All(new[] { 307, 323, 324, 310, 309, 327 }, id => Assert.False(IsVisible(id)));
+            _solution.Host.Invoke(() => Application.OpenForms.OfType<frmConnectToOrganization>().Single().Close());
+            _solution.OpenAndLogOn(_controller);
+            Assert.All(new[] { 307, 323, 324, 310, 309 }, id => Assert.True(IsVisible(id)));
+            Assert.False(IsVisible(327));
+        }
+
+        private bool IsVisible(int command) =>
+            (_solution.Host.Query(new CommandID(new Guid("e1141f95-0537-435b-b3c3-722992c95977"), command)) & OLECMDF.OLECMDF_INVISIBLE) == 0;
+
         private List<OrganizationCache> CachedOrganizations() =>
             WelveLio.Common.Caching.LocalCache.Load<WelveLio.Common.Caching.LocalCache>(_solution.Folder.File("Contoso.xrm.cache")).OrganizationCaches;
 
         private IEnumerable<string> CachedEntities() =>
             CachedOrganizations().Single(c => c.OrganizationURL == _crm.Organization.Url).MetadataCache.EntityMetadatas.Select(e => e.LogicalName).OrderBy(n => n);
+
+        /// <summary>
+        /// Logs on in the logon form as the user, once it has listed the organizations.
+        /// </summary>
+        private static bool LogOn(frmConnectToOrganization form, CrmServer.UserData user)
+        {
+            if (WinForms.Find<LookUpEdit>(form, "lookUpEditOrganization").Properties.DataSource == null)
+                return false;
+            WinForms.Find<EnumRadioGroup>(form, "EnumRadioGroupConnectionType").Controls.OfType<RadioButton>().Single(b => b.Text == "Credentials").PerformClick();
+            WinForms.Find<Control>(form, "TextEditUserName").Text = user.UserName;
+            WinForms.Find<Control>(form, "TextEditPassword").Text = user.Password;
+            return LinkedSolution.Press(form, "Logon");
+        }
+
+        /// <summary>
+        /// Chooses the organization to copy from in the form, then, once the links to copy are listed, copies them.
+        /// </summary>
+        private static bool CopyFrom(frmCopyLinksFromAnotherOrganization form, string organizationUrl)
+        {
+            var organizations = WinForms.Find<LookUpEdit>(form, "lookUpEditOrganization");
+            if (organizations.EditValue == null)
+                organizations.EditValue = ((IEnumerable<CrmOrganization>)organizations.Properties.DataSource).Single(o => o.OrganizationURL == organizationUrl);
+            return WinForms.Find<TreeList>(form, "treeListItemsToCopy").Nodes.Count > 0 && !WinForms.IsLoading(form) && LinkedSolution.Press(form, "Copy");
+        }
 
         /// <summary>
         /// Fills in the wizard's logon page as the administrator and goes on, choosing the Contoso Core solution to

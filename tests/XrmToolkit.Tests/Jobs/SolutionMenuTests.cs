@@ -14,8 +14,8 @@ using Microsoft.VisualStudio.OLE.Interop;
 using Microsoft.Xrm.Sdk;
 using Microsoft.Xrm.Sdk.Metadata;
 using Microsoft.Xrm.Sdk.Query;
-using WelveLio.Common;
 using PRINETOR.Controls;
+using WelveLio.Common;
 using WelveLio.Common.ApplicationObjects;
 using WelveLio.Common.ApplicationObjects.WebResources;
 using WelveLio.Common.Caching;
@@ -207,8 +207,7 @@ namespace XrmToolkit.Tests.Jobs
                 form => form is frmConnectToOrganization logon && LogOn(logon, fabrikam.Data.Users[0]),
                 form => form is frmCopyLinksFromAnotherOrganization copy && CopyFrom(copy, fabrikam.Url));
 
-            var copied = Saved.Projects.Single().Files.Single();
-            Assert.Equal(fabrikamScript.Id, copied.CrmId);
+            Assert.Equal(fabrikamScript.Id, Saved.Projects.Single().Files.Single().CrmId);
             Entity created = _crm.ConnectAsync().GetAwaiter().GetResult().Retrieve("webresource", fabrikamScript.Id, new ColumnSet("name", "content"));
             Assert.Equal("fab_/scripts/b.js", created.GetAttributeValue<string>("name"));
             Assert.Equal("var b = 2;\n", Encoding.UTF8.GetString(Convert.FromBase64String(created.GetAttributeValue<string>("content"))));
@@ -238,7 +237,7 @@ namespace XrmToolkit.Tests.Jobs
             (_solution.Host.Query(new CommandID(new Guid("e1141f95-0537-435b-b3c3-722992c95977"), command)) & OLECMDF.OLECMDF_INVISIBLE) == 0;
 
         private List<OrganizationCache> CachedOrganizations() =>
-            WelveLio.Common.Caching.LocalCache.Load<WelveLio.Common.Caching.LocalCache>(_solution.Folder.File("Contoso.xrm.cache")).OrganizationCaches;
+            LocalCache.Load<LocalCache>(_solution.Folder.File("Contoso.xrm.cache")).OrganizationCaches;
 
         private IEnumerable<string> CachedEntities() =>
             CachedOrganizations().Single(c => c.OrganizationURL == _crm.Organization.Url).MetadataCache.EntityMetadatas.Select(e => e.LogicalName).OrderBy(n => n);

@@ -223,8 +223,6 @@ namespace XrmToolkit.Tests.Jobs
             VisualStudioEventController controller = _solution.LoadPackage();
             _solution.Link(files);
             _solution.OpenAndLogOn(controller);
-            // The logon goes on checking the links in CRM and saving the XrmToolkit file.
-            LinkedSolution.WaitUntil(() => !_vs.Host.Busy);
             return controller;
         }
 

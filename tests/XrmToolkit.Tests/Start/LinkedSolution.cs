@@ -90,7 +90,7 @@ namespace XrmToolkit.Tests.Start
 
         /// <summary>
         /// Logs on as the administrator in the logon form that shows; waits until the controller has the
-        /// organization's metadata.
+        /// organization's metadata and the logon's work (checking the links in CRM, saving the files) is done.
         /// </summary>
         public void LogOn(VisualStudioEventController controller)
         {
@@ -104,7 +104,7 @@ namespace XrmToolkit.Tests.Start
                 WinForms.Find<Control>(form, "TextEditPassword").Text = _crm.Admin.Password;
                 WinForms.Find<Button>(form, "simpleButtonLogon").PerformClick();
             });
-            WaitUntil(() => controller.CurrentConnectionInfo != null && controller.CacheController.EntityMetadatas.Count > 0);
+            WaitUntil(() => controller.CurrentConnectionInfo != null && controller.CacheController.EntityMetadatas.Count > 0 && !_vs.Host.Busy);
         }
 
         /// <summary>

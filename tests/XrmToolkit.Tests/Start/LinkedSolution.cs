@@ -141,7 +141,10 @@ namespace XrmToolkit.Tests.Start
             });
             try
             {
-                _vs.Host.Invoke(() => VisualStudio.Host.Wait(handler()));
+                // The UI thread's own loop runs the handler's work; a handler that never ends fails the test.
+                Task task = _vs.Host.Invoke(handler);
+                WaitUntil(() => task.IsCompleted, 180);
+                task.GetAwaiter().GetResult();
             }
             finally
             {

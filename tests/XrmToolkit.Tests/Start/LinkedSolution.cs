@@ -72,6 +72,18 @@ namespace XrmToolkit.Tests.Start
         }
 
         /// <summary>
+        /// Adds a project <c>name/name.csproj</c> with the content to the solution file (before it opens); its path.
+        /// </summary>
+        public string AddProject(string name, string content)
+        {
+            string path = Folder.File($"{name}/{name}.csproj");
+            Directory.CreateDirectory(Path.GetDirectoryName(path));
+            File.WriteAllText(path, content);
+            File.WriteAllText(FileName, File.ReadAllText(FileName).Replace("\nGlobal\n", $"\nProject(\"{{FAE04EC0-301F-11D3-BF4B-00C04F79EFBC}}\") = \"{name}\", \"{name}\\{name}.csproj\", \"{{{Guid.NewGuid().ToString().ToUpperInvariant()}}}\"\nEndProject\nGlobal\n"));
+            return path;
+        }
+
+        /// <summary>
         /// Loads the package; its controller.
         /// </summary>
         public VisualStudioEventController LoadPackage() => _vs.LoadPackage();

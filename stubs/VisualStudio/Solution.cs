@@ -279,6 +279,8 @@ namespace VisualStudio
         public object DTE => _dte;
         public object Collection => _dte.Solution.Projects;
         public object ParentProjectItem => Parent?.ItemFor(this);
+        public object ConfigurationManager => new ConfigurationObject(this,
+            Setting("OutputPath") ?? Path.Combine("bin", "Debug", Setting("TargetFramework") ?? "") + Path.DirectorySeparatorChar).Proxy;
         public object Object => this;
         public bool Saved { get; set; } = true;
         public bool IsDirty { get => !Saved; set => Saved = !value; }
@@ -625,5 +627,22 @@ namespace VisualStudio
                 return process.ExitCode == 0;
             }
         }
+    }
+
+    /// <summary>
+    /// A project's configurations (ConfigurationManager) and its active one (Configuration): Debug, Any CPU, where
+    /// `dotnet build` puts its output.
+    /// </summary>
+    public sealed class ConfigurationObject : ComObject
+    {
+        public ConfigurationObject(ProjectObject project, string outputPath) : base(typeof(ConfigurationManager), typeof(Configuration))
+        {
+            Properties = new Collection(typeof(Properties), Proxy, () => new[] { new Named(typeof(Property), "OutputPath", outputPath, project.Dte) });
+        }
+
+        public object ActiveConfiguration => Proxy;
+        public string ConfigurationName => "Debug";
+        public string PlatformName => "Any CPU";
+        public Collection Properties { get; }
     }
 }

@@ -51,6 +51,91 @@ namespace XrmToolkit.Tests.Jobs
             Assert.DoesNotContain("Web.csproj", File.ReadAllText(xrmFile.FileName));
         }
 
+        [Fact]
+        public void AddPluginAssemblyToCrm_BuildsTheProject_AndRegistersItsAssemblyInCrm()
+        {
+            VisualStudioEventController controller = _vs.LoadPackage();
+            AddPluginProject("Contoso.Register");
+            var xrmFile = Link();
+            _solution.OpenAndLogOn(controller);
+            ProjectMenuCommandLogic commands = Select(controller, "Contoso.Register");
+
+            _solution.Run(() => commands.AddPluginAssemblyToCRM_Clicked(null, EventArgs.Empty), f => LinkedSolution.Press(f, "Register Assembly"));
+
+            Entity assembly = FindAssembly("Contoso.Register");
+            Assert.NotNull(assembly);
+            Assert.False(string.IsNullOrEmpty(assembly.GetAttributeValue<string>("content")));
+            Assert.Contains(assembly.Id.ToString(), File.ReadAllText(xrmFile.FileName));
+            Assert.Contains(Components(91), c => c.GetAttributeValue<Guid>("objectid") == assembly.Id);
+        }
+
+        [Fact]
+        public void AddPluginAssemblyToCrm_OfAProjectThatDoesNotBuild_SaysSo_AndRegistersNothing()
+        {
+            VisualStudioEventController controller = _vs.LoadPackage();
+            AddPluginProject("Contoso.Broken", "class Broken {");
+            Link();
+            _solution.OpenAndLogOn(controller);
+            ProjectMenuCommandLogic commands = Select(controller, "Contoso.Broken");
+            string message = null;
+
+            _solution.Run(() => commands.AddPluginAssemblyToCRM_Clicked(null, EventArgs.Empty), f => (message = message ?? LinkedSolution.MessageText(f)) != null && false);
+
+            Assert.Contains("could not be built", message);
+            Assert.DoesNotContain("frmEditPluginAssembly", _solution.Shown);
+            Assert.Null(FindAssembly("Contoso.Broken"));
+        }
+
+        /// <summary>
+        /// Links the solution (its web project) to the organization, its items going to the solution Contoso Core.
+        /// </summary>
+        private WelveLio.ApplicationObjects.XrmToolkitFile Link(params Project[] projects)
+        {
+            var xrmFile = _solution.Link();
+            CrmOrganization organization = xrmFile.Organizations.Single();
+            organization.SelectedSolution = new CrmSolution { Id = new Guid("992511bc-d3a8-4ae5-af36-8ee602d2fb29"), LogicalName = "solution", Name = "Contoso Core", UniqueName = "ContosoCore" };
+            foreach (Project project in projects)
+            {
+                organization.AddProject(project);
+            }
+            xrmFile.Save();
+            return xrmFile;
+        }
+
+        /// <summary>
+        /// Adds a signed class library referencing the CRM SDK (a plug-in project) with the code to the solution.
+        /// </summary>
+        private void AddPluginProject(string name, string code = "public class Plugin : Microsoft.Xrm.Sdk.IPlugin { public void Execute(System.IServiceProvider p) { } }")
+        {
+            string project = _solution.AddProject(name, "<Project Sdk=\"Microsoft.NET.Sdk\">\n  <PropertyGroup>\n    <TargetFramework>net48</TargetFramework>\n"
+                + $"    <SignAssembly>true</SignAssembly>\n    <AssemblyOriginatorKeyFile>{name}.snk</AssemblyOriginatorKeyFile>\n  </PropertyGroup>\n"
+                + $"  <ItemGroup>\n    <Reference Include=\"Microsoft.Xrm.Sdk\"><HintPath>{typeof(Entity).Assembly.Location}</HintPath></Reference>\n  </ItemGroup>\n</Project>\n");
+            File.WriteAllBytes(Path.ChangeExtension(project, ".snk"), new RSACryptoServiceProvider(1024).ExportCspBlob(true));
+            File.WriteAllText(Path.Combine(Path.GetDirectoryName(project), "Plugin.cs"), $"namespace {name} {{ {code} }}\n");
+        }
+
+        /// <summary>
+        /// The plug-in assembly of the name in the CRM stand-in, or null.
+        /// </summary>
+        private Entity FindAssembly(string name)
+        {
+            IOrganizationService service = _crm.ConnectAsync().GetAwaiter().GetResult();
+            var query = new QueryExpression("pluginassembly") { ColumnSet = new ColumnSet("name", "content", "version") };
+            query.Criteria.AddCondition("name", ConditionOperator.Equal, name);
+            return service.RetrieveMultiple(query).Entities.SingleOrDefault();
+        }
+
+        /// <summary>
+        /// The components of the type in the CRM stand-in's solutions.
+        /// </summary>
+        private System.Collections.Generic.List<Entity> Components(int type)
+        {
+            IOrganizationService service = _crm.ConnectAsync().GetAwaiter().GetResult();
+            var query = new QueryExpression("solutioncomponent") { ColumnSet = new ColumnSet(true) };
+            query.Criteria.AddCondition("componenttype", ConditionOperator.Equal, type);
+            return service.RetrieveMultiple(query).Entities.ToList();
+        }
+
         /// <summary>
         /// Selects the project (by name) in Solution Explorer; the project menu's commands.
         /// </summary>

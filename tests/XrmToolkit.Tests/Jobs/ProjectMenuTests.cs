@@ -8,6 +8,7 @@ using Microsoft.Xrm.Sdk.Query;
 using WelveLio.Common.ApplicationObjects;
 using WelveLio.Controllers;
 using WelveLio.UI.Menus;
+using XrmToolkit.Tests.CommonUI;
 using XrmToolkit.Tests.Crm;
 using XrmToolkit.Tests.Start;
 using Xunit;
@@ -23,6 +24,8 @@ namespace XrmToolkit.Tests.Jobs
     [Collection("WinForms")]
     public sealed class ProjectMenuTests : IClassFixture<VisualStudioFixture>, IDisposable
     {
+        private const string Plugin = "public class Plugin : Microsoft.Xrm.Sdk.IPlugin { public void Execute(System.IServiceProvider p) { } }";
+
         private readonly CrmServerFixture _crm;
         private readonly VisualStudioFixture _vs;
         private readonly LinkedSolution _solution;
@@ -86,6 +89,56 @@ namespace XrmToolkit.Tests.Jobs
             Assert.Null(FindAssembly("Contoso.Broken"));
         }
 
+        [Fact]
+        public void BuildAndPublish_OfARegisteredPluginProject_UpdatesItsAssemblyInCrm()
+        {
+            VisualStudioEventController controller = _vs.LoadPackage();
+            Guid assemblyId = RegisteredPluginProject("Contoso.Publish");
+            _solution.OpenAndLogOn(controller);
+            ProjectMenuCommandLogic commands = Select(controller, "Contoso.Publish");
+
+            _solution.Run(() => commands.BuildAndPublish_Clicked(null, EventArgs.Empty));
+
+            Assert.NotEqual("AA==", FindAssembly("Contoso.Publish").GetAttributeValue<string>("content"));
+            Assert.Equal(assemblyId, FindAssembly("Contoso.Publish").Id);
+        }
+
+        [Fact]
+        public void BuildAndPublish_OfAProjectThatDoesNotBuild_SaysSo_AndLeavesTheAssembly()
+        {
+            VisualStudioEventController controller = _vs.LoadPackage();
+            RegisteredPluginProject("Contoso.Unbuilt", "class Broken {");
+            _solution.OpenAndLogOn(controller);
+            ProjectMenuCommandLogic commands = Select(controller, "Contoso.Unbuilt");
+            string message = null;
+
+            _solution.Run(() => commands.BuildAndPublish_Clicked(null, EventArgs.Empty), f => (message = message ?? LinkedSolution.MessageText(f)) != null && false);
+
+            Assert.Contains("could not be published", message);
+            Assert.Equal("AA==", FindAssembly("Contoso.Unbuilt").GetAttributeValue<string>("content"));
+        }
+
+        [Fact]
+        public void EditProject_OfARegisteredPluginProject_SavesItsSettings_AndUpdatesTheAssembly()
+        {
+            VisualStudioEventController controller = _vs.LoadPackage();
+            RegisteredPluginProject("Contoso.Edit");
+            _solution.OpenAndLogOn(controller);
+            ProjectMenuCommandLogic commands = Select(controller, "Contoso.Edit");
+
+            _solution.Run(() => commands.EditProject_Clicked(null, EventArgs.Empty), f =>
+            {
+                if (f.GetType().Name != "frmEditPluginAssembly" || f.Text != "Update Assembly")
+                    return false;
+                WinForms.Find<Control>(f, "MemoEditDescription").Text = "Contoso's plug-ins";
+                WinForms.Find<DevExpress.XtraEditors.CheckEdit>(f, "CheckEditCopyAttributes").Checked = true;
+                return LinkedSolution.Press(f, "Update");
+            });
+
+            Assert.Equal("Contoso's plug-ins", FindAssembly("Contoso.Edit").GetAttributeValue<string>("description"));
+            Assert.Contains("\"CopyAttributes\": true", File.ReadAllText(controller.FileController.XrmToolkitFile.FileName));
+        }
+
         /// <summary>
         /// Links the solution (its web project) to the organization, its items going to the solution Contoso Core.
         /// </summary>
@@ -103,9 +156,24 @@ namespace XrmToolkit.Tests.Jobs
         }
 
         /// <summary>
+        /// A plug-in project whose assembly is registered in the CRM stand-in (with an empty content), linked;
+        /// the assembly's id.
+        /// </summary>
+        private Guid RegisteredPluginProject(string name, string code = null)
+        {
+            AddPluginProject(name, code ?? Plugin);
+            IOrganizationService service = _crm.ConnectAsync().GetAwaiter().GetResult();
+            Guid id = service.Create(new Entity("pluginassembly") { ["name"] = name, ["version"] = "1.0.0.0", ["content"] = "AA==", ["isolationmode"] = new OptionSetValue(2), ["sourcetype"] = new OptionSetValue(0) });
+            var settings = new PluginSettings();
+            settings.PluginAssembly.Id = id;
+            Link(new Project { Name = name + ".csproj", ProjectSettings = settings });
+            return id;
+        }
+
+        /// <summary>
         /// Adds a signed class library referencing the CRM SDK (a plug-in project) with the code to the solution.
         /// </summary>
-        private void AddPluginProject(string name, string code = "public class Plugin : Microsoft.Xrm.Sdk.IPlugin { public void Execute(System.IServiceProvider p) { } }")
+        private void AddPluginProject(string name, string code = Plugin)
         {
             string project = _solution.AddProject(name, "<Project Sdk=\"Microsoft.NET.Sdk\">\n  <PropertyGroup>\n    <TargetFramework>net48</TargetFramework>\n"
                 + $"    <SignAssembly>true</SignAssembly>\n    <AssemblyOriginatorKeyFile>{name}.snk</AssemblyOriginatorKeyFile>\n  </PropertyGroup>\n"
@@ -120,7 +188,7 @@ namespace XrmToolkit.Tests.Jobs
         private Entity FindAssembly(string name)
         {
             IOrganizationService service = _crm.ConnectAsync().GetAwaiter().GetResult();
-            var query = new QueryExpression("pluginassembly") { ColumnSet = new ColumnSet("name", "content", "version") };
+            var query = new QueryExpression("pluginassembly") { ColumnSet = new ColumnSet("name", "content", "description") };
             query.Criteria.AddCondition("name", ConditionOperator.Equal, name);
             return service.RetrieveMultiple(query).Entities.SingleOrDefault();
         }

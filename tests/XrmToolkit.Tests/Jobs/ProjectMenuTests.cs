@@ -139,6 +139,88 @@ namespace XrmToolkit.Tests.Jobs
             Assert.Contains("\"CopyAttributes\": true", File.ReadAllText(controller.FileController.XrmToolkitFile.FileName));
         }
 
+        [Fact]
+        public void AddNewPluginOrWorkflow_WritesThePluginClassForTheStepChosen_IntoTheProject()
+        {
+            VisualStudioEventController controller = _vs.LoadPackage();
+            AddPluginProject("Contoso.Steps");
+            Link();
+            _solution.OpenAndLogOn(controller);
+            ProjectMenuCommandLogic commands = Select(controller, "Contoso.Steps");
+            string message = null;
+
+            Form wizard = NewClassWizard(commands);
+            _solution.Run(() => _vs.Host.Invoke(() =>
+            {
+                FinishWizard(wizard);
+                WinForms.Find<Control>(wizard, "textEditClassName").Text = "AccountCreate";
+                FinishWizard(wizard, "Create", "account");
+                return System.Threading.Tasks.Task.CompletedTask;
+            }), f => (message = message ?? LinkedSolution.MessageText(f)) != null && false);
+
+            Assert.Equal("Give the class a name.", message);
+            string code = File.ReadAllText(_solution.Folder.File("Contoso.Steps/AccountCreate.cs"));
+            Assert.Contains("Runs on Create of account, Pre-operation, Synchronous.", code);
+            Assert.Contains("public class AccountCreate : PluginBase", code);
+            Assert.True(File.Exists(_solution.Folder.File("Contoso.Steps/PluginBase.cs")));
+            Assert.Contains("PluginBase.cs", File.ReadAllText(controller.FileController.XrmToolkitFile.FileName));
+        }
+
+        [Fact]
+        public void AddNewPluginOrWorkflowToFolder_WritesTheWorkflowClassIntoTheFolder()
+        {
+            VisualStudioEventController controller = _vs.LoadPackage();
+            AddPluginProject("Contoso.Flows");
+            Directory.CreateDirectory(_solution.Folder.File("Contoso.Flows/Activities"));
+            File.WriteAllText(_solution.Folder.File("Contoso.Flows/Activities/Notes.txt"), "Workflow activities.\n");
+            Link();
+            _solution.OpenAndLogOn(controller);
+            _vs.Host.Invoke(() => _vs.Host.Dte.Select(_vs.Host.Dte.Solution.FindProjectItem(_solution.Folder.File("Contoso.Flows/Activities"))));
+
+            Form wizard = NewClassWizard(controller.MenuCommandLogic.ProjectMenuCommands);
+            _vs.Host.Invoke(() =>
+            {
+                WinForms.Find<Control>(wizard, "textEditClassName").Text = "ApproveOrder";
+                WinForms.Find<PRINETOR.Controls.EnumRadioGroup>(wizard, "enumRadioGroupPluginClassType").EditValue = WelveLio.Common.ePluginClassType.WorkflowAssemblyFile;
+                FinishWizard(wizard);
+            });
+
+            string code = File.ReadAllText(_solution.Folder.File("Contoso.Flows/Activities/ApproveOrder.cs"));
+            Assert.Contains("namespace Contoso.Flows.Activities", code);
+            Assert.Contains("public class ApproveOrder : WorkflowActivityBase", code);
+        }
+
+        /// <summary>
+        /// Runs the new plug-in or workflow command, whose wizard stays open; the wizard once it has loaded.
+        /// </summary>
+        private Form NewClassWizard(ProjectMenuCommandLogic commands)
+        {
+            _solution.Run(() => commands.AddNewPluginOrWorkflow_Clicked(null, EventArgs.Empty), f => f.GetType().Name == "frmNewPluginAssemblyWizard");
+            Form wizard = _vs.Host.Invoke(() => Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "frmNewPluginAssemblyWizard"));
+            LinkedSolution.WaitUntil(() => _vs.Host.Invoke(() => WinForms.Find<DevExpress.XtraEditors.LookUpEdit>(wizard, "lookUpEditPrimaryEntity").Properties.DataSource != null));
+            return wizard;
+        }
+
+        /// <summary>
+        /// Goes through the wizard's pages (choosing the step's message and entity on its page) and finishes.
+        /// </summary>
+        private static void FinishWizard(Form wizard, string message = null, string entity = null)
+        {
+            var wizardControl = WinForms.Find<DevExpress.XtraWizard.WizardControl>(wizard, "wizardControl");
+            wizardControl.SelectedPage = wizardControl.Pages[0];
+            for (int page = 0; page < 3 && !wizard.IsDisposed && wizard.Visible; page++)
+            {
+                var messages = WinForms.Find<DevExpress.XtraEditors.LookUpEdit>(wizard, "lookUpEditMessage");
+                if (message != null && wizardControl.SelectedPage.Name == "wizardPageStep")
+                {
+                    messages.EditValue = ((System.Collections.IEnumerable)messages.Properties.DataSource).Cast<WelveLio.Common.ProxyClasses.SdkMessage>().Single(m => m.Name == message);
+                    var entities = WinForms.Find<DevExpress.XtraEditors.LookUpEdit>(wizard, "lookUpEditPrimaryEntity");
+                    entities.EditValue = ((System.Collections.IEnumerable)entities.Properties.DataSource).Cast<Microsoft.Xrm.Sdk.Metadata.EntityMetadata>().Single(m => m.LogicalName == entity);
+                }
+                LinkedSolution.Press(wizard, wizardControl.SelectedPage == wizardControl.Pages[wizardControl.Pages.Count - 1] ? wizardControl.FinishText : wizardControl.NextText);
+            }
+        }
+
         /// <summary>
         /// Links the solution (its web project) to the organization, its items going to the solution Contoso Core.
         /// </summary>

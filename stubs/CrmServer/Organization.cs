@@ -342,6 +342,8 @@ namespace CrmServer
         private void Add(Entity record)
         {
             record[PrimaryIdAttribute(record.LogicalName)] = record.Id;
+            if (record.LogicalName == "webresource" && !record.Contains("ishidden"))
+                record["ishidden"] = new BooleanManagedProperty(false); // as CRM: listed unless hidden
             if (!_records.TryGetValue(record.LogicalName, out var table))
                 _records[record.LogicalName] = table = new Dictionary<Guid, Entity>();
             table[record.Id] = record;

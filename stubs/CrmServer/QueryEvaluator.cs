@@ -271,6 +271,8 @@ namespace CrmServer
                     return option.Value;
                 case Money money:
                     return money.Value;
+                case BooleanManagedProperty managed:
+                    return managed.Value;
                 case AliasedValue aliased:
                     return Normalize(aliased.Value);
                 case Enum enumValue:

@@ -77,7 +77,7 @@ namespace Microsoft.Build.Evaluation
         private bool MSBuild(string arguments, EventSource events)
         {
             string properties = string.Concat(_globalProperties.Select(p => $" \"-property:{p.Key}={p.Value}\""));
-            var start = new ProcessStartInfo("dotnet", $"msbuild \"{FullPath}\" {arguments} -nologo -verbosity:normal{properties}")
+            var start = new ProcessStartInfo("dotnet", $"msbuild \"{FullPath}\" {arguments} -nologo -nodeReuse:false -verbosity:normal{properties}")
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true

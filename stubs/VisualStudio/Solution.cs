@@ -615,7 +615,7 @@ namespace VisualStudio
 
         private static bool Run(string path, string configuration)
         {
-            ProcessStartInfo start = new ProcessStartInfo("dotnet", $"build \"{path}\" -c {configuration} -nologo")
+            ProcessStartInfo start = new ProcessStartInfo("dotnet", $"build \"{path}\" -c {configuration} -nologo -nodeReuse:false")
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true

@@ -55,6 +55,27 @@ namespace XrmToolkit.Tests.Jobs
         }
 
         [Fact]
+        public void AddItemsToProject_WritesTheWebResourceAndProxyClassChosen_AndLinksThem()
+        {
+            IOrganizationService service = _crm.ConnectAsync().GetAwaiter().GetResult();
+            var accountIcon = new Guid("b2e4c6a8-1d3f-4b5a-8c7e-9f0a1b2c3d4e");
+            service.Execute(new Microsoft.Crm.Sdk.Messages.AddSolutionComponentRequest { ComponentType = 61, ComponentId = accountIcon, SolutionUniqueName = "ContosoCore" });
+            VisualStudioEventController controller = _vs.LoadPackage();
+            var xrmFile = Link();
+            _solution.OpenAndLogOn(controller);
+            ProjectMenuCommandLogic commands = Select(controller, "Web");
+
+            _solution.Run(() => commands.AddItemsToProject_Clicked(null, EventArgs.Empty), f => f.GetType().Name == "frmAddProjectItems" && AddItems(f, "con_/icons/account.png", "Account (account)"));
+
+            string[] files = Directory.GetFiles(_solution.Folder.File("Web"), "*", SearchOption.AllDirectories);
+            Assert.Contains(files, f => Path.GetFileName(f) == "account.png");
+            Assert.Contains(files, f => f.EndsWith(".cs") && File.ReadAllText(f).Contains("\"account\""));
+            string links = File.ReadAllText(xrmFile.FileName);
+            Assert.Contains(accountIcon.ToString(), links);
+            Assert.Contains("ProxyFile", links);
+        }
+
+        [Fact]
         public void AddPluginAssemblyToCrm_BuildsTheProject_AndRegistersItsAssemblyInCrm()
         {
             VisualStudioEventController controller = _vs.LoadPackage();
@@ -188,6 +209,30 @@ namespace XrmToolkit.Tests.Jobs
             string code = File.ReadAllText(_solution.Folder.File("Contoso.Flows/Activities/ApproveOrder.cs"));
             Assert.Contains("namespace Contoso.Flows.Activities", code);
             Assert.Contains("public class ApproveOrder : WorkflowActivityBase", code);
+        }
+
+        /// <summary>
+        /// Checks the items of the add-items form by their names once it has loaded them, and adds them to the project.
+        /// </summary>
+        private static bool AddItems(Form form, params string[] names)
+        {
+            var tree = WinForms.Find<DevExpress.XtraTreeList.TreeList>(form, "TreeListResources");
+            var nodes = new System.Collections.Generic.List<DevExpress.XtraTreeList.Nodes.TreeListNode>();
+            void Find(DevExpress.XtraTreeList.Nodes.TreeListNodes level)
+            {
+                foreach (DevExpress.XtraTreeList.Nodes.TreeListNode node in level)
+                {
+                    object record = tree.GetDataRecordByNode(node);
+                    if (names.Contains(record.GetType().GetProperty("Name").GetValue(record) as string))
+                        nodes.Add(node);
+                    Find(node.Nodes);
+                }
+            }
+            Find(tree.Nodes);
+            if (nodes.Count < names.Length)
+                return false;
+            nodes.ForEach(node => node.CheckState = CheckState.Checked);
+            return LinkedSolution.Press(form, "Add to Project");
         }
 
         /// <summary>

@@ -299,7 +299,7 @@ namespace WelveLio.UI.Forms
                     await Task.Run(() =>
                     {
                         //Start parsing the email templates
-                        DataNodeBase parentNode = parentNodes[eFileCategory.EmailTemplate];
+                        parentNodes.TryGetValue(eFileCategory.EmailTemplate, out DataNodeBase parentNode);
 
                         foreach (EmailTemplate template in _emailTemplates)
                         {
@@ -452,7 +452,7 @@ namespace WelveLio.UI.Forms
                     await Task.Run(() =>
                     {
                         //Start parsing the workflows
-                        DataNodeBase parentNode = parentNodes[eFileCategory.Workflow];
+                        parentNodes.TryGetValue(eFileCategory.Workflow, out DataNodeBase parentNode);
 
                         foreach (Process proc in _processes)
                         {
@@ -546,6 +546,28 @@ namespace WelveLio.UI.Forms
 
                     await Task.Run(() =>
                     {
+                        foreach (var entityMeta in entityMetas)
+                        {
+                            var name = entityMeta.DisplayName.ToUserLocalizedString() ?? entityMeta.LogicalName;
+                            if (name != entityMeta.LogicalName)
+                            {
+                                name = string.Format("{0} ({1})", name, entityMeta.LogicalName);
+                            }
+
+                            var file = _crmProject.Files.FirstOrDefault(f => f is ProxyFile && ((ProxyFile)f).EntityLogicalName == entityMeta.LogicalName);
+                            var node = new ProxyClassNode(name, entityMeta, file);
+
+                            if (entityMeta.IsIntersect.GetValueOrDefault())
+                            {
+                                intersectProxyNode.AddNode(node);
+                            }
+                            else
+                            {
+                                proxyNode.AddNode(node);
+                            }
+                        }
+
+                        dataSource.AddNode(mainProxyNode);
                     });
                 }
 

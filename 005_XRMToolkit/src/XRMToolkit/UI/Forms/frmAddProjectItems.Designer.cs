@@ -1011,7 +1011,7 @@ namespace WelveLio.UI.Forms
             this.simpleButtonAddToProject.Size = new System.Drawing.Size(220, 55);
             this.simpleButtonAddToProject.TabIndex = 0;
             this.simpleButtonAddToProject.Text = "Add to Project";
-            this.simpleButtonAddToProject.Click += new System.EventHandler(this.simpleButtonAddToProject_Click);
+            this.simpleButtonAddToProject.Click += async (sender, e) => await this.OkButton_Click();
             // 
             // simpleButtonCancel
             // 

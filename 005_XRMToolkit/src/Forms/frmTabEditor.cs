@@ -325,7 +325,7 @@ namespace WelveLio.UI.Forms
 				}
 				#endregion
 
-				_file.Save();
+				_file?.Save();
 
 				DialogResult = DialogResult.OK;
 				Close();

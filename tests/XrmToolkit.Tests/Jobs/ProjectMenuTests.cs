@@ -161,6 +161,49 @@ namespace XrmToolkit.Tests.Jobs
         }
 
         [Fact]
+        public void AddProject_OfASilverlightProject_BuildsItsXap_AndCreatesItsWebResourceInCrm()
+        {
+            VisualStudioEventController controller = _vs.LoadPackage();
+            AddSilverlightProject("Contoso.Maps");
+            var xrmFile = Link();
+            _solution.OpenAndLogOn(controller);
+            ProjectMenuCommandLogic commands = Select(controller, "Contoso.Maps");
+
+            _solution.Run(() => commands.AddProject_Clicked(null, EventArgs.Empty), f => f.GetType().Name == "frmAddCRMFile" && FinishWizard(f));
+
+            IOrganizationService service = _crm.ConnectAsync().GetAwaiter().GetResult();
+            var query = new QueryExpression("webresource") { ColumnSet = new ColumnSet("name", "content", "silverlightversion") };
+            query.Criteria.AddCondition("webresourcetype", ConditionOperator.Equal, 8);
+            Entity xap = service.RetrieveMultiple(query).Entities.Single(w => w.GetAttributeValue<string>("name").Contains("Contoso.Maps"));
+            Assert.Equal("PK", System.Text.Encoding.ASCII.GetString(Convert.FromBase64String(xap.GetAttributeValue<string>("content")), 0, 2));
+            Assert.Contains(xap.Id.ToString(), File.ReadAllText(xrmFile.FileName));
+        }
+
+        [Fact]
+        public void EditProject_OfALinkedSilverlightProject_UpdatesItsWebResourceInCrm()
+        {
+            IOrganizationService service = _crm.ConnectAsync().GetAwaiter().GetResult();
+            Guid xap = service.Create(new Entity("webresource") { ["name"] = "new_/Contoso.Viewer.xap", ["displayname"] = "Viewer", ["webresourcetype"] = new OptionSetValue(8), ["content"] = "UEs=" });
+            VisualStudioEventController controller = _vs.LoadPackage();
+            AddSilverlightProject("Contoso.Viewer");
+            Link(new Project { Name = "Contoso.Viewer.csproj", ProjectSettings = new SilverlightSettings { CrmId = xap } });
+            _solution.OpenAndLogOn(controller);
+            ProjectMenuCommandLogic commands = Select(controller, "Contoso.Viewer");
+
+            _solution.Run(() => commands.EditProject_Clicked(null, EventArgs.Empty), f => f.Text == "Edit Viewer" && !WinForms.IsLoading(f));
+            Form form = null;
+            LinkedSolution.WaitUntil(() => (form = _vs.Host.Invoke(() => Application.OpenForms.Cast<Form>().SingleOrDefault(f => f.Text == "Edit Viewer" && !WinForms.IsLoading(f)))) != null);
+            _vs.Host.Invoke(() =>
+            {
+                WinForms.Find<Control>(form, "TextEditDisplayName").Text = "Contoso Viewer";
+                LinkedSolution.Press(form, "OK");
+            });
+            LinkedSolution.WaitUntil(() => _vs.Host.Invoke(() => form.IsDisposed || !form.Visible));
+
+            Assert.Equal("Contoso Viewer", service.Retrieve("webresource", xap, new ColumnSet("displayname")).GetAttributeValue<string>("displayname"));
+        }
+
+        [Fact]
         public void AddNewPluginOrWorkflow_WritesThePluginClassForTheStepChosen_IntoTheProject()
         {
             VisualStudioEventController controller = _vs.LoadPackage();
@@ -249,21 +292,24 @@ namespace XrmToolkit.Tests.Jobs
         /// <summary>
         /// Goes through the wizard's pages (choosing the step's message and entity on its page) and finishes.
         /// </summary>
-        private static void FinishWizard(Form wizard, string message = null, string entity = null)
+        private static bool FinishWizard(Form wizard, string message = null, string entity = null)
         {
-            var wizardControl = WinForms.Find<DevExpress.XtraWizard.WizardControl>(wizard, "wizardControl");
+            var wizardControl = WinFormsDriver.Find<DevExpress.XtraWizard.WizardControl>(wizard);
+            if (WinForms.IsLoading(wizard))
+                return false;
             wizardControl.SelectedPage = wizardControl.Pages[0];
-            for (int page = 0; page < 3 && !wizard.IsDisposed && wizard.Visible; page++)
+            for (int page = 0; page < 3 && !wizard.IsDisposed && wizard.Visible && !WinForms.IsLoading(wizard); page++)
             {
-                var messages = WinForms.Find<DevExpress.XtraEditors.LookUpEdit>(wizard, "lookUpEditMessage");
                 if (message != null && wizardControl.SelectedPage.Name == "wizardPageStep")
                 {
+                    var messages = WinForms.Find<DevExpress.XtraEditors.LookUpEdit>(wizard, "lookUpEditMessage");
                     messages.EditValue = ((System.Collections.IEnumerable)messages.Properties.DataSource).Cast<WelveLio.Common.ProxyClasses.SdkMessage>().Single(m => m.Name == message);
                     var entities = WinForms.Find<DevExpress.XtraEditors.LookUpEdit>(wizard, "lookUpEditPrimaryEntity");
                     entities.EditValue = ((System.Collections.IEnumerable)entities.Properties.DataSource).Cast<Microsoft.Xrm.Sdk.Metadata.EntityMetadata>().Single(m => m.LogicalName == entity);
                 }
                 LinkedSolution.Press(wizard, wizardControl.SelectedPage == wizardControl.Pages[wizardControl.Pages.Count - 1] ? wizardControl.FinishText : wizardControl.NextText);
             }
+            return true;
         }
 
         /// <summary>
@@ -307,6 +353,19 @@ namespace XrmToolkit.Tests.Jobs
                 + $"  <ItemGroup>\n    <Reference Include=\"Microsoft.Xrm.Sdk\"><HintPath>{typeof(Entity).Assembly.Location}</HintPath></Reference>\n  </ItemGroup>\n</Project>\n");
             File.WriteAllBytes(Path.ChangeExtension(project, ".snk"), new RSACryptoServiceProvider(1024).ExportCspBlob(true));
             File.WriteAllText(Path.Combine(Path.GetDirectoryName(project), "Plugin.cs"), $"namespace {name} {{ {code} }}\n");
+        }
+
+        /// <summary>
+        /// Adds a Silverlight application's project to the solution: as Silverlight's build targets are not here, its
+        /// build zips its assembly into the .xap it names.
+        /// </summary>
+        private void AddSilverlightProject(string name)
+        {
+            string project = _solution.AddProject(name, "<Project Sdk=\"Microsoft.NET.Sdk\">\n  <PropertyGroup>\n    <TargetFramework>net48</TargetFramework>\n"
+                + $"    <SilverlightApplication>true</SilverlightApplication>\n    <XapFilename>{name}.xap</XapFilename>\n  </PropertyGroup>\n"
+                + "  <Target Name=\"Xap\" AfterTargets=\"Build\">\n    <Copy SourceFiles=\"@(IntermediateAssembly)\" DestinationFolder=\"$(IntermediateOutputPath)xap\" />\n"
+                + "    <ZipDirectory SourceDirectory=\"$(IntermediateOutputPath)xap\" DestinationFile=\"$(OutDir)$(XapFilename)\" Overwrite=\"true\" />\n  </Target>\n</Project>\n");
+            File.WriteAllText(Path.Combine(Path.GetDirectoryName(project), "App.cs"), $"namespace {name} {{ public class App {{ }} }}\n");
         }
 
         /// <summary>

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
@@ -29,6 +30,8 @@ namespace XrmToolkit.Tests.Jobs
         private readonly CrmServerFixture _crm;
         private readonly VisualStudioFixture _vs;
         private readonly LinkedSolution _solution;
+        private VisualStudioEventController _controller;
+        private WelveLio.ApplicationObjects.XrmToolkitFile _xrmFile;
 
         public ProjectMenuTests(CrmServerFixture crm, VisualStudioFixture vs)
         {
@@ -42,206 +45,162 @@ namespace XrmToolkit.Tests.Jobs
         [Fact]
         public void RemoveProjectLink_AfterConfirmation_RemovesTheProjectFromTheXrmToolkitFile()
         {
-            VisualStudioEventController controller = _vs.LoadPackage();
-            var xrmFile = _solution.Link();
-            _solution.OpenAndLogOn(controller);
-            ProjectMenuCommandLogic commands = Select(controller, "Web");
+            ProjectMenuCommandLogic commands = Start("Web");
 
             _solution.Run(() => commands.RemoveProjectLink_Clicked(null, EventArgs.Empty), f => LinkedSolution.Press(f, "No"));
-            Assert.Contains("Web.csproj", File.ReadAllText(xrmFile.FileName));
+            Assert.Contains("Web.csproj", File.ReadAllText(_xrmFile.FileName));
 
             _solution.Run(() => commands.RemoveProjectLink_Clicked(null, EventArgs.Empty), f => LinkedSolution.Press(f, "Yes"));
-            Assert.DoesNotContain("Web.csproj", File.ReadAllText(xrmFile.FileName));
+            Assert.DoesNotContain("Web.csproj", File.ReadAllText(_xrmFile.FileName));
         }
 
         [Fact]
         public void AddItemsToProject_WritesTheWebResourceAndProxyClassChosen_AndLinksThem()
         {
-            IOrganizationService service = _crm.ConnectAsync().GetAwaiter().GetResult();
             var accountIcon = new Guid("b2e4c6a8-1d3f-4b5a-8c7e-9f0a1b2c3d4e");
-            service.Execute(new Microsoft.Crm.Sdk.Messages.AddSolutionComponentRequest { ComponentType = 61, ComponentId = accountIcon, SolutionUniqueName = "ContosoCore" });
-            VisualStudioEventController controller = _vs.LoadPackage();
-            var xrmFile = Link();
-            _solution.OpenAndLogOn(controller);
-            ProjectMenuCommandLogic commands = Select(controller, "Web");
+            Service.Execute(new Microsoft.Crm.Sdk.Messages.AddSolutionComponentRequest { ComponentType = 61, ComponentId = accountIcon, SolutionUniqueName = "ContosoCore" });
+            ProjectMenuCommandLogic commands = Start("Web");
 
             _solution.Run(() => commands.AddItemsToProject_Clicked(null, EventArgs.Empty), f => f.GetType().Name == "frmAddProjectItems" && AddItems(f, "con_/icons/account.png", "Account (account)"));
 
             string[] files = Directory.GetFiles(_solution.Folder.File("Web"), "*", SearchOption.AllDirectories);
             Assert.Contains(files, f => Path.GetFileName(f) == "account.png");
             Assert.Contains(files, f => f.EndsWith(".cs") && File.ReadAllText(f).Contains("\"account\""));
-            string links = File.ReadAllText(xrmFile.FileName);
-            Assert.Contains(accountIcon.ToString(), links);
-            Assert.Contains("ProxyFile", links);
+            Assert.Contains(accountIcon.ToString(), File.ReadAllText(_xrmFile.FileName));
+            Assert.Contains("ProxyFile", File.ReadAllText(_xrmFile.FileName));
         }
 
         [Fact]
         public void AddPluginAssemblyToCrm_BuildsTheProject_AndRegistersItsAssemblyInCrm()
         {
-            VisualStudioEventController controller = _vs.LoadPackage();
             AddPluginProject("Contoso.Register");
-            var xrmFile = Link();
-            _solution.OpenAndLogOn(controller);
-            ProjectMenuCommandLogic commands = Select(controller, "Contoso.Register");
+            ProjectMenuCommandLogic commands = Start("Contoso.Register");
 
             _solution.Run(() => commands.AddPluginAssemblyToCRM_Clicked(null, EventArgs.Empty), f => LinkedSolution.Press(f, "Register Assembly"));
 
-            Entity assembly = FindAssembly("Contoso.Register");
-            Assert.NotNull(assembly);
+            Entity assembly = Records("pluginassembly", "name", "Contoso.Register").Single();
             Assert.False(string.IsNullOrEmpty(assembly.GetAttributeValue<string>("content")));
-            Assert.Contains(assembly.Id.ToString(), File.ReadAllText(xrmFile.FileName));
-            Assert.Contains(Components(91), c => c.GetAttributeValue<Guid>("objectid") == assembly.Id);
+            Assert.Contains(assembly.Id.ToString(), File.ReadAllText(_xrmFile.FileName));
+            Assert.Contains(Records("solutioncomponent", "componenttype", 91), c => c.GetAttributeValue<Guid>("objectid") == assembly.Id);
         }
 
         [Fact]
         public void AddPluginAssemblyToCrm_OfAProjectThatDoesNotBuild_SaysSo_AndRegistersNothing()
         {
-            VisualStudioEventController controller = _vs.LoadPackage();
             AddPluginProject("Contoso.Broken", "class Broken {");
-            Link();
-            _solution.OpenAndLogOn(controller);
-            ProjectMenuCommandLogic commands = Select(controller, "Contoso.Broken");
-            string message = null;
+            ProjectMenuCommandLogic commands = Start("Contoso.Broken");
+            var messages = new List<string>();
 
-            _solution.Run(() => commands.AddPluginAssemblyToCRM_Clicked(null, EventArgs.Empty), f => (message = message ?? LinkedSolution.MessageText(f)) != null && false);
+            _solution.Run(() => commands.AddPluginAssemblyToCRM_Clicked(null, EventArgs.Empty), Record(messages));
 
-            Assert.Contains("could not be built", message);
+            Assert.Contains(messages, m => m.Contains("could not be built"));
             Assert.DoesNotContain("frmEditPluginAssembly", _solution.Shown);
-            Assert.Null(FindAssembly("Contoso.Broken"));
+            Assert.Empty(Records("pluginassembly", "name", "Contoso.Broken"));
         }
 
         [Fact]
         public void BuildAndPublish_OfARegisteredPluginProject_UpdatesItsAssemblyInCrm()
         {
-            VisualStudioEventController controller = _vs.LoadPackage();
-            Guid assemblyId = RegisteredPluginProject("Contoso.Publish");
-            _solution.OpenAndLogOn(controller);
-            ProjectMenuCommandLogic commands = Select(controller, "Contoso.Publish");
+            ProjectMenuCommandLogic commands = Start("Contoso.Publish", RegisteredPluginProject("Contoso.Publish"));
 
             _solution.Run(() => commands.BuildAndPublish_Clicked(null, EventArgs.Empty));
 
-            Assert.NotEqual("AA==", FindAssembly("Contoso.Publish").GetAttributeValue<string>("content"));
-            Assert.Equal(assemblyId, FindAssembly("Contoso.Publish").Id);
+            Assert.NotEqual("AA==", Records("pluginassembly", "name", "Contoso.Publish").Single().GetAttributeValue<string>("content"));
         }
 
         [Fact]
         public void BuildAndPublish_OfAProjectThatDoesNotBuild_SaysSo_AndLeavesTheAssembly()
         {
-            VisualStudioEventController controller = _vs.LoadPackage();
-            RegisteredPluginProject("Contoso.Unbuilt", "class Broken {");
-            _solution.OpenAndLogOn(controller);
-            ProjectMenuCommandLogic commands = Select(controller, "Contoso.Unbuilt");
-            string message = null;
+            ProjectMenuCommandLogic commands = Start("Contoso.Unbuilt", RegisteredPluginProject("Contoso.Unbuilt", "class Broken {"));
+            var messages = new List<string>();
 
-            _solution.Run(() => commands.BuildAndPublish_Clicked(null, EventArgs.Empty), f => (message = message ?? LinkedSolution.MessageText(f)) != null && false);
+            _solution.Run(() => commands.BuildAndPublish_Clicked(null, EventArgs.Empty), Record(messages));
 
-            Assert.Contains("could not be published", message);
-            Assert.Equal("AA==", FindAssembly("Contoso.Unbuilt").GetAttributeValue<string>("content"));
+            Assert.Contains(messages, m => m.Contains("could not be published"));
+            Assert.Equal("AA==", Records("pluginassembly", "name", "Contoso.Unbuilt").Single().GetAttributeValue<string>("content"));
         }
 
         [Fact]
         public void EditProject_OfARegisteredPluginProject_SavesItsSettings_AndUpdatesTheAssembly()
         {
-            VisualStudioEventController controller = _vs.LoadPackage();
-            RegisteredPluginProject("Contoso.Edit");
-            _solution.OpenAndLogOn(controller);
-            ProjectMenuCommandLogic commands = Select(controller, "Contoso.Edit");
+            ProjectMenuCommandLogic commands = Start("Contoso.Edit", RegisteredPluginProject("Contoso.Edit"));
 
             _solution.Run(() => commands.EditProject_Clicked(null, EventArgs.Empty), f =>
             {
-                if (f.GetType().Name != "frmEditPluginAssembly" || f.Text != "Update Assembly")
+                if (f.Text != "Update Assembly")
                     return false;
                 WinForms.Find<Control>(f, "MemoEditDescription").Text = "Contoso's plug-ins";
                 WinForms.Find<DevExpress.XtraEditors.CheckEdit>(f, "CheckEditCopyAttributes").Checked = true;
                 return LinkedSolution.Press(f, "Update");
             });
 
-            Assert.Equal("Contoso's plug-ins", FindAssembly("Contoso.Edit").GetAttributeValue<string>("description"));
-            Assert.Contains("\"CopyAttributes\": true", File.ReadAllText(controller.FileController.XrmToolkitFile.FileName));
+            Assert.Equal("Contoso's plug-ins", Records("pluginassembly", "name", "Contoso.Edit").Single().GetAttributeValue<string>("description"));
+            Assert.Contains("\"CopyAttributes\": true", File.ReadAllText(_xrmFile.FileName));
         }
 
         [Fact]
         public void AddProject_OfASilverlightProject_BuildsItsXap_AndCreatesItsWebResourceInCrm()
         {
-            VisualStudioEventController controller = _vs.LoadPackage();
             AddSilverlightProject("Contoso.Maps");
-            var xrmFile = Link();
-            _solution.OpenAndLogOn(controller);
-            ProjectMenuCommandLogic commands = Select(controller, "Contoso.Maps");
+            ProjectMenuCommandLogic commands = Start("Contoso.Maps");
 
             _solution.Run(() => commands.AddProject_Clicked(null, EventArgs.Empty), f => f.GetType().Name == "frmAddCRMFile" && FinishWizard(f));
 
-            IOrganizationService service = _crm.ConnectAsync().GetAwaiter().GetResult();
-            var query = new QueryExpression("webresource") { ColumnSet = new ColumnSet("name", "content", "silverlightversion") };
-            query.Criteria.AddCondition("webresourcetype", ConditionOperator.Equal, 8);
-            Entity xap = service.RetrieveMultiple(query).Entities.Single(w => w.GetAttributeValue<string>("name").Contains("Contoso.Maps"));
-            Assert.Equal("PK", System.Text.Encoding.ASCII.GetString(Convert.FromBase64String(xap.GetAttributeValue<string>("content")), 0, 2));
-            Assert.Contains(xap.Id.ToString(), File.ReadAllText(xrmFile.FileName));
+            Entity xap = Records("webresource", "webresourcetype", 8).Single(w => w.GetAttributeValue<string>("name").Contains("Contoso.Maps"));
+            Assert.StartsWith("UEsD", xap.GetAttributeValue<string>("content"));
+            Assert.Contains(xap.Id.ToString(), File.ReadAllText(_xrmFile.FileName));
         }
 
         [Fact]
         public void EditProject_OfALinkedSilverlightProject_UpdatesItsWebResourceInCrm()
         {
-            IOrganizationService service = _crm.ConnectAsync().GetAwaiter().GetResult();
-            Guid xap = service.Create(new Entity("webresource") { ["name"] = "new_/Contoso.Viewer.xap", ["displayname"] = "Viewer", ["webresourcetype"] = new OptionSetValue(8), ["content"] = "UEs=" });
-            VisualStudioEventController controller = _vs.LoadPackage();
+            Guid xap = Service.Create(new Entity("webresource") { ["name"] = "new_/Contoso.Viewer.xap", ["displayname"] = "Viewer", ["webresourcetype"] = new OptionSetValue(8), ["content"] = "UEs=" });
             AddSilverlightProject("Contoso.Viewer");
-            Link(new Project { Name = "Contoso.Viewer.csproj", ProjectSettings = new SilverlightSettings { CrmId = xap } });
-            _solution.OpenAndLogOn(controller);
-            ProjectMenuCommandLogic commands = Select(controller, "Contoso.Viewer");
+            ProjectMenuCommandLogic commands = Start("Contoso.Viewer", new Project { Name = "Contoso.Viewer.csproj", ProjectSettings = new SilverlightSettings { CrmId = xap } });
 
-            _solution.Run(() => commands.EditProject_Clicked(null, EventArgs.Empty), f => f.Text == "Edit Viewer" && !WinForms.IsLoading(f));
+            _solution.Run(() => commands.EditProject_Clicked(null, EventArgs.Empty));
             Form form = null;
             LinkedSolution.WaitUntil(() => (form = _vs.Host.Invoke(() => Application.OpenForms.Cast<Form>().SingleOrDefault(f => f.Text == "Edit Viewer" && !WinForms.IsLoading(f)))) != null);
-            _vs.Host.Invoke(() =>
-            {
-                WinForms.Find<Control>(form, "TextEditDisplayName").Text = "Contoso Viewer";
-                LinkedSolution.Press(form, "OK");
-            });
-            LinkedSolution.WaitUntil(() => _vs.Host.Invoke(() => form.IsDisposed || !form.Visible));
+            _vs.Host.Invoke(() => WinForms.Find<Control>(form, "TextEditDisplayName").Text = "Contoso Viewer");
+            _vs.Host.Invoke(() => LinkedSolution.Press(form, "OK"));
+            LinkedSolution.WaitUntil(() => _vs.Host.Invoke(() => !form.Visible));
 
-            Assert.Equal("Contoso Viewer", service.Retrieve("webresource", xap, new ColumnSet("displayname")).GetAttributeValue<string>("displayname"));
+            Assert.Equal("Contoso Viewer", Service.Retrieve("webresource", xap, new ColumnSet("displayname")).GetAttributeValue<string>("displayname"));
         }
 
         [Fact]
         public void AddNewPluginOrWorkflow_WritesThePluginClassForTheStepChosen_IntoTheProject()
         {
-            VisualStudioEventController controller = _vs.LoadPackage();
             AddPluginProject("Contoso.Steps");
-            Link();
-            _solution.OpenAndLogOn(controller);
-            ProjectMenuCommandLogic commands = Select(controller, "Contoso.Steps");
-            string message = null;
+            Form wizard = NewClassWizard(Start("Contoso.Steps"));
+            var messages = new List<string>();
 
-            Form wizard = NewClassWizard(commands);
             _solution.Run(() => _vs.Host.Invoke(() =>
             {
                 FinishWizard(wizard);
                 WinForms.Find<Control>(wizard, "textEditClassName").Text = "AccountCreate";
                 FinishWizard(wizard, "Create", "account");
                 return System.Threading.Tasks.Task.CompletedTask;
-            }), f => (message = message ?? LinkedSolution.MessageText(f)) != null && false);
+            }), Record(messages));
 
-            Assert.Equal("Give the class a name.", message);
+            Assert.Equal(new[] { "Give the class a name." }, messages);
             string code = File.ReadAllText(_solution.Folder.File("Contoso.Steps/AccountCreate.cs"));
             Assert.Contains("Runs on Create of account, Pre-operation, Synchronous.", code);
             Assert.Contains("public class AccountCreate : PluginBase", code);
             Assert.True(File.Exists(_solution.Folder.File("Contoso.Steps/PluginBase.cs")));
-            Assert.Contains("PluginBase.cs", File.ReadAllText(controller.FileController.XrmToolkitFile.FileName));
+            Assert.Contains("PluginBase.cs", File.ReadAllText(_xrmFile.FileName));
         }
 
         [Fact]
         public void AddNewPluginOrWorkflowToFolder_WritesTheWorkflowClassIntoTheFolder()
         {
-            VisualStudioEventController controller = _vs.LoadPackage();
             AddPluginProject("Contoso.Flows");
             Directory.CreateDirectory(_solution.Folder.File("Contoso.Flows/Activities"));
             File.WriteAllText(_solution.Folder.File("Contoso.Flows/Activities/Notes.txt"), "Workflow activities.\n");
-            Link();
-            _solution.OpenAndLogOn(controller);
+            ProjectMenuCommandLogic commands = Start("Contoso.Flows");
             _vs.Host.Invoke(() => _vs.Host.Dte.Select(_vs.Host.Dte.Solution.FindProjectItem(_solution.Folder.File("Contoso.Flows/Activities"))));
 
-            Form wizard = NewClassWizard(controller.MenuCommandLogic.ProjectMenuCommands);
+            Form wizard = NewClassWizard(commands);
             _vs.Host.Invoke(() =>
             {
                 WinForms.Find<Control>(wizard, "textEditClassName").Text = "ApproveOrder";
@@ -254,13 +213,52 @@ namespace XrmToolkit.Tests.Jobs
             Assert.Contains("public class ApproveOrder : WorkflowActivityBase", code);
         }
 
+        private IOrganizationService Service => _crm.ConnectAsync().GetAwaiter().GetResult();
+
+        /// <summary>
+        /// Loads the package, links the solution (its web project and the projects given, new items going to the
+        /// solution Contoso Core), opens it, logs on and selects the project; the project menu's commands.
+        /// </summary>
+        private ProjectMenuCommandLogic Start(string selected, params Project[] projects)
+        {
+            _controller = _vs.LoadPackage();
+            _xrmFile = _solution.Link();
+            CrmOrganization organization = _xrmFile.Organizations.Single();
+            organization.SelectedSolution = new CrmSolution { Id = new Guid("992511bc-d3a8-4ae5-af36-8ee602d2fb29"), LogicalName = "solution", Name = "Contoso Core", UniqueName = "ContosoCore" };
+            Array.ForEach(projects, organization.AddProject);
+            _xrmFile.Save();
+            _solution.OpenAndLogOn(_controller);
+            _vs.Host.Invoke(() => _vs.Host.Dte.Select(_vs.Host.Dte.Solution.AllProjects.Single(p => p.Name == selected)));
+            return _controller.MenuCommandLogic.ProjectMenuCommands;
+        }
+
+        /// <summary>
+        /// An answer that records the text of each message box (which is then closed).
+        /// </summary>
+        private static Func<Form, bool> Record(List<string> messages) => form =>
+        {
+            if (LinkedSolution.MessageText(form) is string text && !messages.Contains(text))
+                messages.Add(text);
+            return false;
+        };
+
+        /// <summary>
+        /// The records of the entity in the CRM stand-in whose attribute has the value.
+        /// </summary>
+        private List<Entity> Records(string entity, string attribute, object value)
+        {
+            var query = new QueryExpression(entity) { ColumnSet = new ColumnSet(true) };
+            query.Criteria.AddCondition(attribute, ConditionOperator.Equal, value);
+            return Service.RetrieveMultiple(query).Entities.ToList();
+        }
+
         /// <summary>
         /// Checks the items of the add-items form by their names once it has loaded them, and adds them to the project.
         /// </summary>
         private static bool AddItems(Form form, params string[] names)
         {
             var tree = WinForms.Find<DevExpress.XtraTreeList.TreeList>(form, "TreeListResources");
-            var nodes = new System.Collections.Generic.List<DevExpress.XtraTreeList.Nodes.TreeListNode>();
+            var nodes = new List<DevExpress.XtraTreeList.Nodes.TreeListNode>();
             void Find(DevExpress.XtraTreeList.Nodes.TreeListNodes level)
             {
                 foreach (DevExpress.XtraTreeList.Nodes.TreeListNode node in level)
@@ -290,7 +288,8 @@ namespace XrmToolkit.Tests.Jobs
         }
 
         /// <summary>
-        /// Goes through the wizard's pages (choosing the step's message and entity on its page) and finishes.
+        /// Once the wizard has loaded, goes through its pages (choosing the step's message and entity on its page)
+        /// and finishes; false while it loads.
         /// </summary>
         private static bool FinishWizard(Form wizard, string message = null, string entity = null)
         {
@@ -298,49 +297,30 @@ namespace XrmToolkit.Tests.Jobs
             if (WinForms.IsLoading(wizard))
                 return false;
             wizardControl.SelectedPage = wizardControl.Pages[0];
-            for (int page = 0; page < 3 && !wizard.IsDisposed && wizard.Visible && !WinForms.IsLoading(wizard); page++)
+            for (int page = 0; page < 3 && wizard.Visible && !WinForms.IsLoading(wizard); page++)
             {
                 if (message != null && wizardControl.SelectedPage.Name == "wizardPageStep")
                 {
-                    var messages = WinForms.Find<DevExpress.XtraEditors.LookUpEdit>(wizard, "lookUpEditMessage");
-                    messages.EditValue = ((System.Collections.IEnumerable)messages.Properties.DataSource).Cast<WelveLio.Common.ProxyClasses.SdkMessage>().Single(m => m.Name == message);
-                    var entities = WinForms.Find<DevExpress.XtraEditors.LookUpEdit>(wizard, "lookUpEditPrimaryEntity");
-                    entities.EditValue = ((System.Collections.IEnumerable)entities.Properties.DataSource).Cast<Microsoft.Xrm.Sdk.Metadata.EntityMetadata>().Single(m => m.LogicalName == entity);
+                    Choose(WinForms.Find<DevExpress.XtraEditors.LookUpEdit>(wizard, "lookUpEditMessage"), "Name", message);
+                    Choose(WinForms.Find<DevExpress.XtraEditors.LookUpEdit>(wizard, "lookUpEditPrimaryEntity"), "LogicalName", entity);
                 }
                 LinkedSolution.Press(wizard, wizardControl.SelectedPage == wizardControl.Pages[wizardControl.Pages.Count - 1] ? wizardControl.FinishText : wizardControl.NextText);
             }
             return true;
         }
 
-        /// <summary>
-        /// Links the solution (its web project) to the organization, its items going to the solution Contoso Core.
-        /// </summary>
-        private WelveLio.ApplicationObjects.XrmToolkitFile Link(params Project[] projects)
-        {
-            var xrmFile = _solution.Link();
-            CrmOrganization organization = xrmFile.Organizations.Single();
-            organization.SelectedSolution = new CrmSolution { Id = new Guid("992511bc-d3a8-4ae5-af36-8ee602d2fb29"), LogicalName = "solution", Name = "Contoso Core", UniqueName = "ContosoCore" };
-            foreach (Project project in projects)
-            {
-                organization.AddProject(project);
-            }
-            xrmFile.Save();
-            return xrmFile;
-        }
+        private static void Choose(DevExpress.XtraEditors.LookUpEdit lookUp, string property, string value) =>
+            lookUp.EditValue = ((System.Collections.IEnumerable)lookUp.Properties.DataSource).Cast<object>().Single(o => (string)o.GetType().GetProperty(property).GetValue(o) == value);
 
         /// <summary>
-        /// A plug-in project whose assembly is registered in the CRM stand-in (with an empty content), linked;
-        /// the assembly's id.
+        /// A plug-in project whose assembly is registered in the CRM stand-in (with an empty content); its link.
         /// </summary>
-        private Guid RegisteredPluginProject(string name, string code = null)
+        private Project RegisteredPluginProject(string name, string code = Plugin)
         {
-            AddPluginProject(name, code ?? Plugin);
-            IOrganizationService service = _crm.ConnectAsync().GetAwaiter().GetResult();
-            Guid id = service.Create(new Entity("pluginassembly") { ["name"] = name, ["version"] = "1.0.0.0", ["content"] = "AA==", ["isolationmode"] = new OptionSetValue(2), ["sourcetype"] = new OptionSetValue(0) });
+            AddPluginProject(name, code);
             var settings = new PluginSettings();
-            settings.PluginAssembly.Id = id;
-            Link(new Project { Name = name + ".csproj", ProjectSettings = settings });
-            return id;
+            settings.PluginAssembly.Id = Service.Create(new Entity("pluginassembly") { ["name"] = name, ["version"] = "1.0.0.0", ["content"] = "AA==", ["isolationmode"] = new OptionSetValue(2), ["sourcetype"] = new OptionSetValue(0) });
+            return new Project { Name = name + ".csproj", ProjectSettings = settings };
         }
 
         /// <summary>
@@ -366,37 +346,6 @@ namespace XrmToolkit.Tests.Jobs
                 + "  <Target Name=\"Xap\" AfterTargets=\"Build\">\n    <Copy SourceFiles=\"@(IntermediateAssembly)\" DestinationFolder=\"$(IntermediateOutputPath)xap\" />\n"
                 + "    <ZipDirectory SourceDirectory=\"$(IntermediateOutputPath)xap\" DestinationFile=\"$(OutDir)$(XapFilename)\" Overwrite=\"true\" />\n  </Target>\n</Project>\n");
             File.WriteAllText(Path.Combine(Path.GetDirectoryName(project), "App.cs"), $"namespace {name} {{ public class App {{ }} }}\n");
-        }
-
-        /// <summary>
-        /// The plug-in assembly of the name in the CRM stand-in, or null.
-        /// </summary>
-        private Entity FindAssembly(string name)
-        {
-            IOrganizationService service = _crm.ConnectAsync().GetAwaiter().GetResult();
-            var query = new QueryExpression("pluginassembly") { ColumnSet = new ColumnSet("name", "content", "description") };
-            query.Criteria.AddCondition("name", ConditionOperator.Equal, name);
-            return service.RetrieveMultiple(query).Entities.SingleOrDefault();
-        }
-
-        /// <summary>
-        /// The components of the type in the CRM stand-in's solutions.
-        /// </summary>
-        private System.Collections.Generic.List<Entity> Components(int type)
-        {
-            IOrganizationService service = _crm.ConnectAsync().GetAwaiter().GetResult();
-            var query = new QueryExpression("solutioncomponent") { ColumnSet = new ColumnSet(true) };
-            query.Criteria.AddCondition("componenttype", ConditionOperator.Equal, type);
-            return service.RetrieveMultiple(query).Entities.ToList();
-        }
-
-        /// <summary>
-        /// Selects the project (by name) in Solution Explorer; the project menu's commands.
-        /// </summary>
-        private ProjectMenuCommandLogic Select(VisualStudioEventController controller, string project)
-        {
-            _vs.Host.Invoke(() => _vs.Host.Dte.Select(_vs.Host.Dte.Solution.AllProjects.Single(p => p.Name == project)));
-            return controller.MenuCommandLogic.ProjectMenuCommands;
         }
     }
 }

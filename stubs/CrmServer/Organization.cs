@@ -346,6 +346,8 @@ namespace CrmServer
             // CRM keeps a step's plug-in type also as its event handler, which the steps are queried by.
             if (record.LogicalName == "sdkmessageprocessingstep" && !record.Contains("eventhandler") && record.GetAttributeValue<EntityReference>("plugintypeid") is EntityReference type)
                 record["eventhandler"] = type;
+            if (record.LogicalName == "webresource" && !record.Contains("ishidden"))
+                record["ishidden"] = new BooleanManagedProperty(false); // as CRM: listed unless hidden
             if (!_records.TryGetValue(record.LogicalName, out var table))
                 _records[record.LogicalName] = table = new Dictionary<Guid, Entity>();
             table[record.Id] = record;

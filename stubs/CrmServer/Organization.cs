@@ -243,7 +243,7 @@ namespace CrmServer
         #region Private Methods
 
         /// <summary>
-        /// The sitemap, the dashboards and the web resources of the data file.
+        /// The sitemap, the dashboards, the charts and the web resources of the data file.
         /// </summary>
         private void AddCustomizations(OrganizationData data)
         {
@@ -251,6 +251,8 @@ namespace CrmServer
                 Add(new Entity("sitemap", Guid.NewGuid()) { ["sitemapname"] = "SiteMap", ["sitemapxml"] = data.SiteMap });
             foreach (NamedData dashboard in data.Dashboards)
                 Add(new Entity("systemform", dashboard.Id) { ["name"] = dashboard.Name, ["type"] = new OptionSetValue(0), ["objecttypecode"] = "none" });
+            foreach (ChartData chart in data.Charts)
+                Add(new Entity(chart.User ? "userqueryvisualization" : "savedqueryvisualization", chart.Id) { ["name"] = chart.Name, ["primaryentitytypecode"] = chart.Entity, ["datadescription"] = chart.DataDescription, ["presentationdescription"] = chart.PresentationDescription });
             foreach (WebResourceData webResource in data.WebResources)
             {
                 Add(new Entity("webresource", webResource.Id == Guid.Empty ? Guid.NewGuid() : webResource.Id)

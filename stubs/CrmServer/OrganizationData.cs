@@ -49,6 +49,11 @@ namespace CrmServer
         /// </summary>
         public List<NamedData> Dashboards { get; set; } = new List<NamedData>();
 
+        /// <summary>
+        /// The charts (savedqueryvisualization records, or userqueryvisualization ones when User is set).
+        /// </summary>
+        public List<ChartData> Charts { get; set; } = new List<ChartData>();
+
         public List<WebResourceData> WebResources { get; set; } = new List<WebResourceData>();
 
         public List<RoleData> Roles { get; set; } = new List<RoleData>();
@@ -61,6 +66,17 @@ namespace CrmServer
     {
         public Guid Id { get; set; }
         public string Name { get; set; }
+    }
+
+    /// <summary>
+    /// A chart of an entity: its data (fetch) and presentation descriptions; a user's chart when User is set.
+    /// </summary>
+    public class ChartData : NamedData
+    {
+        public string Entity { get; set; }
+        public bool User { get; set; }
+        public string DataDescription { get; set; }
+        public string PresentationDescription { get; set; }
     }
 
     /// <summary>

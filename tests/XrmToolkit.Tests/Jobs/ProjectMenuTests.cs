@@ -61,13 +61,19 @@ namespace XrmToolkit.Tests.Jobs
             Service.Execute(new Microsoft.Crm.Sdk.Messages.AddSolutionComponentRequest { ComponentType = 61, ComponentId = accountIcon, SolutionUniqueName = "ContosoCore" });
             ProjectMenuCommandLogic commands = Start("Web");
 
-            _solution.Run(() => commands.AddItemsToProject_Clicked(null, EventArgs.Empty), f => f.GetType().Name == "frmAddProjectItems" && AddItems(f, "con_/icons/account.png", "Account (account)"));
+            _solution.Run(() => commands.AddItemsToProject_Clicked(null, EventArgs.Empty), f => f.GetType().Name == "frmAddProjectItems" && AddItems(f, "con_/icons/account.png", "Account (account)", "Accounts by Industry", "My Contacts by Account", "Default"));
 
             string[] files = Directory.GetFiles(_solution.Folder.File("Web"), "*", SearchOption.AllDirectories);
             Assert.Contains(files, f => Path.GetFileName(f) == "account.png");
             Assert.Contains(files, f => f.EndsWith(".cs") && File.ReadAllText(f).Contains("\"account\""));
             Assert.Contains(accountIcon.ToString(), File.ReadAllText(_xrmFile.FileName));
             Assert.Contains("ProxyFile", File.ReadAllText(_xrmFile.FileName));
+            Assert.Contains(files, f => File.ReadAllText(f).Contains("Accounts by Industry") && File.ReadAllText(f).Contains("<datadefinition>"));
+            Assert.Contains(files, f => File.ReadAllText(f).Contains("My Contacts by Account"));
+            Assert.Contains(files, f => File.ReadAllText(f).StartsWith("<SiteMap>"));
+            Assert.Contains("5a1c3e7f-2d4b-4f69-8a0c-b1d2e3f4a5b6", File.ReadAllText(_xrmFile.FileName));
+            Assert.Contains("6b2d4f80-3e5c-4a7a-9b1d-c2e3f4a5b6c7", File.ReadAllText(_xrmFile.FileName));
+            Assert.Contains("SitemapFile", File.ReadAllText(_xrmFile.FileName));
         }
 
         [Fact]

@@ -162,9 +162,7 @@ namespace WelveLio.UI.Forms
 
                     BitFactory.Logging.AssemblyLogger.LogInfo("Parse through each chart.");
 
-                    await Task.Run(() =>
-                    {
-                    });
+                    await LoadCustomCharts(parentNodes);
 
                     #endregion
 
@@ -191,11 +189,9 @@ namespace WelveLio.UI.Forms
 
                     BitFactory.Logging.AssemblyLogger.LogInfo("Parse through each chart.");
 
-                    await Task.Run(() =>
-                    {
-                    });
-
                     parentNodes.Add(eFileCategory.SystemChart, new CategoryDataNode(eFileCategory.SystemChart));
+                    await LoadSystemCharts(parentNodes);
+
                     parentNodes.Add(eFileCategory.SystemDashboard, new CategoryDataNode(eFileCategory.SystemDashboard));
 
                     #region Load Entity Metas
@@ -268,9 +264,7 @@ namespace WelveLio.UI.Forms
                         }
                     }
 
-                    await Task.Run(() =>
-                    {
-                    });
+                    await LoadSiteMaps(parentNodes);
 
                     #endregion
                     #region Email Templates

@@ -220,7 +220,7 @@ namespace WelveLio.UI.Forms
             foreach (UserChart userChart in _userCharts)
             {
                 var file = (FileBase) _crmOrganization.FindFile(userChart.Id);
-                parentNodes[eFileCategory.Chart].AddNode(new RecordDataNode(userChart.Name, userChart, file, eXrmToolkitFileType.UserChart));
+                parentNodes[eFileCategory.UserChart].AddNode(new RecordDataNode(userChart.Name, userChart, file, eXrmToolkitFileType.UserChart));
             }
 
             await Task.Delay(0);
@@ -234,7 +234,7 @@ namespace WelveLio.UI.Forms
             foreach (SystemChart systemChart in _systemCharts)
             {
                 var file = (FileBase) _crmOrganization.FindFile(systemChart.Id);
-                parentNodes[eFileCategory.Chart].AddNode(new RecordDataNode(systemChart.Name, systemChart, file, eXrmToolkitFileType.SystemChart));
+                parentNodes[eFileCategory.SystemChart].AddNode(new RecordDataNode(systemChart.Name, systemChart, file, eXrmToolkitFileType.SystemChart));
             }
 
             await Task.Delay(0);

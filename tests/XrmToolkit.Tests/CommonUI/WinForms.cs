@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -26,7 +27,23 @@ namespace XrmToolkit.Tests.CommonUI
 
         public WinForms()
         {
+            PostToThisThread();
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+        }
+
+        /// <summary>
+        /// Mono's WindowsFormsSynchronizationContext posts to one control, made on the thread that first used the
+        /// class, and xunit may run a test on another of its threads: the control is made anew on the test's.
+        /// </summary>
+        public static void PostToThisThread()
+        {
+            FieldInfo invokeControl = typeof(WindowsFormsSynchronizationContext).GetField("invoke_control", BindingFlags.NonPublic | BindingFlags.Static);
+            if (invokeControl != null && (invokeControl.GetValue(null) as Control)?.InvokeRequired != false)
+            {
+                var control = new Control();
+                control.CreateControl();
+                invokeControl.SetValue(null, control);
+            }
         }
 
         /// <summary>

@@ -20,6 +20,7 @@ namespace XrmToolkit.Tests.CommonUI
         /// </summary>
         public static void UseUiContext()
         {
+            WinForms.PostToThisThread();
             SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
         }
 

@@ -33,8 +33,6 @@ namespace XrmToolkit.Tests.Jobs
     [Collection("WinForms")]
     public sealed class CommonMenuTests : IClassFixture<VisualStudioFixture>, IDisposable
     {
-        private static readonly Guid ContextCommands = new Guid("e1141f95-0537-435b-b3c3-722992c95977");
-
         private readonly CrmServerFixture _crm;
         private readonly VisualStudioFixture _vs;
         private readonly LinkedSolution _solution;
@@ -61,7 +59,7 @@ namespace XrmToolkit.Tests.Jobs
                 new JavaScriptWebResource { CrmId = a, RelativeFilePath = @"scripts\gone.js" });
             _solution.Open();
             _vs.Host.Invoke(() => Application.OpenForms.OfType<frmConnectToOrganization>().Single().Close());
-            Assert.True(IsVisible(295));
+            Assert.True(_solution.IsVisible(295));
 
             _solution.Run(() => controller.MenuCommandLogic.CommonMenuCommands.ChangeOrganization_Clicked(null, EventArgs.Empty), form => form is frmConnectToOrganization);
             _solution.LogOn(controller);
@@ -80,7 +78,7 @@ namespace XrmToolkit.Tests.Jobs
             _solution.Open();
             Select(_vs.Host.Dte.Solution.AllProjects.Single());
 
-            Assert.All(new[] { 295, 279, 313, 320, 328, 296 }, command => Assert.False(IsVisible(command), command.ToString()));
+            Assert.All(new[] { 295, 279, 313, 320, 328, 296 }, command => Assert.False(_solution.IsVisible(command), command.ToString()));
         }
 
         [Fact]
@@ -289,6 +287,5 @@ namespace XrmToolkit.Tests.Jobs
 
         private void Select(object item) => _vs.Host.Invoke(() => _vs.Host.Dte.Select(item));
 
-        private bool IsVisible(int command) => (_vs.Host.Query(new CommandID(ContextCommands, command)) & OLECMDF.OLECMDF_INVISIBLE) == 0;
     }
 }

@@ -115,7 +115,7 @@ namespace XrmToolkit.Tests.Jobs
             Environment.SetEnvironmentVariable("XRMTOOLKIT_BROWSER_LOG", opened);
             try
             {
-                Assert.True(IsVisible(259));
+                Assert.True(_solution.IsVisible(259, GlobalCommands));
                 _solution.Run(() => menu.PurchaseButton_Clicked(null, EventArgs.Empty));
                 _solution.Run(() => menu.Help_Clicked(null, EventArgs.Empty));
                 LinkedSolution.WaitUntil(() => File.Exists(opened) && File.ReadAllLines(opened).Length == 2, 10);
@@ -135,9 +135,9 @@ namespace XrmToolkit.Tests.Jobs
         {
             VisualStudioEventController controller = _solution.LoadPackage();
             GlobalMenuCommandLogic menu = controller.MenuCommandLogic.GlobalMenuCommands;
-            Assert.True(IsVisible(260));
-            Assert.False(IsVisible(261));
-            Assert.False(IsVisible(338));
+            Assert.True(_solution.IsVisible(260, GlobalCommands));
+            Assert.False(_solution.IsVisible(261, GlobalCommands));
+            Assert.False(_solution.IsVisible(338, GlobalCommands));
             string refusal = null;
 
             _solution.Run(() => menu.ActivateLicense_Clicked(null, EventArgs.Empty), form =>
@@ -169,7 +169,7 @@ namespace XrmToolkit.Tests.Jobs
             try
             {
                 controller.LicensingController.LoadLicensing();
-                Assert.False(IsVisible(261));
+                Assert.False(_solution.IsVisible(261, GlobalCommands));
 
                 _solution.Run(() => controller.MenuCommandLogic.GlobalMenuCommands.DeactivateLicense_Clicked(null, EventArgs.Empty),
                     form => LinkedSolution.MessageText(form)?.Contains("deactivate your license") == true && LinkedSolution.Press(form, "Yes"),
@@ -235,6 +235,5 @@ namespace XrmToolkit.Tests.Jobs
             return false;
         }
 
-        private bool IsVisible(int command) => (_vs.Host.Query(new CommandID(GlobalCommands, command)) & OLECMDF.OLECMDF_INVISIBLE) == 0;
     }
 }

@@ -226,15 +226,13 @@ namespace XrmToolkit.Tests.Jobs
 
             _solution.Link();
             _solution.Open();
-            Assert.All(new[] { 307, 323, 324, 310, 309, 327 }, id => Assert.False(IsVisible(id)));
+            Assert.All(new[] { 307, 323, 324, 310, 309, 327 }, id => Assert.False(_solution.IsVisible(id)));
             _solution.Host.Invoke(() => Application.OpenForms.OfType<frmConnectToOrganization>().Single().Close());
             _solution.OpenAndLogOn(_controller);
-            Assert.All(new[] { 307, 323, 324, 310, 309 }, id => Assert.True(IsVisible(id)));
-            Assert.False(IsVisible(327));
+            Assert.All(new[] { 307, 323, 324, 310, 309 }, id => Assert.True(_solution.IsVisible(id)));
+            Assert.False(_solution.IsVisible(327));
         }
 
-        private bool IsVisible(int command) =>
-            (_solution.Host.Query(new CommandID(new Guid("e1141f95-0537-435b-b3c3-722992c95977"), command)) & OLECMDF.OLECMDF_INVISIBLE) == 0;
 
         private List<OrganizationCache> CachedOrganizations() =>
             LocalCache.Load<LocalCache>(_solution.Folder.File("Contoso.xrm.cache")).OrganizationCaches;

@@ -24,7 +24,6 @@ namespace XrmToolkit.Tests.Start
     [Collection("WinForms")]
     public sealed class ExtensionRulesTests : IClassFixture<VisualStudioFixture>, IDisposable
     {
-        private static readonly Guid ContextCommands = new Guid("e1141f95-0537-435b-b3c3-722992c95977");
         private const int LinkOrganizationCommand = 272;
         private const int RemoveLinkCommand = 290;
 
@@ -46,13 +45,13 @@ namespace XrmToolkit.Tests.Start
         {
             _vs.LoadPackage();
             _solution.Open();
-            Assert.True(IsVisible(LinkOrganizationCommand));
-            Assert.False(IsVisible(RemoveLinkCommand));
+            Assert.True(_solution.IsVisible(LinkOrganizationCommand));
+            Assert.False(_solution.IsVisible(RemoveLinkCommand));
 
             _solution.Link(new JavaScriptWebResource { RelativeFilePath = @"scripts\a.js" });
             _solution.Open();
-            Assert.False(IsVisible(LinkOrganizationCommand));
-            Assert.True(IsVisible(RemoveLinkCommand));
+            Assert.False(_solution.IsVisible(LinkOrganizationCommand));
+            Assert.True(_solution.IsVisible(RemoveLinkCommand));
         }
 
         [Fact]
@@ -104,7 +103,6 @@ namespace XrmToolkit.Tests.Start
             Assert.Contains("b = 2", Content(service, files[1].CrmId));
         }
 
-        private bool IsVisible(int command) => (_vs.Host.Query(new CommandID(ContextCommands, command)) & OLECMDF.OLECMDF_INVISIBLE) == 0;
 
         private static string Content(IOrganizationService service, Guid webResourceId)
         {

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel.Design;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -7,6 +8,7 @@ using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
+using Microsoft.VisualStudio.OLE.Interop;
 using PRINETOR.Controls;
 using WelveLio.Common.ApplicationObjects;
 using WelveLio.Common.UI.Forms;
@@ -24,6 +26,8 @@ namespace XrmToolkit.Tests.Start
     /// </summary>
     public sealed class LinkedSolution : IDisposable
     {
+        private static readonly Guid ContextCommands = new Guid("e1141f95-0537-435b-b3c3-722992c95977");
+
         private readonly CrmServerFixture _crm;
         private readonly VisualStudioFixture _vs;
 
@@ -163,6 +167,13 @@ namespace XrmToolkit.Tests.Start
                 _vs.Host.Invoke(() => answerer.Dispose());
             }
         }
+
+        /// <summary>
+        /// Whether Visual Studio shows the command after its BeforeQueryStatus ran: a context menu's, unless the
+        /// command set is given.
+        /// </summary>
+        public bool IsVisible(int command, Guid? commandSet = null) =>
+            (_vs.Host.Query(new CommandID(commandSet ?? ContextCommands, command)) & OLECMDF.OLECMDF_INVISIBLE) == 0;
 
         /// <summary>
         /// The text of a message box that Mono's WinForms shows.

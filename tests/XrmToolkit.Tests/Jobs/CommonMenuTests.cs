@@ -283,7 +283,7 @@ namespace XrmToolkit.Tests.Jobs
             });
         }
 
-        private static string Content(Entity webResource) => Encoding.UTF8.GetString(Convert.FromBase64String(webResource.GetAttributeValue<string>("content")));
+        private static string Content(Entity webResource) => LinkedSolution.Content(webResource);
 
         private void Select(object item) => _vs.Host.Invoke(() => _vs.Host.Dte.Select(item));
 

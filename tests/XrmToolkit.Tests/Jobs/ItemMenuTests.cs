@@ -66,7 +66,7 @@ namespace XrmToolkit.Tests.Jobs
             FileBase file = Assert.Single(LinkedFiles(controller));
             Entity record = _service.Retrieve("webresource", file.CrmId, new ColumnSet("name", "content"));
             Assert.Equal("con_scripts/b.js", record.GetAttributeValue<string>("name"));
-            Assert.Contains("b = 2", Decode(record.GetAttributeValue<string>("content")));
+            Assert.Contains("b = 2", LinkedSolution.Content(record));
             Assert.Contains(_service.RetrieveMultiple(new QueryExpression("solutioncomponent") { ColumnSet = new ColumnSet("objectid") }).Entities,
                 c => c.GetAttributeValue<Guid>("objectid") == file.CrmId);
             Assert.Contains(file.CrmId.ToString(), File.ReadAllText(controller.FileController.XrmToolkitFile.FileName), StringComparison.OrdinalIgnoreCase);
@@ -102,7 +102,7 @@ namespace XrmToolkit.Tests.Jobs
             _solution.Run(() => Items(controller).PublishToCRM_Clicked(publishDocument, EventArgs.Empty), form => LinkedSolution.Press(form, "Yes"));
             Assert.True(document.Saved);
             Assert.Contains("a = 1", Content(script.CrmId));
-            Assert.Contains("a = 1", Decode(_crm.Organization.FindPublished("webresource", script.CrmId).GetAttributeValue<string>("content")));
+            Assert.Contains("a = 1", LinkedSolution.Content(_crm.Organization.FindPublished("webresource", script.CrmId)));
         }
 
         [Fact]
@@ -253,8 +253,6 @@ namespace XrmToolkit.Tests.Jobs
 
         private JavaScriptWebResource Script(string name, string content) => Script(name, content, new JavaScriptWebResource());
 
-        private string Content(Guid webResourceId) => Decode(_service.Retrieve("webresource", webResourceId, new ColumnSet("content")).GetAttributeValue<string>("content"));
-
-        private static string Decode(string base64) => Encoding.UTF8.GetString(Convert.FromBase64String(base64));
+        private string Content(Guid webResourceId) => LinkedSolution.Content(_service.Retrieve("webresource", webResourceId, new ColumnSet("content")));
     }
 }

@@ -104,10 +104,7 @@ namespace XrmToolkit.Tests.Start
         }
 
 
-        private static string Content(IOrganizationService service, Guid webResourceId)
-        {
-            Entity record = service.Retrieve("webresource", webResourceId, new Microsoft.Xrm.Sdk.Query.ColumnSet("content"));
-            return Encoding.UTF8.GetString(Convert.FromBase64String(record.GetAttributeValue<string>("content")));
-        }
+        private static string Content(IOrganizationService service, Guid webResourceId) =>
+            LinkedSolution.Content(service.Retrieve("webresource", webResourceId, new Microsoft.Xrm.Sdk.Query.ColumnSet("content")));
     }
 }

@@ -176,6 +176,12 @@ namespace XrmToolkit.Tests.Start
             (_vs.Host.Query(new CommandID(commandSet ?? ContextCommands, command)) & OLECMDF.OLECMDF_INVISIBLE) == 0;
 
         /// <summary>
+        /// The content of a web resource record, decoded.
+        /// </summary>
+        public static string Content(Microsoft.Xrm.Sdk.Entity webResource) =>
+            System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(webResource.GetAttributeValue<string>("content")));
+
+        /// <summary>
         /// The text of a message box that Mono's WinForms shows.
         /// </summary>
         public static string MessageText(Form messageBox) =>

@@ -71,6 +71,7 @@ namespace WelveLio.Common.ApplicationObjects
                     project.ProjectSettings = new ReportSettings();
                     break;
                 case eProjectType.WebSite:
+                case eProjectType.WebResource:
                     project.ProjectSettings = new WebsiteSettings();
                     break;
             }

@@ -333,14 +333,14 @@ namespace DevExpress.XtraTreeList
         }
 
         /// <summary>
-        /// The value of a cell: from the record (by virtual data or its field), or, for an unbound column, from
-        /// CustomUnboundColumnData.
+        /// The value of a cell: from the record (by virtual data or its field), or, for an unbound column whose field
+        /// the record does not have, from CustomUnboundColumnData.
         /// </summary>
         internal object GetCellValue(TreeListNode node, TreeListColumn column)
         {
             if (column == null)
                 return null;
-            if (column.UnboundType != Data.UnboundColumnType.Bound)
+            if (column.UnboundType != Data.UnboundColumnType.Bound && !DataHelper.HasMember(node.Record, column.FieldName))
             {
                 var e = new CustomColumnDataEventArgs(node, column, node.Record, null, true);
                 CustomUnboundColumnData?.Invoke(this, e);

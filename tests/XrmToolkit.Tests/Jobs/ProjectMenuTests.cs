@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Security.Cryptography;
 using System.Windows.Forms;
 using Microsoft.Xrm.Sdk;
@@ -55,25 +56,39 @@ namespace XrmToolkit.Tests.Jobs
         }
 
         [Fact]
-        public void AddItemsToProject_WritesTheWebResourceAndProxyClassChosen_AndLinksThem()
+        public void AddItemsToProject_ListsTheItemsByName_AndWritesAndLinksThoseTickedByClick()
         {
-            var accountIcon = new Guid("b2e4c6a8-1d3f-4b5a-8c7e-9f0a1b2c3d4e");
-            Service.Execute(new Microsoft.Crm.Sdk.Messages.AddSolutionComponentRequest { ComponentType = 61, ComponentId = accountIcon, SolutionUniqueName = "ContosoCore" });
-            ProjectMenuCommandLogic commands = Start("Web");
+            var icons = new[] { new Guid("b2e4c6a8-1d3f-4b5a-8c7e-9f0a1b2c3d4e"), new Guid("3f9d2b71-6c4e-4a8b-9e15-7d2c8a4b6f01") };
+            Array.ForEach(icons, icon => Service.Execute(new Microsoft.Crm.Sdk.Messages.AddSolutionComponentRequest { ComponentType = 61, ComponentId = icon, SolutionUniqueName = "ContosoCore" }));
+            // A CRM assets project as its template makes it, not in the XrmToolkit file yet, and a plug-in project.
+            _solution.AddProject("Contoso.Assets", "<Project Sdk=\"Microsoft.NET.Sdk\">\n  <PropertyGroup>\n    <EnableDefaultCompileItems>false</EnableDefaultCompileItems>\n  </PropertyGroup>\n</Project>\n");
+            AddPluginProject("Contoso.Proxies");
+            ProjectMenuCommandLogic commands = Start("Contoso.Assets");
+            string[] columns = null;
 
-            _solution.Run(() => commands.AddItemsToProject_Clicked(null, EventArgs.Empty), f => f.GetType().Name == "frmAddProjectItems" && AddItems(f, "con_/icons/account.png", "Account (account)", "Accounts by Industry", "My Contacts by Account", "Default"));
+            _solution.Run(() => commands.AddItemsToProject_Clicked(null, EventArgs.Empty), f => f.GetType().Name == "frmAddProjectItems"
+                && AddItems(f, c => columns = c, "con_/icons/account.png", "con_/icons/workplace.png", "Accounts by Industry", "My Contacts by Account", "Default"));
+            _vs.Host.Invoke(() => _vs.Host.Dte.Select(_vs.Host.Dte.Solution.AllProjects.Single(p => p.Name == "Contoso.Proxies")));
+            _solution.Run(() => commands.AddItemsToProject_Clicked(null, EventArgs.Empty), f => f.GetType().Name == "frmAddProjectItems"
+                && AddItems(f, c => { }, "Account (account)", "Contact (contact)"));
 
-            string[] files = Directory.GetFiles(_solution.Folder.File("Web"), "*", SearchOption.AllDirectories);
+            Assert.Equal(new[] { "Name", "Description" }, columns);
+            string[] files = Directory.GetFiles(_solution.Folder.File("Contoso.Assets"), "*", SearchOption.AllDirectories);
+            string xrmFile = File.ReadAllText(_xrmFile.FileName);
             Assert.Contains(files, f => Path.GetFileName(f) == "account.png");
-            Assert.Contains(files, f => f.EndsWith(".cs") && File.ReadAllText(f).Contains("\"account\""));
-            Assert.Contains(accountIcon.ToString(), File.ReadAllText(_xrmFile.FileName));
-            Assert.Contains("ProxyFile", File.ReadAllText(_xrmFile.FileName));
+            Assert.Contains(files, f => Path.GetFileName(f) == "workplace.png");
+            Assert.All(icons, icon => Assert.Contains(icon.ToString(), xrmFile));
             Assert.Contains(files, f => File.ReadAllText(f).Contains("Accounts by Industry") && File.ReadAllText(f).Contains("<datadefinition>"));
             Assert.Contains(files, f => File.ReadAllText(f).Contains("My Contacts by Account"));
             Assert.Contains(files, f => File.ReadAllText(f).StartsWith("<SiteMap>"));
-            Assert.Contains("5a1c3e7f-2d4b-4f69-8a0c-b1d2e3f4a5b6", File.ReadAllText(_xrmFile.FileName));
-            Assert.Contains("6b2d4f80-3e5c-4a7a-9b1d-c2e3f4a5b6c7", File.ReadAllText(_xrmFile.FileName));
-            Assert.Contains("SitemapFile", File.ReadAllText(_xrmFile.FileName));
+            Assert.Contains("5a1c3e7f-2d4b-4f69-8a0c-b1d2e3f4a5b6", xrmFile);
+            Assert.Contains("6b2d4f80-3e5c-4a7a-9b1d-c2e3f4a5b6c7", xrmFile);
+            Assert.Contains("SitemapFile", xrmFile);
+            Assert.Contains("Contoso.Assets.csproj", xrmFile);
+            string[] proxies = Directory.GetFiles(_solution.Folder.File("Contoso.Proxies"), "*.cs", SearchOption.AllDirectories);
+            Assert.Contains(proxies, f => File.ReadAllText(f).Contains("\"account\""));
+            Assert.Contains(proxies, f => File.ReadAllText(f).Contains("\"contact\""));
+            Assert.Contains("ProxyFile", File.ReadAllText(_xrmFile.FileName));
         }
 
         [Fact]
@@ -259,9 +274,11 @@ namespace XrmToolkit.Tests.Jobs
         }
 
         /// <summary>
-        /// Checks the items of the add-items form by their names once it has loaded them, and adds them to the project.
+        /// Once the add-items form has loaded its items, ticks those of the names its Name column shows, as a click on
+        /// their check boxes does, and adds them to the project; the captions of the columns shown go to the columns'
+        /// answer.
         /// </summary>
-        private static bool AddItems(Form form, params string[] names)
+        private static bool AddItems(Form form, Action<string[]> columns, params string[] names)
         {
             var tree = WinForms.Find<DevExpress.XtraTreeList.TreeList>(form, "TreeListResources");
             var nodes = new List<DevExpress.XtraTreeList.Nodes.TreeListNode>();
@@ -269,8 +286,7 @@ namespace XrmToolkit.Tests.Jobs
             {
                 foreach (DevExpress.XtraTreeList.Nodes.TreeListNode node in level)
                 {
-                    object record = tree.GetDataRecordByNode(node);
-                    if (names.Contains(record.GetType().GetProperty("Name").GetValue(record) as string))
+                    if (names.Contains(node.GetValue("Name") as string))
                         nodes.Add(node);
                     Find(node.Nodes);
                 }
@@ -278,7 +294,9 @@ namespace XrmToolkit.Tests.Jobs
             Find(tree.Nodes);
             if (nodes.Count < names.Length)
                 return false;
-            nodes.ForEach(node => node.CheckState = CheckState.Checked);
+            columns(tree.Columns.Where(c => c.Visible).Select(c => c.Caption).ToArray());
+            MethodInfo click = typeof(DevExpress.XtraTreeList.TreeList).GetMethod("UserCheck", BindingFlags.Instance | BindingFlags.NonPublic);
+            nodes.ForEach(node => click.Invoke(tree, new object[] { node }));
             return LinkedSolution.Press(form, "Add to Project");
         }
 

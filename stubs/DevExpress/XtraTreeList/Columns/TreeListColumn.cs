@@ -22,9 +22,25 @@ namespace DevExpress.XtraTreeList.Columns
 
         public string FieldName { get; set; }
 
-        public bool Visible { get; set; } = true;
+        private int _visibleIndex = -1;
 
-        public int VisibleIndex { get; set; } = -1;
+        /// <summary>
+        /// Whether the column shows: not until it is made visible or given a visible index, as in DevExpress.
+        /// </summary>
+        public bool Visible { get; set; }
+
+        /// <summary>
+        /// The column's place among the shown columns; a negative index hides it.
+        /// </summary>
+        public int VisibleIndex
+        {
+            get { return _visibleIndex; }
+            set
+            {
+                _visibleIndex = value;
+                Visible = value >= 0;
+            }
+        }
 
         public int Width { get; set; } = 100;
 

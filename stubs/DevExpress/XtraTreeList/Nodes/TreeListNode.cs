@@ -82,9 +82,13 @@ namespace DevExpress.XtraTreeList.Nodes
         }
 
         /// <summary>
-        /// The value of a cell, by column or field name, as the record gives it.
+        /// The value of a cell, by column or field name, as the record gives it; a field that no column shows is read
+        /// from the record.
         /// </summary>
-        public object GetValue(object columnId) => TreeList.GetCellValue(this, TreeList.Columns.Find(columnId));
+        public object GetValue(object columnId) =>
+            TreeList.Columns.Find(columnId) is var column && column == null && columnId is string field
+                ? DevExpress.Data.DataHelper.GetMember(Record, field)
+                : TreeList.GetCellValue(this, column);
 
         /// <summary>
         /// Gives the record a new value for a cell, by column or field name.

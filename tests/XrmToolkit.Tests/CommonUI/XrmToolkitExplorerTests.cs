@@ -53,7 +53,7 @@ namespace XrmToolkit.Tests.CommonUI
             Assert.False(panel.Visible);
             Assert.True(WinForms.Find<Control>(explorer, "officeNavigationBar").Visible);
             GridView grid = (GridView)WinForms.Find<DevExpress.XtraGrid.GridControl>(explorer, "gridControlEntities").MainView;
-            Assert.Equal(new[] { "Account", "Contact" }, Enumerable.Range(0, grid.RowCount).Select(i => ((MetadataExplorer.EntityRow)grid.GetRow(i)).DisplayName));
+            Assert.Equal(_crm.Organization.Data.Entities.Select(e => e.DisplayName).OrderBy(n => n), Enumerable.Range(0, grid.RowCount).Select(i => ((MetadataExplorer.EntityRow)grid.GetRow(i)).DisplayName));
         }
     }
 }

@@ -73,6 +73,28 @@ namespace XrmToolkit.Tests.Jobs
         }
 
         [Fact]
+        public void AddFileToCrm_LinksFilesToExistingRecords_AndPublishesThemWhenAsked()
+        {
+            Guid css = _service.Create(new Entity("webresource") { ["name"] = "con_/styles/site.css", ["displayname"] = "site.css", ["webresourcetype"] = new OptionSetValue(2), ["content"] = "" });
+            Entity sitemap = _service.RetrieveMultiple(new QueryExpression("sitemap") { ColumnSet = new ColumnSet("sitemapxml") }).Entities.First();
+            Directory.CreateDirectory(_solution.Folder.File("Web/styles"));
+            File.WriteAllText(_solution.Folder.File("Web/styles/site.css"), "body { color: red; }");
+            File.WriteAllText(_solution.Folder.File("Web/SiteMap.crmsitemap"), sitemap.GetAttributeValue<string>("sitemapxml"));
+            VisualStudioEventController controller = Start();
+
+            foreach (string path in new[] { "Web/styles/site.css", "Web/SiteMap.crmsitemap" })
+            {
+                Select(path);
+                _solution.Run(() => Items(controller).AddFileToCRM_Clicked(null, EventArgs.Empty), LinkToExisting);
+            }
+
+            Assert.Equal(new[] { css, sitemap.Id }, LinkedFiles(controller).Select(f => f.CrmId));
+            Assert.Contains(sitemap.Id.ToString(), File.ReadAllText(controller.FileController.XrmToolkitFile.FileName), StringComparison.OrdinalIgnoreCase);
+            Assert.Contains("color: red", LinkedSolution.Content(_crm.Organization.FindPublished("webresource", css)));
+            Assert.NotNull(_crm.Organization.FindPublished("sitemap", sitemap.Id));
+        }
+
+        [Fact]
         public void RemoveLinks_KeepsThemWhenDeclined_AndRemovesThemFromTheXrmToolkitFileWhenConfirmed()
         {
             VisualStudioEventController controller = Start(Script("a.js", "var a = 0;"), Script("b.js", "var b = 0;"));
@@ -224,6 +246,23 @@ namespace XrmToolkit.Tests.Jobs
             _solution.Link(files);
             _solution.OpenAndLogOn(controller);
             return controller;
+        }
+
+        /// <summary>
+        /// Once the add-to-CRM wizard has loaded, links the file to the existing record it suggests in the default
+        /// solution, to be published after linking, through the item's properties page.
+        /// </summary>
+        private static bool LinkToExisting(Form form)
+        {
+            LookUpEdit solutions = form.GetType().Name == "frmAddCRMFile" ? WinForms.Find<LookUpEdit>(form, "LookUpEditSolution") : null;
+            if (solutions?.Properties.DataSource == null)
+                return false;
+            WinForms.Find<RadioGroup>(form, "RadioGroupFileType").EditValue = "Existing";
+            solutions.EditValue = ((System.Collections.IEnumerable)solutions.Properties.DataSource).Cast<WelveLio.Common.ProxyClasses.Solution>().Single(s => s.Name == "Default");
+            LinkedSolution.Press(form, "Next >");
+            WinForms.Find<BaseEdit>(form, "enumLookupEditLinkingAction").EditValue = WelveLio.UI.Forms.frmAddCRMFile.eLinkAction.PublishToCrm;
+            LinkedSolution.Press(form, "Next >");
+            return WinForms.Find<DevExpress.XtraWizard.WizardControl>(form, "wizardControl").SelectedPage.Text == "Item Properties" && LinkedSolution.Press(form, "Finish");
         }
 
         private static ItemMenuCommandLogic Items(VisualStudioEventController controller) => controller.MenuCommandLogic.ItemMenuCommands;

@@ -33,11 +33,13 @@ namespace XrmToolkit.Tests.Start
         private static readonly Guid ToolWindowCommands = new Guid("08497d6e-cbf0-4337-a028-57d0950e23a6");
         private static readonly int[] CrmSubMenus = { 0x1700, 0x1500, 0x1100 };
 
+        private readonly CrmServerFixture _crm;
         private readonly VisualStudioFixture _vs;
         private readonly LinkedSolution _solution;
 
         public PackageStartTests(CrmServerFixture crm, VisualStudioFixture vs)
         {
+            _crm = crm;
             _vs = vs;
             _solution = new LinkedSolution(crm, vs);
         }
@@ -76,7 +78,7 @@ namespace XrmToolkit.Tests.Start
                 var window = (XrmToolkitToolWindow)_vs.Host.Package.FindToolWindow(typeof(XrmToolkitToolWindow), 0, false);
                 return (GridView)WinForms.Find<DevExpress.XtraGrid.GridControl>(window.Control, "gridControlEntities").MainView;
             });
-            Assert.Equal(new[] { "Account", "Contact" }, _vs.Host.Invoke(() =>
+            Assert.Equal(_crm.Organization.Data.Entities.Select(e => e.DisplayName).OrderBy(n => n), _vs.Host.Invoke(() =>
                 Enumerable.Range(0, entities.RowCount).Select(i => ((MetadataExplorer.EntityRow)entities.GetRow(i)).DisplayName).ToArray()));
         }
 

@@ -612,7 +612,7 @@ namespace WelveLio.UI.Controls
         }
 
         /// <summary>
-        /// Enables the commands that apply to the kind of item selected.
+        /// Enables the commands that apply to the kind of item selected, and shows those of its kind.
         /// </summary>
         private void UpdateButtons()
         {
@@ -633,7 +633,17 @@ namespace WelveLio.UI.Controls
             barButtonItemEditAssemblyConfig.Enabled = barButtonItemCreatePluginConfig.Enabled = barButtonItemEditPluginTypeConfig.Enabled = barButtonItemCreateStepConfig.Enabled
                 = barButtonItemCreateMultipleStepConfigs.Enabled = barButtonItemStepConfigCreation.Enabled = barButtonItemCreateImageConfig.Enabled = _project != null && record != null;
             barButtonItemRegisterItemAndDescendants.Enabled = connected && record != null;
+            BarButtonItemEditPluginType.Visibility = Shown(type);
+            BarButtonItemRegisterStep.Visibility = BarButtonItemRegisterMultipleSteps.Visibility = Shown(type || step);
+            BarButtonItemEditStep.Visibility = BarButtonItemEnableStep.Visibility = BarButtonItemDisableStep.Visibility = Shown(step);
+            BarButtonItemRegisterImage.Visibility = Shown(step || image);
+            BarButtonItemEditImage.Visibility = Shown(image);
         }
+
+        /// <summary>
+        /// The items of a kind of item show while one of that kind is selected.
+        /// </summary>
+        private static BarItemVisibility Shown(bool applies) => applies ? BarItemVisibility.Always : BarItemVisibility.Never;
 
         private async Task EditStepAsync(SdkMessageProcessingStep step)
         {

@@ -191,7 +191,7 @@ namespace XrmToolkit.Tests.Jobs
         }
 
         [Fact]
-        public void EditPluginsAndSteps_OfAPluginProject_RegistersAStepWithAnImage_DisablesAndEnablesIt_AndUnregistersIt()
+        public void EditPluginsAndSteps_OfAPluginProject_RegistersAStepAndItsImage_EditsThePluginAndImage_DisablesAndEnablesTheStep_AndUnregistersIt()
         {
             CrmServer.MonoWinFormsFix.Apply();
             Guid assembly = _crm.Organization.Data.PluginAssemblies.Single().Id;
@@ -218,17 +218,24 @@ namespace XrmToolkit.Tests.Jobs
                     PluginStepTests.Choose<SdkMessage>(form, "LookUpEditMessage", m => m.Name == "Create");
                     return !(chosen = true);
                 }
-                if (!WinForms.Find<Button>(form, "SimpleButtonRegister").Enabled)
-                    return false;
-                WinForms.Find<CheckEdit>(form, "CheckEditPostImage").Checked = true;
-                WinForms.Find<Control>(form, "TextEditImageName").Text = "PostImage";
-                WinForms.Find<Control>(form, "TextEditImageEntityAlias").Text = "account";
-                return LinkedSolution.Press(form, "Register in CRM");
+                return WinForms.Find<Button>(form, "SimpleButtonRegister").Enabled && LinkedSolution.Press(form, "Register in CRM");
             });
             Entity step = null;
-            LinkedSolution.WaitUntil(() => (step = _crm.Organization.All("sdkmessageprocessingstep").SingleOrDefault(s => s.GetAttributeValue<string>("name") == "Create - Account - Post Operation")) != null
-                && _vs.Host.Invoke(() => Nodes(tree.Nodes).Any(n => (string)n.GetValue("Name") == "PostImage")));
+            LinkedSolution.WaitUntil(() => (step = _crm.Organization.All("sdkmessageprocessingstep").SingleOrDefault(s => s.GetAttributeValue<string>("name") == "Create - Account - Post Operation")) != null);
+            Click(plugins, "Create - Account - Post Operation", "Register Image", form => Update(form, f =>
+            {
+                WinForms.Find<CheckEdit>(f, "CheckEditPostImage").Checked = true;
+                WinForms.Find<Control>(f, "TextEditImageName").Text = "PostImage";
+                WinForms.Find<Control>(f, "TextEditImageEntityAlias").Text = "account";
+            }));
+            LinkedSolution.WaitUntil(() => _vs.Host.Invoke(() => Nodes(tree.Nodes).Any(n => (string)n.GetValue("Name") == "PostImage")));
             Assert.Contains(_crm.Organization.All("sdkmessageprocessingstepimage"), i => i.GetAttributeValue<EntityReference>("sdkmessageprocessingstepid")?.Id == step.Id);
+            // An image is edited in its step's form.
+            Click(plugins, "PostImage", "Edit Image", form => Update(form, f => WinForms.Find<Control>(f, "MemoEditDescription").Text = "Audited"));
+            LinkedSolution.WaitUntil(() => _crm.Organization.Find("sdkmessageprocessingstep", step.Id).GetAttributeValue<string>("description") == "Audited");
+            string plugin = null;
+            Click(plugins, "Contoso.Plugins.AccountPlugin", "Edit Plugin", form => (plugin = LinkedSolution.MessageText(form)) != null && LinkedSolution.Press(form, "OK"));
+            Assert.Contains("step(s) registered", plugin);
 
             Click(plugins, "Create - Account - Post Operation", "Disable Step/s");
             LinkedSolution.WaitUntil(() => _crm.Organization.Find("sdkmessageprocessingstep", step.Id).GetAttributeValue<OptionSetValue>("statecode")?.Value == 1);
@@ -243,11 +250,22 @@ namespace XrmToolkit.Tests.Jobs
             Assert.DoesNotContain(_crm.Organization.All("sdkmessageprocessingstepimage"), i => i.GetAttributeValue<EntityReference>("sdkmessageprocessingstepid")?.Id == step.Id);
         }
 
+        /// <summary>
+        /// Once the step's form has loaded, makes the change and updates the step in CRM.
+        /// </summary>
+        private static bool Update(Form form, Action<Form> change)
+        {
+            if (!(form is frmEditStep) || WinForms.IsLoading(form) || !WinForms.Find<Button>(form, "SimpleButtonRegister").Enabled)
+                return false;
+            change(form);
+            return LinkedSolution.Press(form, "Update in CRM");
+        }
+
         private static IEnumerable<TreeListNode> Nodes(IEnumerable<TreeListNode> nodes) => nodes.SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes))).ToList();
 
         /// <summary>
         /// Clicks the node of the name in the registrations' tree, then the ribbon's button of the caption once the
-        /// registrations shown enable it, as the user does; the answers take the windows the command shows.
+        /// registrations shown show and enable it, as the user does; the answers take the windows the command shows.
         /// </summary>
         private void Click(PluginsControl plugins, string node, string caption, params Func<Form, bool>[] answers)
         {
@@ -256,7 +274,7 @@ namespace XrmToolkit.Tests.Jobs
             {
                 TreeList tree = WinForms.Find<TreeList>(plugins, "TreeListCustomAssemblies");
                 tree.FocusedNode = Nodes(tree.Nodes).FirstOrDefault(n => (string)n.GetValue("Name") == node) ?? tree.FocusedNode;
-                button = WinFormsDriver.Descendants(plugins).OfType<ToolStrip>().SelectMany(s => s.Items.OfType<ToolStripItem>()).FirstOrDefault(i => i.Text == caption && i.Enabled);
+                button = WinFormsDriver.Descendants(plugins).OfType<ToolStrip>().SelectMany(s => s.Items.OfType<ToolStripItem>()).FirstOrDefault(i => i.Text == caption && i.Enabled && i.Available);
                 return !WinForms.IsLoading(plugins) && button != null;
             }));
             _solution.Run(() => { button.PerformClick(); return Task.CompletedTask; }, answers);

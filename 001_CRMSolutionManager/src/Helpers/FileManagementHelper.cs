@@ -70,6 +70,7 @@ namespace PRINETOR.CrmSolutionManager.Legacy.Helpers
                     File.Move(legacyFileName, legacyFileName + ".bak");
                 }
                 fileController.LoadXrmToolkitFile(xrmToolkitFileName);
+                fileController.LoadUserSolutionSettingsFile(WelveLio.Common.Helpers.FileHelper.GetSuggestedXrmToolkitUserSolutionsFileName(solutionName));
             }
             catch (Exception ex)
             {
@@ -98,8 +99,7 @@ namespace PRINETOR.CrmSolutionManager.Legacy.Helpers
                 {
                     Id = legacyOrganization.CurrentSolution.Id,
                     LogicalName = "solution",
-                    Name = legacyOrganization.CurrentSolution.Name,
-                    UniqueName = legacyOrganization.CurrentSolution.LogicalName
+                    Name = legacyOrganization.CurrentSolution.Name
                 };
             }
             foreach (ProjectBase legacyProject in legacyOrganization.Projects)

@@ -55,7 +55,7 @@ namespace XrmToolkit.Tests.Jobs
         }
 
         [Fact]
-        public void OpeningASolutionWithACrmSolutionManagerFile_MigratesItToAnXrmToolkitFile_ThatTheLogonUses()
+        public void OpeningASolutionWithACrmSolutionManagerFile_MigratesItToAnXrmToolkitFile_ThatTheLogonUsesAndCompletes()
         {
             Guid scriptId = CreateWebResource(_crm.ConnectAsync().GetAwaiter().GetResult(), "var a = 1;");
             var legacy = new CRMSolutionFile();
@@ -63,6 +63,8 @@ namespace XrmToolkit.Tests.Jobs
             var website = new WebsiteProject { Name = "Web.csproj" };
             website.Files.Add(new JavascriptFile { CRMId = scriptId, RelativeFilePath = @"scripts\a.js" });
             organization.Projects.Add(website);
+            organization.CurrentSolution.Id = new Guid("992511bc-d3a8-4ae5-af36-8ee602d2fb29");
+            organization.CurrentSolution.Name = "Contoso Core";
             legacy.Organizations.Add(organization);
             legacy.SaveAs(_solution.Folder.File("Contoso.crmsm"));
             VisualStudioEventController controller = _vs.LoadPackage();
@@ -75,6 +77,10 @@ namespace XrmToolkit.Tests.Jobs
             Assert.IsType<JavaScriptWebResource>(file);
             Assert.Equal(scriptId, file.CrmId);
             Assert.True(File.Exists(_solution.Folder.File("Contoso.crmsm.bak")));
+            // The legacy file knows the solution by its id: its unique name is read from CRM; the logon is remembered.
+            Assert.Equal("ContosoCore", controller.CurrentOrganization.SelectedSolution.UniqueName);
+            Assert.Contains("\"ContosoCore\"", File.ReadAllText(_solution.Folder.File("Contoso.xrm")));
+            Assert.True(File.Exists(WelveLio.Common.Helpers.FileHelper.GetSuggestedXrmToolkitUserSolutionsFileName(_solution.FileName)));
         }
 
         [Fact]

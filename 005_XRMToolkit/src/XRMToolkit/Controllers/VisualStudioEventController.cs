@@ -377,6 +377,12 @@ namespace WelveLio.Controllers
                     CurrentOrganization.OrganizationName = org.OrganizationName;
                     CurrentOrganization.OrganizationVersion = new System.Version(org.InitialVersion);
                 }
+                // A solution migrated from CRM Solution Manager is known by its id only.
+                if (CurrentOrganization.SelectedSolution != null && string.IsNullOrEmpty(CurrentOrganization.SelectedSolution.UniqueName))
+                {
+                    Entity solution = await service.RetrieveAsync(new Entity("solution", CurrentOrganization.SelectedSolution.Id), new ColumnSet("uniquename"));
+                    CurrentOrganization.SelectedSolution.UniqueName = solution.GetAttributeValue<string>("uniquename");
+                }
                 CurrentOrganization.Save();
             }
             catch (Exception exception)

@@ -140,6 +140,22 @@ namespace XrmToolkit.Tests.Jobs
         }
 
         [Fact]
+        public void UpdateAllLinkedItems_OfTheSolution_SendsThemWithoutPublishing_AndSaysSo()
+        {
+            Guid a = CreateWebResource("a.js", "var old = 0;");
+            VisualStudioEventController controller = _solution.LoadPackage();
+            _solution.Link(new JavaScriptWebResource { CrmId = a, RelativeFilePath = @"scripts\a.js" });
+            _solution.OpenAndLogOn(controller);
+
+            Select(_vs.Host.Dte.Solution);
+            _solution.Run(() => controller.MenuCommandLogic.CommonMenuCommands.UpdateAllLinkedItems_Clicked(null, EventArgs.Empty));
+
+            Assert.Contains("var a = 1;", Content(_service.Retrieve("webresource", a, new ColumnSet("content"))));
+            Assert.Null(_crm.Organization.FindPublished("webresource", a));
+            Assert.EndsWith("updated in CRM.", _vs.Host.Invoke(() => _vs.Host.Dte.StatusBar.Text));
+        }
+
+        [Fact]
         public void UpdateAllLinkedItemsAndPublishAll_OfTheSolution_SendsTheItemsAndPublishesAll()
         {
             Guid a = CreateWebResource("a.js", "var old = 0;");

@@ -213,7 +213,8 @@ namespace WelveLio.Controllers
         /// <summary>
         /// Tells the user the items that could not be sent or published, or that all were.
         /// </summary>
-        public void ProcessPublishResults(List<PushToCrmResult> results)
+        /// <param name="published">False when the items were sent to CRM without publishing them.</param>
+        public void ProcessPublishResults(List<PushToCrmResult> results, bool published = true)
         {
             List<PushToCrmResult> reported = results.Where(r => r != null).ToList();
             List<PushToCrmResult> failed = reported.Where(r => !r.PublishedSuccessfully).ToList();
@@ -228,7 +229,8 @@ namespace WelveLio.Controllers
             }
             else if (reported.Any())
             {
-                _application.StatusBar.Text = reported.Count == 1 ? "1 item was published to CRM." : $"{reported.Count} items were published to CRM.";
+                string done = published ? "published to" : "updated in";
+                _application.StatusBar.Text = reported.Count == 1 ? $"1 item was {done} CRM." : $"{reported.Count} items were {done} CRM.";
             }
             else
             {

@@ -372,7 +372,7 @@ namespace WelveLio.UI.Menus
             }
             
             //Report Results
-            _visualStudioController.ProcessPublishResults(publishResults);
+            _visualStudioController.ProcessPublishResults(publishResults, !isSolutionNodeSelected);
         }
 
         public void UpdateAllLinkedItemsAndPublishAll_BeforeQueryStatus(OleMenuCommand menuCommand, System.EventArgs e)

@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Windows.Forms;
 using BitFactory.Logging;
 using DevExpress.XtraEditors;
@@ -96,7 +97,15 @@ namespace WelveLio.Common.UI.Forms
 
             XrmToolkitFile file = _organization.XrmToolkitFile;
             file?.RemoveOrganization(_organization);
-            file?.Save();
+            if (file?.Organizations.Count == 0)
+            {
+                AssemblyLogger.LogInfo("Deleting the XrmToolkit file: " + file.FileName);
+                File.Delete(file.FileName);
+            }
+            else
+            {
+                file?.Save();
+            }
 
             DialogResult = DialogResult.Abort;
             Close();

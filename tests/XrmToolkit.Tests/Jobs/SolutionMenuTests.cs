@@ -88,7 +88,7 @@ namespace XrmToolkit.Tests.Jobs
         }
 
         [Fact]
-        public void EditOrganizationDetails_SavesTheNewNameIntoTheXrmToolkitFile()
+        public void EditOrganizationDetails_SavesTheNewNameIntoTheXrmToolkitFile_AndRemovingTheOrganizationUnlinksTheSolution()
         {
             _solution.Link();
             _solution.OpenAndLogOn(_controller);
@@ -102,6 +102,14 @@ namespace XrmToolkit.Tests.Jobs
             });
 
             Assert.Equal("Contoso Test", Saved.UserFriendlyName);
+
+            // Removing the only organization leaves the solution unlinked, as removing the solution's link does. Remove is
+            // pressed after the answer, so that the run answers the confirmation it asks.
+            _solution.Run(() => Commands.EditOrganizationDetails_Clicked(null, EventArgs.Empty),
+                form => form is frmEditOrganizationDetails && form.BeginInvoke(new Action(() => LinkedSolution.Press(form, "Remove"))) != null,
+                form => LinkedSolution.Press(form, "Yes"));
+            Assert.False(File.Exists(XrmFile));
+            Assert.False(_controller.FileController.SolutionIsLinkedToCRM);
         }
 
         [Fact]

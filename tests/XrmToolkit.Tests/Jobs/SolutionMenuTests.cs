@@ -142,11 +142,11 @@ namespace XrmToolkit.Tests.Jobs
 
             _solution.Run(() => Commands.RefreshMetadataAsync_Clicked(null, EventArgs.Empty));
             Assert.Equal(2, CachedOrganizations().Count);
-            Assert.Equal(new[] { "account", "contact" }, CachedEntities());
+            Assert.Equal(_crm.Organization.Data.Entities.Select(e => e.LogicalName).OrderBy(n => n), CachedEntities());
 
             _solution.Run(() => Commands.ClearCacheAndRefreshMetadataAsync_Clicked(null, EventArgs.Empty));
             Assert.Equal(_crm.Organization.Url, CachedOrganizations().Single().OrganizationURL);
-            Assert.Equal(new[] { "account", "contact" }, CachedEntities());
+            Assert.Equal(_crm.Organization.Data.Entities.Select(e => e.LogicalName).OrderBy(n => n), CachedEntities());
         }
 
         [Fact]

@@ -192,8 +192,9 @@ namespace XrmToolkit.Tests.Jobs
             });
 
             Guid roleId = _crm.Organization.Data.Roles.Single(r => r.Name == "Customer Service Representative").Id;
+            // The form's save goes on after CRM has the privilege: closing it before then asks to keep the changes.
             LinkedSolution.WaitUntil(() => _crm.Organization.All("roleprivileges").Any(r => r.GetAttributeValue<Guid>("roleid") == roleId
-                && r.GetAttributeValue<Guid>("privilegeid") == CrmServer.Messages.PrivilegeId("prvDeletecontact")));
+                && r.GetAttributeValue<Guid>("privilegeid") == CrmServer.Messages.PrivilegeId("prvDeletecontact")) && !_solution.Host.Busy);
         }
 
         [Fact]

@@ -126,11 +126,13 @@ namespace XrmToolkit.Tests.Start
         /// <summary>
         /// Runs the handler on the UI thread, as a click on its command does, until its task ends. Each window it
         /// shows meanwhile is given to the answers in turn until one takes it (returns true); a window none takes
-        /// is closed. The windows' type names go to <see cref="Shown"/>.
+        /// is closed. The windows' type names go to <see cref="Shown"/>. A window whose answer throws is closed, and the
+        /// error fails the run (on the UI thread it would stop the host's loop).
         /// </summary>
         public void Run(Func<Task> handler, params Func<Form, bool>[] answers)
         {
             var answered = new HashSet<Form>();
+            Exception failed = null;
             System.Windows.Forms.Timer answerer = _vs.Host.Invoke(() =>
             {
                 var timer = new System.Windows.Forms.Timer { Interval = 100 };
@@ -142,12 +144,21 @@ namespace XrmToolkit.Tests.Start
                         {
                             Shown.Add(form.GetType().Name);
                         }
-                        if (answers.Any(answer => answer(form)))
+                        try
                         {
-                            answered.Add(form);
+                            if (answers.Any(answer => answer(form)))
+                            {
+                                answered.Add(form);
+                            }
+                            else if (answers.Length == 0 || form.GetType().Name == "MessageBoxForm")
+                            {
+                                form.Close();
+                            }
                         }
-                        else if (answers.Length == 0 || form.GetType().Name == "MessageBoxForm")
+                        catch (Exception error)
                         {
+                            failed = failed ?? error;
+                            answered.Add(form);
                             form.Close();
                         }
                     }
@@ -157,9 +168,14 @@ namespace XrmToolkit.Tests.Start
             });
             try
             {
-                // The UI thread's own loop runs the handler's work; a handler that never ends fails the test.
-                Task task = _vs.Host.Invoke(handler);
-                WaitUntil(() => task.IsCompleted, 180);
+                // The UI thread's own loop runs the handler's work; a handler that never ends fails the test, as does one
+                // whose modal window, shown before its first wait, no answer closes (the call holds until it closes).
+                Task task = Task.Run(() => _vs.Host.Invoke(handler));
+                WaitUntil(() => task.IsCompleted || failed != null, 180);
+                if (failed != null)
+                {
+                    throw new InvalidOperationException("A window's answer failed: " + failed.Message, failed);
+                }
                 task.GetAwaiter().GetResult();
             }
             finally

@@ -169,8 +169,9 @@ namespace XrmToolkit.Tests.Start
             try
             {
                 // The UI thread's own loop runs the handler's work; a handler that never ends fails the test, as does one
-                // whose modal window, shown before its first wait, no answer closes (the call holds until it closes).
-                Task task = Task.Run(() => _vs.Host.Invoke(handler));
+                // whose modal window, shown before its first wait, no answer closes (the call holds until it closes: on a
+                // thread of its own, not one of the pool, which the calls to CRM need).
+                Task task = Task.Factory.StartNew(() => _vs.Host.Invoke(handler), TaskCreationOptions.LongRunning).Unwrap();
                 WaitUntil(() => task.IsCompleted || failed != null, 180);
                 if (failed != null)
                 {

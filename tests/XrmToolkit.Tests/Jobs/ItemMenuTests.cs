@@ -73,10 +73,10 @@ namespace XrmToolkit.Tests.Jobs
         }
 
         [Fact]
-        public void AddFileToCrm_LinksFilesToExistingRecords_AndPublishesThemWhenAsked()
+        public void AddFileToCrm_LinksFilesToExistingRecords_AndSendsThemToCrmWhenAsked()
         {
             Guid css = _service.Create(new Entity("webresource") { ["name"] = "con_/styles/site.css", ["displayname"] = "site.css", ["webresourcetype"] = new OptionSetValue(2), ["content"] = "" });
-            Entity sitemap = _service.RetrieveMultiple(new QueryExpression("sitemap") { ColumnSet = new ColumnSet("sitemapxml") }).Entities.First();
+            Entity sitemap = _service.RetrieveMultiple(new QueryExpression("sitemap") { ColumnSet = new ColumnSet("sitemapxml", "modifiedon") }).Entities.First();
             Directory.CreateDirectory(_solution.Folder.File("Web/styles"));
             File.WriteAllText(_solution.Folder.File("Web/styles/site.css"), "body { color: red; }");
             File.WriteAllText(_solution.Folder.File("Web/SiteMap.crmsitemap"), sitemap.GetAttributeValue<string>("sitemapxml"));
@@ -90,8 +90,9 @@ namespace XrmToolkit.Tests.Jobs
 
             Assert.Equal(new[] { css, sitemap.Id }, LinkedFiles(controller).Select(f => f.CrmId));
             Assert.Contains(sitemap.Id.ToString(), File.ReadAllText(controller.FileController.XrmToolkitFile.FileName), StringComparison.OrdinalIgnoreCase);
+            // The web resource is published; the sitemap, which the wizard does not publish, is updated.
             Assert.Contains("color: red", LinkedSolution.Content(_crm.Organization.FindPublished("webresource", css)));
-            Assert.NotNull(_crm.Organization.FindPublished("sitemap", sitemap.Id));
+            Assert.NotEqual(sitemap.GetAttributeValue<DateTime?>("modifiedon"), _service.Retrieve("sitemap", sitemap.Id, new ColumnSet("modifiedon")).GetAttributeValue<DateTime?>("modifiedon"));
         }
 
         [Fact]
@@ -250,7 +251,7 @@ namespace XrmToolkit.Tests.Jobs
 
         /// <summary>
         /// Once the add-to-CRM wizard has loaded, links the file to the existing record it suggests in the default
-        /// solution, to be published after linking, through the item's properties page.
+        /// solution, to be sent to CRM after linking, through the item's properties page.
         /// </summary>
         private static bool LinkToExisting(Form form)
         {

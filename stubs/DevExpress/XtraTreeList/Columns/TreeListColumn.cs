@@ -16,13 +16,13 @@ namespace DevExpress.XtraTreeList.Columns
     /// </summary>
     public class TreeListColumn
     {
+        private int _visibleIndex = -1;
+
         public string Name { get; set; }
 
         public string Caption { get; set; }
 
         public string FieldName { get; set; }
-
-        private int _visibleIndex = -1;
 
         /// <summary>
         /// Whether the column shows: not until it is made visible or given a visible index, as in DevExpress.

@@ -4,6 +4,8 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
+using DevExpress.Data;
+using DevExpress.XtraTreeList.Columns;
 
 namespace DevExpress.XtraTreeList.Nodes
 {
@@ -85,10 +87,11 @@ namespace DevExpress.XtraTreeList.Nodes
         /// The value of a cell, by column or field name, as the record gives it; a field that no column shows is read
         /// from the record.
         /// </summary>
-        public object GetValue(object columnId) =>
-            TreeList.Columns.Find(columnId) is var column && column == null && columnId is string field
-                ? DevExpress.Data.DataHelper.GetMember(Record, field)
-                : TreeList.GetCellValue(this, column);
+        public object GetValue(object columnId)
+        {
+            TreeListColumn column = TreeList.Columns.Find(columnId);
+            return column == null && columnId is string field ? DataHelper.GetMember(Record, field) : TreeList.GetCellValue(this, column);
+        }
 
         /// <summary>
         /// Gives the record a new value for a cell, by column or field name.

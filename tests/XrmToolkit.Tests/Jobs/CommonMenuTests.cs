@@ -91,12 +91,10 @@ namespace XrmToolkit.Tests.Jobs
                 ["formxml"] = "<form><tabs><tab name=\"general\"><control id=\"name\" datafieldname=\"name\" /></tab></tabs></form>"
             });
             WriteFiles("Web/Proxy Classes/Account.cs", "Web/typings/account.ts");
-            VisualStudioEventController controller = _solution.LoadPackage();
-            _solution.Link(
+            VisualStudioEventController controller = _solution.Start(
                 new JavaScriptWebResource { CrmId = a, RelativeFilePath = @"scripts\a.js" },
                 new ProxyFile { EntityLogicalName = "account", Version = 6, RelativeFilePath = @"Proxy Classes\Account.cs" },
                 new TypeScriptIntellisenseFile { CrmId = form, EntityLogicalName = "account", IntellisenseVersion = 6, RelativeFilePath = @"typings\account.ts" });
-            _solution.OpenAndLogOn(controller);
             void Download(Func<Form, bool> answer) => _solution.Run(() => controller.MenuCommandLogic.CommonMenuCommands.DownloadFromCRM_Clicked(null, EventArgs.Empty), answer);
 
             Select(_vs.Host.Dte.Solution);
@@ -122,11 +120,9 @@ namespace XrmToolkit.Tests.Jobs
         {
             Guid a = CreateWebResource("a.js", "var old = 0;");
             Guid b = CreateWebResource("b.js", "var old = 0;");
-            VisualStudioEventController controller = _solution.LoadPackage();
-            _solution.Link(
+            VisualStudioEventController controller = _solution.Start(
                 new JavaScriptWebResource { CrmId = a, RelativeFilePath = @"scripts\a.js" },
                 new JavaScriptWebResource { CrmId = b, RelativeFilePath = @"scripts\b.js" });
-            _solution.OpenAndLogOn(controller);
             File.Delete(_solution.Folder.File("Web/scripts/b.js"));
             string error = null;
 
@@ -143,9 +139,7 @@ namespace XrmToolkit.Tests.Jobs
         public void UpdateAllLinkedItems_OfTheSolution_SendsThemWithoutPublishing_AndSaysSo()
         {
             Guid a = CreateWebResource("a.js", "var old = 0;");
-            VisualStudioEventController controller = _solution.LoadPackage();
-            _solution.Link(new JavaScriptWebResource { CrmId = a, RelativeFilePath = @"scripts\a.js" });
-            _solution.OpenAndLogOn(controller);
+            VisualStudioEventController controller = _solution.Start(new JavaScriptWebResource { CrmId = a, RelativeFilePath = @"scripts\a.js" });
 
             Select(_vs.Host.Dte.Solution);
             _solution.Run(() => controller.MenuCommandLogic.CommonMenuCommands.UpdateAllLinkedItems_Clicked(null, EventArgs.Empty));
@@ -160,9 +154,7 @@ namespace XrmToolkit.Tests.Jobs
         {
             Guid a = CreateWebResource("a.js", "var old = 0;");
             Guid notLinked = CreateWebResource("c.js", "var c = 3;");
-            VisualStudioEventController controller = _solution.LoadPackage();
-            _solution.Link(new JavaScriptWebResource { CrmId = a, RelativeFilePath = @"scripts\a.js" });
-            _solution.OpenAndLogOn(controller);
+            VisualStudioEventController controller = _solution.Start(new JavaScriptWebResource { CrmId = a, RelativeFilePath = @"scripts\a.js" });
 
             Select(_vs.Host.Dte.Solution);
             _solution.Run(() => controller.MenuCommandLogic.CommonMenuCommands.UpdateAllLinkedItemsAndPublishAll_Clicked(null, EventArgs.Empty));
@@ -177,9 +169,7 @@ namespace XrmToolkit.Tests.Jobs
             // A CRM assets project: content only.
             File.WriteAllText(_solution.Folder.File("Web/Web.csproj"), "<Project Sdk=\"Microsoft.NET.Sdk\"><PropertyGroup><EnableDefaultCompileItems>false</EnableDefaultCompileItems></PropertyGroup></Project>");
             Guid b = CreateWebResource("b.js", "var old = 0;", "con_/scripts/b.js");
-            VisualStudioEventController controller = _solution.LoadPackage();
-            _solution.Link();
-            _solution.OpenAndLogOn(controller);
+            VisualStudioEventController controller = _solution.Start();
             controller.CurrentOrganization.SelectedSolution = new CrmSolution { Id = new Guid("992511bc-d3a8-4ae5-af36-8ee602d2fb29"), Name = "Contoso Core", UniqueName = "ContosoCore" };
 
             Select(_vs.Host.Dte.Solution.AllProjects.Single());

@@ -47,7 +47,7 @@ namespace XrmToolkit.Tests.Jobs
         [Fact]
         public void AddFileToCrm_CreatesTheWebResourceInTheChosenSolution_AndLinksTheFile_UnlessCancelled()
         {
-            VisualStudioEventController controller = Start();
+            VisualStudioEventController controller = _solution.Start();
             Select("Web/scripts/b.js");
             _solution.Run(() => Items(controller).AddFileToCRM_Clicked(null, EventArgs.Empty), form => LinkedSolution.Press(form, "Cancel"));
             Assert.Empty(LinkedFiles(controller));
@@ -80,7 +80,7 @@ namespace XrmToolkit.Tests.Jobs
             Directory.CreateDirectory(_solution.Folder.File("Web/styles"));
             File.WriteAllText(_solution.Folder.File("Web/styles/site.css"), "body { color: red; }");
             File.WriteAllText(_solution.Folder.File("Web/SiteMap.crmsitemap"), sitemap.GetAttributeValue<string>("sitemapxml"));
-            VisualStudioEventController controller = Start();
+            VisualStudioEventController controller = _solution.Start();
 
             foreach (string path in new[] { "Web/styles/site.css", "Web/SiteMap.crmsitemap" })
             {
@@ -98,7 +98,7 @@ namespace XrmToolkit.Tests.Jobs
         [Fact]
         public void RemoveLinks_KeepsThemWhenDeclined_AndRemovesThemFromTheXrmToolkitFileWhenConfirmed()
         {
-            VisualStudioEventController controller = Start(Script("a.js", "var a = 0;"), Script("b.js", "var b = 0;"));
+            VisualStudioEventController controller = _solution.Start(Script("a.js", "var a = 0;"), Script("b.js", "var b = 0;"));
             Select("Web/scripts/a.js", "Web/scripts/b.js");
 
             _solution.Run(() => Items(controller).RemoveLinkToCRM_Clicked(null, EventArgs.Empty), form => LinkedSolution.Press(form, "No"));
@@ -113,7 +113,7 @@ namespace XrmToolkit.Tests.Jobs
         public void PublishActiveDocument_SavesItFirst_AndPublishesTheRecord_NotWhenTheSaveIsDeclined()
         {
             JavaScriptWebResource script = Script("a.js", "var a = 0;");
-            VisualStudioEventController controller = Start(script);
+            VisualStudioEventController controller = _solution.Start(script);
             VisualStudio.DocumentObject document = _vs.Host.Invoke(() => _vs.Host.Dte.OpenDocument(_solution.Folder.File("Web/scripts/a.js")));
             document.Saved = false;
             OleMenuCommand publishDocument = Command(20993);
@@ -132,7 +132,7 @@ namespace XrmToolkit.Tests.Jobs
         public void LoadDefaultSitemap_OverwritesTheSitemapFileWithTheVersionsDefault_WhenConfirmed()
         {
             File.WriteAllText(_solution.Folder.File("Web/SiteMap.crmsitemap"), "<SiteMap><Area Id=\"Old\" /></SiteMap>");
-            VisualStudioEventController controller = Start(new SitemapFile { CrmId = _service.RetrieveMultiple(new QueryExpression("sitemap")).Entities.First().Id, RelativeFilePath = "SiteMap.crmsitemap" });
+            VisualStudioEventController controller = _solution.Start(new SitemapFile { CrmId = _service.RetrieveMultiple(new QueryExpression("sitemap")).Entities.First().Id, RelativeFilePath = "SiteMap.crmsitemap" });
             Select("Web/SiteMap.crmsitemap");
 
             _solution.Run(() => Items(controller).LoadDefaultSitemap_Clicked(null, EventArgs.Empty), form => LinkedSolution.Press(form, "No"));
@@ -149,7 +149,7 @@ namespace XrmToolkit.Tests.Jobs
         public void EditItem_UpdatesTheRecordsDisplayName_AndPublishesIt()
         {
             JavaScriptWebResource script = Script("a.js", "var a = 0;");
-            VisualStudioEventController controller = Start(script);
+            VisualStudioEventController controller = _solution.Start(script);
             Select("Web/scripts/a.js");
 
             _solution.Run(() => Items(controller).EditItem_Clicked(null, EventArgs.Empty), form => true);
@@ -170,7 +170,7 @@ namespace XrmToolkit.Tests.Jobs
             CrmServer.MonoWinFormsFix.Apply();
             File.WriteAllText(_solution.Folder.File("Web/AccountPlugin.cs"), "class AccountPlugin { }\n");
             JavaScriptWebResource script = Script("a.js", "var a = 0;");
-            VisualStudioEventController controller = Start(script, new PluginTypeFile { CrmId = new Guid("4b2bd1c2-2922-4978-813e-b2d3a5e08ed3"), RelativeFilePath = "AccountPlugin.cs" });
+            VisualStudioEventController controller = _solution.Start(script, new PluginTypeFile { CrmId = new Guid("4b2bd1c2-2922-4978-813e-b2d3a5e08ed3"), RelativeFilePath = "AccountPlugin.cs" });
             controller.FileController.XrmToolkitFile.Organizations.Single().Projects.Single().ProjectSettings =
                 new PluginSettings { PluginAssembly = new PluginAssemblyRegistration { Id = new Guid("3723679e-2cf3-4c91-8e98-183850c5d7e2"), Name = "Contoso.Plugins" } };
 
@@ -192,7 +192,7 @@ namespace XrmToolkit.Tests.Jobs
         {
             File.WriteAllText(_solution.Folder.File("Web/scripts/c.ts"), "let c = 3;\n");
             JavaScriptWebResource script = Script("a.js", "var a = 0; // from CRM");
-            VisualStudioEventController controller = Start(script, Script("c.ts", "var c = 0;", new TypeScriptWebResource()));
+            VisualStudioEventController controller = _solution.Start(script, Script("c.ts", "var c = 0;", new TypeScriptWebResource()));
             int executed = _vs.Host.Dte.ExecutedCommands.Count;
 
             Select("Web/scripts/c.ts");
@@ -214,7 +214,7 @@ namespace XrmToolkit.Tests.Jobs
             Directory.CreateDirectory(_solution.Folder.File("Web/queries"));
             File.WriteAllText(_solution.Folder.File("Web/queries/accounts.xml"),
                 "<fetch><entity name=\"account\"><attribute name=\"name\" /><filter><condition attribute=\"name\" operator=\"eq\" value=\"Fourth Coffee\" /></filter></entity></fetch>");
-            VisualStudioEventController controller = Start();
+            VisualStudioEventController controller = _solution.Start();
             Select("Web/queries/accounts.xml");
 
             _solution.Run(() => Items(controller).ExecuteFetchXmlStatement_Clicked(null, EventArgs.Empty), form => true);
@@ -239,14 +239,6 @@ namespace XrmToolkit.Tests.Jobs
             Assert.Contains("frmConnectToOrganization", _solution.Shown);
             Assert.False(controller.FileController.IsLoggedOnToOrganization);
             Assert.DoesNotContain("Form", _solution.Shown);
-        }
-
-        private VisualStudioEventController Start(params FileBase[] files)
-        {
-            VisualStudioEventController controller = _solution.LoadPackage();
-            _solution.Link(files);
-            _solution.OpenAndLogOn(controller);
-            return controller;
         }
 
         /// <summary>

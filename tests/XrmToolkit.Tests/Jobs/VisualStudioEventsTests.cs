@@ -86,9 +86,7 @@ namespace XrmToolkit.Tests.Jobs
         [Fact]
         public void ClosingTheSolution_UnloadsItsSettingsAndOrganization_AndTheMenusSayCrm()
         {
-            VisualStudioEventController controller = _vs.LoadPackage();
-            _solution.Link();
-            _solution.OpenAndLogOn(controller);
+            VisualStudioEventController controller = _solution.Start();
 
             _vs.Host.Invoke(() => _vs.Host.Dte.Solution.Close(false));
 
@@ -105,9 +103,7 @@ namespace XrmToolkit.Tests.Jobs
         [Fact]
         public void SavingTheSolutionUnderANewName_RenamesItsXrmToolkitUserSettingsAndCacheFiles()
         {
-            VisualStudioEventController controller = _vs.LoadPackage();
-            _solution.Link();
-            _solution.OpenAndLogOn(controller);
+            VisualStudioEventController controller = _solution.Start();
             LinkedSolution.WaitUntil(() => File.Exists(_solution.Folder.File("Contoso.xrm.cache")));
 
             _vs.Host.Invoke(() => _vs.Host.Dte.Solution.SaveAs(_solution.Folder.File("Fabrikam.sln")));

@@ -92,6 +92,17 @@ namespace XrmToolkit.Tests.Start
         /// </summary>
         public VisualStudioEventController LoadPackage() => _vs.LoadPackage();
 
+        /// <summary>
+        /// Loads the package, links the web project's files, opens the solution and logs on; the controller.
+        /// </summary>
+        public VisualStudioEventController Start(params FileBase[] files)
+        {
+            VisualStudioEventController controller = LoadPackage();
+            Link(files);
+            OpenAndLogOn(controller);
+            return controller;
+        }
+
         public void Open() => _vs.Host.Invoke(() => _vs.Host.Dte.Solution.Open(FileName));
 
         /// <summary>

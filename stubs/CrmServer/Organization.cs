@@ -249,8 +249,8 @@ namespace CrmServer
         {
             if (data.SiteMap != null)
                 Add(new Entity("sitemap", Guid.NewGuid()) { ["sitemapname"] = "SiteMap", ["sitemapxml"] = data.SiteMap });
-            foreach (NamedData dashboard in data.Dashboards)
-                Add(new Entity("systemform", dashboard.Id) { ["name"] = dashboard.Name, ["type"] = new OptionSetValue(0), ["objecttypecode"] = "none" });
+            foreach (DashboardData dashboard in data.Dashboards)
+                Add(new Entity("systemform", dashboard.Id) { ["name"] = dashboard.Name, ["type"] = new OptionSetValue(0), ["objecttypecode"] = "none", ["formxml"] = dashboard.FormXml });
             foreach (ChartData chart in data.Charts)
                 Add(new Entity(chart.User ? "userqueryvisualization" : "savedqueryvisualization", chart.Id) { ["name"] = chart.Name, ["primaryentitytypecode"] = chart.Entity, ["datadescription"] = chart.DataDescription, ["presentationdescription"] = chart.PresentationDescription });
             foreach (WebResourceData webResource in data.WebResources)

@@ -45,9 +45,9 @@ namespace CrmServer
         public string SiteMap { get; set; }
 
         /// <summary>
-        /// The system dashboards (systemform records of type 0).
+        /// The system dashboards (systemform records of type 0) with their form XML.
         /// </summary>
-        public List<NamedData> Dashboards { get; set; } = new List<NamedData>();
+        public List<DashboardData> Dashboards { get; set; } = new List<DashboardData>();
 
         /// <summary>
         /// The charts (savedqueryvisualization records, or userqueryvisualization ones when User is set).
@@ -66,6 +66,11 @@ namespace CrmServer
     {
         public Guid Id { get; set; }
         public string Name { get; set; }
+    }
+
+    public class DashboardData : NamedData
+    {
+        public string FormXml { get; set; }
     }
 
     /// <summary>

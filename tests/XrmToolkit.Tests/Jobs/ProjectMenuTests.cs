@@ -92,6 +92,30 @@ namespace XrmToolkit.Tests.Jobs
         }
 
         [Fact]
+        public void AddItemsToProject_ListsTheSystemDashboards_AndWritesAndLinksOneTickedByClick()
+        {
+            string[] dashboards = { "Sales Performance Dashboard", "Customer Service Dashboard" };
+            _solution.AddProject("Contoso.Assets", "<Project Sdk=\"Microsoft.NET.Sdk\">\n  <PropertyGroup>\n    <EnableDefaultCompileItems>false</EnableDefaultCompileItems>\n  </PropertyGroup>\n</Project>\n");
+            ProjectMenuCommandLogic commands = Start("Contoso.Assets");
+            var linked = new Dictionary<string, bool>();
+            bool ReadLinked(Form form)
+            {
+                List<DevExpress.XtraTreeList.Nodes.TreeListNode> nodes = Nodes(form, dashboards);
+                nodes.ForEach(node => linked[(string)node.GetValue("Name")] = node.Checked);
+                return nodes.Count == dashboards.Length && LinkedSolution.Press(form, "Cancel");
+            }
+
+            _solution.Run(() => commands.AddItemsToProject_Clicked(null, EventArgs.Empty), f => f.GetType().Name == "frmAddProjectItems"
+                && AddItems(f, c => { }, dashboards[0]));
+            _solution.Run(() => commands.AddItemsToProject_Clicked(null, EventArgs.Empty), f => f.GetType().Name == "frmAddProjectItems" && ReadLinked(f));
+
+            string file = Directory.GetFiles(_solution.Folder.File("Contoso.Assets"), "*.xml", SearchOption.AllDirectories).Single();
+            Assert.Contains("<tab name=\"SalesPerformance\"", File.ReadAllText(file));
+            Assert.Contains("\"CrmId\": \"8f3c6a1e-2b4d-4c5e-9f70-1a2b3c4d5e6f\"", File.ReadAllText(_xrmFile.FileName));
+            Assert.Equal(new Dictionary<string, bool> { [dashboards[0]] = true, [dashboards[1]] = false }, linked);
+        }
+
+        [Fact]
         public void AddPluginAssemblyToCrm_BuildsTheProject_AndRegistersItsAssemblyInCrm()
         {
             AddPluginProject("Contoso.Register");
@@ -281,6 +305,20 @@ namespace XrmToolkit.Tests.Jobs
         private static bool AddItems(Form form, Action<string[]> columns, params string[] names)
         {
             var tree = WinForms.Find<DevExpress.XtraTreeList.TreeList>(form, "TreeListResources");
+            List<DevExpress.XtraTreeList.Nodes.TreeListNode> nodes = Nodes(form, names);
+            if (nodes.Count < names.Length)
+                return false;
+            columns(tree.Columns.Where(c => c.Visible).Select(c => c.Caption).ToArray());
+            MethodInfo click = typeof(DevExpress.XtraTreeList.TreeList).GetMethod("UserCheck", BindingFlags.Instance | BindingFlags.NonPublic);
+            nodes.ForEach(node => click.Invoke(tree, new object[] { node }));
+            return LinkedSolution.Press(form, "Add to Project");
+        }
+
+        /// <summary>
+        /// The nodes of the add-items form's tree whose Name column shows one of the names.
+        /// </summary>
+        private static List<DevExpress.XtraTreeList.Nodes.TreeListNode> Nodes(Form form, string[] names)
+        {
             var nodes = new List<DevExpress.XtraTreeList.Nodes.TreeListNode>();
             void Find(DevExpress.XtraTreeList.Nodes.TreeListNodes level)
             {
@@ -291,13 +329,8 @@ namespace XrmToolkit.Tests.Jobs
                     Find(node.Nodes);
                 }
             }
-            Find(tree.Nodes);
-            if (nodes.Count < names.Length)
-                return false;
-            columns(tree.Columns.Where(c => c.Visible).Select(c => c.Caption).ToArray());
-            MethodInfo click = typeof(DevExpress.XtraTreeList.TreeList).GetMethod("UserCheck", BindingFlags.Instance | BindingFlags.NonPublic);
-            nodes.ForEach(node => click.Invoke(tree, new object[] { node }));
-            return LinkedSolution.Press(form, "Add to Project");
+            Find(WinForms.Find<DevExpress.XtraTreeList.TreeList>(form, "TreeListResources").Nodes);
+            return nodes;
         }
 
         /// <summary>

@@ -210,6 +210,12 @@ namespace WelveLio.UI.Forms
                         _systemForms = results;
                     }
 
+                    foreach (SystemForm dashboard in _systemForms)
+                    {
+                        var file = (FileBase) _crmOrganization.FindFile(dashboard.Id);
+                        parentNodes[eFileCategory.SystemDashboard].AddNode(new RecordDataNode(dashboard.Name, dashboard, file, eXrmToolkitFileType.DashboardXMLFile));
+                    }
+
                     #endregion
 
                     #endregion

@@ -2,8 +2,11 @@
 // product. Mono's WCF client does not use the DataContractResolver that the SDK's OrganizationWebProxyClient
 // relies on (KnownTypesResolver), so requests and responses of Microsoft.Crm.Sdk.Messages (WhoAmIRequest, ...)
 // fail to serialise, and it ignores the surrogate with which the SDK sends the program's early-bound entity classes
-// as plain entities (as CRM expects them). Apply() mends both for the whole process; the tests and the Visual
-// Studio stand-in call it before they use the product. It also turns off "Expect: 100-continue", which makes every call much slower.
+// as plain entities (as CRM expects them). And a synchronous call on a UI thread may wait out its timeout (two
+// minutes) for a reply that has come: Mono's HttpWebRequest.BeginGetResponse awaits the reply without
+// ConfigureAwait(false), so when it is begun on the caller's thread, reading the reply waits for that blocked thread.
+// Apply() mends these for the whole process; the tests and the Visual Studio stand-in call it before they use the
+// product. It also turns off "Expect: 100-continue", which makes every call much slower.
 using System;
 using System.CodeDom;
 using System.Collections.Generic;
@@ -12,7 +15,9 @@ using System.Net;
 using System.Reflection;
 using System.Runtime.Serialization;
 using System.ServiceModel;
+using System.ServiceModel.Channels;
 using System.ServiceModel.Description;
+using System.Threading;
 using HarmonyLib;
 using Microsoft.Xrm.Sdk;
 
@@ -38,7 +43,26 @@ namespace CrmServer
                 var getSerializer = formatter == null ? null : AccessTools.Method(formatter, "GetSerializer");
                 if (getSerializer != null)
                     new Harmony("CrmServer.MonoWcfFix").Patch(getSerializer, prefix: new HarmonyMethod(typeof(MonoWcfFix), nameof(BeforeGetSerializer)));
+                var channel = typeof(ServiceHost).Assembly.GetType("System.ServiceModel.Channels.HttpRequestChannel");
+                var request = channel == null ? null : AccessTools.Method(channel, "Request", new[] { typeof(Message), typeof(TimeSpan) });
+                if (request != null)
+                    new Harmony("CrmServer.MonoWcfFix").Patch(request, prefix: new HarmonyMethod(typeof(MonoWcfFix), nameof(BeforeRequest)),
+                        finalizer: new HarmonyMethod(typeof(MonoWcfFix), nameof(AfterRequest)));
             }
+        }
+
+        /// <summary>
+        /// Runs the synchronous request without the caller's SynchronizationContext, as .NET Framework's does.
+        /// </summary>
+        private static void BeforeRequest(out SynchronizationContext __state)
+        {
+            __state = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(null);
+        }
+
+        private static void AfterRequest(SynchronizationContext __state)
+        {
+            SynchronizationContext.SetSynchronizationContext(__state);
         }
 
         /// <summary>

@@ -15,11 +15,12 @@ namespace SS.Utils.Forms
             InitializeComponent();
         }
 
-        public TextInputForm(string caption, string prompt)
+        public TextInputForm(string caption, string prompt, string value = null)
             : this()
         {
             Text = caption;
             labelControlPrompt.Text = prompt;
+            textEditValue.Text = value;
         }
 
         #endregion

@@ -239,9 +239,15 @@ namespace XrmToolkit.Tests.Jobs
             // An image is edited in its step's form.
             Click(plugins, "PostImage", "Edit Image", form => Update(form, f => WinForms.Find<Control>(f, "MemoEditDescription").Text = "Audited"));
             LinkedSolution.WaitUntil(() => _crm.Organization.Find("sdkmessageprocessingstep", step.Id).GetAttributeValue<string>("description") == "Audited");
-            string plugin = null;
-            Click(plugins, "Contoso.Plugins.AccountPlugin", "Edit Plugin", form => (plugin = LinkedSolution.MessageText(form)) != null && LinkedSolution.Press(form, "OK"));
-            Assert.Contains("step(s) registered", plugin);
+            // A plug-in registered from the window takes the friendly name typed in Edit Plugin; Cancel leaves it.
+            Click(plugins, "Contoso.Plugins.AccountPlugin", "Register Plugin", form => Type(form, "Contoso.Plugins.LeadPlugin", "OK"));
+            Entity type = null;
+            LinkedSolution.WaitUntil(() => (type = _crm.Organization.All("plugintype").SingleOrDefault(t => t.GetAttributeValue<string>("typename") == "Contoso.Plugins.LeadPlugin")) != null
+                && _vs.Host.Invoke(() => Nodes(tree.Nodes).Any(n => (string)n.GetValue("Name") == "Contoso.Plugins.LeadPlugin")));
+            Click(plugins, "Contoso.Plugins.LeadPlugin", "Edit Plugin", form => Type(form, "Lead Plugin", "Cancel"));
+            Assert.Equal(type.GetAttributeValue<string>("friendlyname"), _crm.Organization.Find("plugintype", type.Id).GetAttributeValue<string>("friendlyname"));
+            Click(plugins, "Contoso.Plugins.LeadPlugin", "Edit Plugin", form => Type(form, "Lead Plugin", "OK"));
+            LinkedSolution.WaitUntil(() => _crm.Organization.Find("plugintype", type.Id).GetAttributeValue<string>("friendlyname") == "Lead Plugin");
 
             Click(plugins, "Create - Account - Post Operation", "Disable Step/s");
             LinkedSolution.WaitUntil(() => _crm.Organization.Find("sdkmessageprocessingstep", step.Id).GetAttributeValue<OptionSetValue>("statecode")?.Value == 1);
@@ -265,6 +271,15 @@ namespace XrmToolkit.Tests.Jobs
                 return false;
             change(form);
             return LinkedSolution.Press(form, "Update in CRM");
+        }
+
+        /// <summary>
+        /// Types the text in the text input form and presses its button.
+        /// </summary>
+        private static bool Type(Form form, string text, string button)
+        {
+            WinForms.Find<Control>(form, "textEditValue").Text = text;
+            return LinkedSolution.Press(form, button);
         }
 
         private static IEnumerable<TreeListNode> Nodes(IEnumerable<TreeListNode> nodes) => nodes.SelectMany(n => new[] { n }.Concat(Nodes(n.Nodes))).ToList();

@@ -410,12 +410,25 @@ namespace WelveLio.UI.Controls
             await RunAsync("Registering the plug-in...", () => _service.CreateAsync(type));
         }
 
-        private void BarButtonItemEditPluginType_ItemClick(object sender, ItemClickEventArgs e)
+        /// <summary>
+        /// Changes the friendly name of the selected plug-in type (asked, the current one shown).
+        /// </summary>
+        private async void BarButtonItemEditPluginType_ItemClick(object sender, ItemClickEventArgs e)
         {
-            if (SelectedRecord is Plug_inType type)
+            if (!(SelectedRecord is Plug_inType type))
             {
-                XrmToolkit.ShowInformationMessage($"{type.GetAttributeValue<string>("typename")}{Environment.NewLine}{type.Steps.Count} step(s) registered.", "Plug-in");
+                return;
             }
+            string friendlyName;
+            using (SS.Utils.Forms.TextInputForm form = new SS.Utils.Forms.TextInputForm("Edit Plug-in", "The friendly name of the plug-in:", type.GetAttributeValue<string>("friendlyname")))
+            {
+                if (form.ShowDialog(this) != DialogResult.OK || string.IsNullOrWhiteSpace(form.EditValue))
+                {
+                    return;
+                }
+                friendlyName = form.EditValue;
+            }
+            await RunAsync("Updating the plug-in...", () => _service.UpdateAsync(new Entity("plugintype", type.Id) { ["friendlyname"] = friendlyName }));
         }
 
         #endregion
@@ -635,8 +648,7 @@ namespace WelveLio.UI.Controls
             barButtonItemRegisterItemAndDescendants.Enabled = connected && record != null;
             BarButtonItemEditPluginType.Visibility = Shown(type);
             BarButtonItemRegisterStep.Visibility = BarButtonItemRegisterMultipleSteps.Visibility = Shown(type || step);
-            BarButtonItemEditStep.Visibility = BarButtonItemEnableStep.Visibility = BarButtonItemDisableStep.Visibility = Shown(step);
-            BarButtonItemRegisterImage.Visibility = Shown(step || image);
+            BarButtonItemEditStep.Visibility = BarButtonItemEnableStep.Visibility = BarButtonItemDisableStep.Visibility = BarButtonItemRegisterImage.Visibility = Shown(step);
             BarButtonItemEditImage.Visibility = Shown(image);
         }
 

@@ -142,6 +142,9 @@ namespace CrmServer
                 case "DateTime":
                     attribute = new DateTimeAttributeMetadata();
                     break;
+                case "ManagedProperty":
+                    attribute = new ManagedPropertyAttributeMetadata();
+                    break;
                 case "Money":
                     attribute = new MoneyAttributeMetadata { MinValue = -922337203685477, MaxValue = 922337203685477, Precision = 2 };
                     break;

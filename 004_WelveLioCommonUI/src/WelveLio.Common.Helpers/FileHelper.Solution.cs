@@ -220,11 +220,12 @@ namespace WelveLio.Common.Helpers
         #region CRM Items
 
         /// <summary>
-        /// The display name of a CRM item: its display name, or its name; an entity's display name for a chart.
+        /// The display name of a CRM item: its display name, or its name (a sitemap's sitemapname); an entity's display name for a chart.
         /// </summary>
         public static string GetDisplayName(object cacheController, Entity entity, IOrganizationService service)
         {
-            return entity.GetAttributeValue<string>("displayname") ?? entity.GetAttributeValue<string>("name") ?? entity.GetAttributeValue<string>("title") ?? entity.Id.ToString();
+            return entity.GetAttributeValue<string>("displayname") ?? entity.GetAttributeValue<string>("name") ?? entity.GetAttributeValue<string>("title")
+                ?? entity.GetAttributeValue<string>("sitemapname") ?? entity.Id.ToString();
         }
 
         /// <summary>

@@ -29,6 +29,10 @@ namespace DevExpress.XtraEditors
                     SetValueFromEditor(ParseText(Editor.Text));
                 OnTextChanged(e);
             };
+            // Keys typed in the editor control are the editor's own: its handlers' Handled and SuppressKeyPress take effect.
+            Editor.KeyDown += (sender, e) => OnKeyDown(e);
+            Editor.KeyPress += (sender, e) => OnKeyPress(e);
+            Editor.KeyUp += (sender, e) => OnKeyUp(e);
             PropertiesChanged();
         }
 

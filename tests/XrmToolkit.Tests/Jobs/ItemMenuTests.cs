@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel.Design;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -59,7 +60,8 @@ namespace XrmToolkit.Tests.Jobs
                     return false;
                 solutions.EditValue = ((System.Collections.IEnumerable)solutions.Properties.DataSource).Cast<WelveLio.Common.ProxyClasses.Solution>().Single(s => s.Name == "ContosoCore");
                 LinkedSolution.Press(form, "Next >");
-                WinForms.Find<Control>(form, "TextEditName").Text = "scripts/b.js";
+                WinForms.Find<Control>(form, "TextEditName").Text = "";
+                TypeKeys(WinForms.Find<Control>(form, "TextEditName"), "scripts/b*.js");
                 return LinkedSolution.Press(form, "Finish");
             });
 
@@ -70,6 +72,22 @@ namespace XrmToolkit.Tests.Jobs
             Assert.Contains(_service.RetrieveMultiple(new QueryExpression("solutioncomponent") { ColumnSet = new ColumnSet("objectid") }).Entities,
                 c => c.GetAttributeValue<Guid>("objectid") == file.CrmId);
             Assert.Contains(file.CrmId.ToString(), File.ReadAllText(controller.FileController.XrmToolkitFile.FileName), StringComparison.OrdinalIgnoreCase);
+        }
+
+        /// <summary>
+        /// Types the text in the editor's text box as the keyboard does: each key down, its character, its key up
+        /// ('*' is the number pad's).
+        /// </summary>
+        private static void TypeKeys(Control editor, string text)
+        {
+            TextBox box = editor.Controls.OfType<TextBox>().Single();
+            MethodInfo wndProc = typeof(Control).GetMethod("WndProc", BindingFlags.NonPublic | BindingFlags.Instance);
+            foreach (char c in text)
+            {
+                Keys key = char.IsLetter(c) ? Keys.A + (char.ToLower(c) - 'a') : c == '/' ? Keys.Oem2 : c == '.' ? Keys.OemPeriod : Keys.Multiply;
+                foreach (var (message, value) in new[] { (0x100, (int)key), (0x102, (int)c), (0x101, (int)key) })
+                    wndProc.Invoke(box, new object[] { Message.Create(box.Handle, message, (IntPtr)value, IntPtr.Zero) });
+            }
         }
 
         [Fact]

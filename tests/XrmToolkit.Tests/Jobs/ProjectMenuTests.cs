@@ -80,7 +80,7 @@ namespace XrmToolkit.Tests.Jobs
             Assert.All(icons, icon => Assert.Contains(icon.ToString(), xrmFile));
             Assert.Contains(files, f => File.ReadAllText(f).Contains("Accounts by Industry") && File.ReadAllText(f).Contains("<datadefinition>"));
             Assert.Contains(files, f => File.ReadAllText(f).Contains("My Contacts by Account"));
-            Assert.Contains(files, f => File.ReadAllText(f).StartsWith("<SiteMap>"));
+            Assert.StartsWith("<SiteMap>", File.ReadAllText(files.Single(f => Path.GetFileName(f) == "SiteMap.crmsitemap")));
             Assert.Contains("5a1c3e7f-2d4b-4f69-8a0c-b1d2e3f4a5b6", xrmFile);
             Assert.Contains("6b2d4f80-3e5c-4a7a-9b1d-c2e3f4a5b6c7", xrmFile);
             Assert.Contains("SitemapFile", xrmFile);

@@ -168,7 +168,7 @@ namespace WelveLio.UI.Forms
                     this.CheckEditIsPersonal.Enabled = attribute.IsValidForUpdate.GetValueOrDefault();
                 }
                 else
-                    this.LayoutControlItemIsCustomizable.Visibility = LayoutVisibility.Never;
+                    this.LayoutControlItemIsPersonal.Visibility = LayoutVisibility.Never;
 
                 
                 var entityItem = radioListBoxControlExistingItem.CheckedItems.Cast<CheckedListBoxItem>().FirstOrDefault()?.Value as Entity;

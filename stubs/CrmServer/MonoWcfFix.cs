@@ -40,13 +40,14 @@ namespace CrmServer
                 // Mono's formatter makes one serializer per message part in its private GetSerializer; on .NET
                 // Framework the type does not exist and nothing needs mending.
                 var formatter = typeof(ServiceHost).Assembly.GetType("System.ServiceModel.Dispatcher.DataContractMessagesFormatter");
+                var harmony = new Harmony("CrmServer.MonoWcfFix");
                 var getSerializer = formatter == null ? null : AccessTools.Method(formatter, "GetSerializer");
                 if (getSerializer != null)
-                    new Harmony("CrmServer.MonoWcfFix").Patch(getSerializer, prefix: new HarmonyMethod(typeof(MonoWcfFix), nameof(BeforeGetSerializer)));
+                    harmony.Patch(getSerializer, prefix: new HarmonyMethod(typeof(MonoWcfFix), nameof(BeforeGetSerializer)));
                 var channel = typeof(ServiceHost).Assembly.GetType("System.ServiceModel.Channels.HttpRequestChannel");
                 var request = channel == null ? null : AccessTools.Method(channel, "Request", new[] { typeof(Message), typeof(TimeSpan) });
                 if (request != null)
-                    new Harmony("CrmServer.MonoWcfFix").Patch(request, prefix: new HarmonyMethod(typeof(MonoWcfFix), nameof(BeforeRequest)),
+                    harmony.Patch(request, prefix: new HarmonyMethod(typeof(MonoWcfFix), nameof(BeforeRequest)),
                         finalizer: new HarmonyMethod(typeof(MonoWcfFix), nameof(AfterRequest)));
             }
         }

@@ -56,6 +56,22 @@ namespace WelveLio.Common.ApplicationObjects
         }
 
         /// <summary>
+        /// Saves the file, or deletes it when no organization is left in it (the solution is no longer linked).
+        /// </summary>
+        public void SaveOrDelete()
+        {
+            if (_organizations.Count == 0)
+            {
+                BitFactory.Logging.AssemblyLogger.LogInfo("Deleting the XrmToolkit file: " + FileName);
+                System.IO.File.Delete(FileName);
+            }
+            else
+            {
+                Save();
+            }
+        }
+
+        /// <summary>
         /// The organization at the URL; case and a trailing slash do not matter.
         /// </summary>
         public CrmOrganization FindOrganization(string organizationUrl)

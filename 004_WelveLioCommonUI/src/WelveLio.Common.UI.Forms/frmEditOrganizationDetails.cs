@@ -1,5 +1,4 @@
 using System;
-using System.IO;
 using System.Windows.Forms;
 using BitFactory.Logging;
 using DevExpress.XtraEditors;
@@ -97,15 +96,7 @@ namespace WelveLio.Common.UI.Forms
 
             XrmToolkitFile file = _organization.XrmToolkitFile;
             file?.RemoveOrganization(_organization);
-            if (file?.Organizations.Count == 0)
-            {
-                AssemblyLogger.LogInfo("Deleting the XrmToolkit file: " + file.FileName);
-                File.Delete(file.FileName);
-            }
-            else
-            {
-                file?.Save();
-            }
+            file?.SaveOrDelete();
 
             DialogResult = DialogResult.Abort;
             Close();

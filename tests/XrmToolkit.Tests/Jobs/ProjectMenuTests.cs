@@ -26,6 +26,11 @@ namespace XrmToolkit.Tests.Jobs
     [Collection("WinForms")]
     public sealed class ProjectMenuTests : IClassFixture<VisualStudioFixture>, IDisposable
     {
+        /// <summary>
+        /// A CRM assets project as its template makes it.
+        /// </summary>
+        private const string AssetsProject = "<Project Sdk=\"Microsoft.NET.Sdk\">\n  <PropertyGroup>\n    <EnableDefaultCompileItems>false</EnableDefaultCompileItems>\n  </PropertyGroup>\n</Project>\n";
+
         private const string Plugin = "public class Plugin : Microsoft.Xrm.Sdk.IPlugin { public void Execute(System.IServiceProvider p) { } }";
 
         private readonly CrmServerFixture _crm;
@@ -60,8 +65,8 @@ namespace XrmToolkit.Tests.Jobs
         {
             var icons = new[] { new Guid("b2e4c6a8-1d3f-4b5a-8c7e-9f0a1b2c3d4e"), new Guid("3f9d2b71-6c4e-4a8b-9e15-7d2c8a4b6f01") };
             Array.ForEach(icons, icon => Service.Execute(new Microsoft.Crm.Sdk.Messages.AddSolutionComponentRequest { ComponentType = 61, ComponentId = icon, SolutionUniqueName = "ContosoCore" }));
-            // A CRM assets project as its template makes it, not in the XrmToolkit file yet, and a plug-in project.
-            _solution.AddProject("Contoso.Assets", "<Project Sdk=\"Microsoft.NET.Sdk\">\n  <PropertyGroup>\n    <EnableDefaultCompileItems>false</EnableDefaultCompileItems>\n  </PropertyGroup>\n</Project>\n");
+            // A CRM assets project not in the XrmToolkit file yet, and a plug-in project.
+            _solution.AddProject("Contoso.Assets", AssetsProject);
             AddPluginProject("Contoso.Proxies");
             ProjectMenuCommandLogic commands = Start("Contoso.Assets");
             string[] columns = null;
@@ -95,7 +100,7 @@ namespace XrmToolkit.Tests.Jobs
         public void AddItemsToProject_ListsTheSystemDashboards_AndWritesAndLinksOneTickedByClick()
         {
             string[] dashboards = { "Sales Performance Dashboard", "Customer Service Dashboard" };
-            _solution.AddProject("Contoso.Assets", "<Project Sdk=\"Microsoft.NET.Sdk\">\n  <PropertyGroup>\n    <EnableDefaultCompileItems>false</EnableDefaultCompileItems>\n  </PropertyGroup>\n</Project>\n");
+            _solution.AddProject("Contoso.Assets", AssetsProject);
             ProjectMenuCommandLogic commands = Start("Contoso.Assets");
             var linked = new Dictionary<string, bool>();
             bool ReadLinked(Form form)

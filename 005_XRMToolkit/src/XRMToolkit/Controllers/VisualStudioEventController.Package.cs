@@ -184,15 +184,7 @@ namespace WelveLio.Controllers
                 {
                     xrmToolkitFile.RemoveOrganization(organization);
                 }
-                if (xrmToolkitFile.Organizations.Count == 0)
-                {
-                    AssemblyLogger.LogInfo("Deleting the XrmToolkit file: " + xrmToolkitFile.FileName);
-                    File.Delete(xrmToolkitFile.FileName);
-                }
-                else
-                {
-                    xrmToolkitFile.Save();
-                }
+                xrmToolkitFile.SaveOrDelete();
             }
             UnloadCurrentOrganization();
         }

@@ -317,6 +317,9 @@ namespace PRINETOR.CrmSolutionManager.Legacy.ApplicationObjects
                 case eResourceType.Javascript:
                     return this.BackupJavaScriptFiles;
 
+                case eResourceType.TypeScript:
+                    return this.BackupTypeScriptFiles;
+
                 case eResourceType.CSS:
                     return this.BackupCSSFiles;
 

@@ -126,7 +126,18 @@ namespace PRINETOR.CrmSolutionManager.Legacy.XmlObjects
             if (!string.IsNullOrEmpty(mFileName))
             {
                 RemoveHandlers();
-                mDocument = XDocument.Load(mFileName);
+                if (mIsCompressed)
+                {
+                    using (ZipArchive archive = ZipArchive.Read(mFileName))
+                    using (MemoryStream Stream = new MemoryStream())
+                    {
+                        archive.First().Extract(Stream);
+                        Stream.Position = 0;
+                        mDocument = XDocument.Load(Stream);
+                    }
+                }
+                else
+                    mDocument = XDocument.Load(mFileName);
                 AttachHandlers();
                 Element = mDocument.Element(mElementName);
                 AfterConstruction();

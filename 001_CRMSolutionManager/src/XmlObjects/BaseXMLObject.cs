@@ -291,12 +291,12 @@ namespace PRINETOR.CrmSolutionManager.Legacy.XmlObjects
                 Child.Element.Add(new XAttribute("type", Child.GetType().Name));
             if (Child.ParentElement != null && Child.ParentElement != Element)
                 Child.Element.Remove();
-            else if (Child.ParentElement != Element)
+            if (Child.ParentElement != Element)
                 Element.Add(Child.Element);
             if (mChildren.ContainsKey(ChildName))
             {
                 BaseXMLObject XMLObject = mChildren[ChildName];
-                if (XMLObject != null && XMLObject.Element != null && XMLObject.Element.Parent != null)
+                if (XMLObject != null && XMLObject != Child && XMLObject.Element != null && XMLObject.Element.Parent != null)
                     mChildren[ChildName].Element.Remove();
                 mChildren[ChildName] = Child;
             }

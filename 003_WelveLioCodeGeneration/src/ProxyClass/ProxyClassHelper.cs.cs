@@ -1418,7 +1418,7 @@ namespace WelveLio.CodeGeneration.ProxyClass
                     textWriter.WriteLine("Set");
                     textWriter.Indent++;
 
-                    textWriter.WriteLine(optionSetPropertyName + " = New OptionSetValue(CInt(value))");
+                    textWriter.WriteLine(optionSetPropertyName + " = If(value.HasValue, New OptionSetValue(CInt(value)), Nothing)");
 
                     textWriter.Indent--;
                     textWriter.WriteLine("End Set");
@@ -1513,7 +1513,7 @@ namespace WelveLio.CodeGeneration.ProxyClass
                     textWriter.WriteLine("Set");
                     textWriter.Indent++;
 
-                    textWriter.WriteLine(optionSetPropertyName + " = New OptionSetValueCollection(Value.Select(Of OptionSetValue)(Function(o) New OptionSetValue(CInt(o))).ToList())");
+                    textWriter.WriteLine(optionSetPropertyName + " = If(Value IsNot Nothing, New OptionSetValueCollection(Value.Select(Of OptionSetValue)(Function(o) New OptionSetValue(CInt(o))).ToList()), Nothing)");
 
                     textWriter.Indent--;
                     textWriter.WriteLine("End Set");
@@ -1755,7 +1755,18 @@ namespace WelveLio.CodeGeneration.ProxyClass
             {
                 return "Guid";
             }
-            if (attributeMetaTemp is BigIntAttributeMetadata || attributeMetaTemp is IntegerAttributeMetadata)
+            if (attributeMetaTemp is BigIntAttributeMetadata)
+            {
+                if (language == eProgrammingLanguage.CSharp)
+                {
+                    return "long";
+                }
+                if (language == eProgrammingLanguage.VisualBasic)
+                {
+                    return "Long";
+                }
+            }
+            if (attributeMetaTemp is IntegerAttributeMetadata)
             {
                 if (language == eProgrammingLanguage.CSharp)
                 {
@@ -2015,7 +2026,18 @@ namespace WelveLio.CodeGeneration.ProxyClass
             {
                 return "Guid";
             }
-            if (attributeMetaTemp is BigIntAttributeMetadata || attributeMetaTemp is IntegerAttributeMetadata)
+            if (attributeMetaTemp is BigIntAttributeMetadata)
+            {
+                if (language == eProgrammingLanguage.CSharp)
+                {
+                    return "long?";
+                }
+                if (language == eProgrammingLanguage.VisualBasic)
+                {
+                    return "System.Nullable(Of Long)";
+                }
+            }
+            if (attributeMetaTemp is IntegerAttributeMetadata)
             {
                 if (language == eProgrammingLanguage.CSharp)
                 {

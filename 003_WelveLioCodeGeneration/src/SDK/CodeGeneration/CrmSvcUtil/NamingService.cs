@@ -132,7 +132,7 @@ namespace WelveLio.CodeGeneration.CrmSvcUtil
                     foreach (var option in sameLabelExists)
                     {
                         if (optionMetadata.Value != option.Value)
-                            returnValue = string.Format("{0}_{1}", option.Label?.UserLocalizedLabel?.Label, option.Value);
+                            returnValue = string.Format("{0}_{1}", optionMetadata.Label?.UserLocalizedLabel?.Label, optionMetadata.Value);
                     }
                 }
             }

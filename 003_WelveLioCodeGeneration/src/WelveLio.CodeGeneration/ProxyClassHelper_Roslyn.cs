@@ -207,6 +207,10 @@ namespace WelveLio.CodeGeneration.ProxyClass
                 CSharpProxyClassRewriter CSRewriter = new CSharpProxyClassRewriter(className, nameSpace);
                 cSharpProxyClassTree = CSRewriter.Visit(proxyClassTree.GetRoot()).ToFullString();
             }
+            else if (_language == eProgrammingLanguage.Vb)
+            {
+                cSharpProxyClassTree = WriteClassHeader(proxyClassTree, metadata, nameSpace, baseProxyClassNameSpace, className).GetRoot().ToFullString();
+            }
 
             SyntaxTree updatedProxyClassTree = null;
 
@@ -708,7 +712,7 @@ namespace WelveLio.CodeGeneration.ProxyClass
                     if (correspondingStateOption != null)
                     {
                         olist.Remove(name);
-                        name = (name + "_" + correspondingStateOption.Label).GetValidEnumOptionName(olist, language);
+                        name = (name + "_" + correspondingStateOption.Label.ToUserLocalizedString()).GetValidEnumOptionName(olist, language);
                     }
                 }
 
@@ -1126,7 +1130,15 @@ namespace WelveLio.CodeGeneration.ProxyClass
                 {
                     textWriter.WriteLine("Set");
                     textWriter.Indent++;
+                    textWriter.WriteLine("If value IsNot Nothing Then");
+                    textWriter.Indent++;
                     textWriter.WriteLine(optionSetPropertyName + " = New OptionSetValue(CInt(value))");
+                    textWriter.Indent--;
+                    textWriter.WriteLine("Else");
+                    textWriter.Indent++;
+                    textWriter.WriteLine(optionSetPropertyName + " = Nothing");
+                    textWriter.Indent--;
+                    textWriter.WriteLine("End If");
                     textWriter.Indent--;
                     textWriter.WriteLine("End Set");
                 }
@@ -1292,7 +1304,18 @@ namespace WelveLio.CodeGeneration.ProxyClass
             {
                 return "Guid";
             }
-            else if (attributeMetaTemp is BigIntAttributeMetadata || attributeMetaTemp is IntegerAttributeMetadata)
+            else if (attributeMetaTemp is BigIntAttributeMetadata)
+            {
+                if (language == eProgrammingLanguage.Cs)
+                {
+                    return "long";
+                }
+                else if (language == eProgrammingLanguage.Vb)
+                {
+                    return "Long";
+                }
+            }
+            else if (attributeMetaTemp is IntegerAttributeMetadata)
             {
                 if (language == eProgrammingLanguage.Cs)
                 {
@@ -1465,8 +1488,9 @@ namespace WelveLio.CodeGeneration.ProxyClass
                     VBSyntax.MethodStatementSyntax vbEntityMethod = _vbEntityMethods.Where(Method => Method.Identifier.Text == RequestName).FirstOrDefault();
                     if (vbEntityMethod != null)
                     {
+                        var vbMethodBlock = vbEntityMethod.Parent as VBSyntax.MethodBlockSyntax;
                         vbEntityMethod = vbEntityMethod.WithIdentifier(VBSyntaxFactory.Identifier(methods[RequestName]));
-                        textWriter.Write(vbEntityMethod.GetText());
+                        textWriter.Write(vbMethodBlock != null ? vbMethodBlock.WithSubOrFunctionStatement(vbEntityMethod).GetText() : vbEntityMethod.GetText());
                     }
                 }
             }
@@ -1493,7 +1517,18 @@ namespace WelveLio.CodeGeneration.ProxyClass
             {
                 return "Guid";
             }
-            else if (attributeMetaTemp is BigIntAttributeMetadata || attributeMetaTemp is IntegerAttributeMetadata)
+            else if (attributeMetaTemp is BigIntAttributeMetadata)
+            {
+                if (language == eProgrammingLanguage.Cs)
+                {
+                    return "long?";
+                }
+                else if (language == eProgrammingLanguage.Vb)
+                {
+                    return "System.Nullable(Of Long)";
+                }
+            }
+            else if (attributeMetaTemp is IntegerAttributeMetadata)
             {
                 if (language == eProgrammingLanguage.Cs)
                 {

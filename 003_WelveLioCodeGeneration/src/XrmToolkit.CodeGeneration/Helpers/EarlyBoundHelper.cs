@@ -248,9 +248,9 @@ namespace WelveLio.CodeGeneration.Helpers
             if (baseClass == null)
             {
                 string directoryPath = GetBaseProxyClassDirectory(this._project);
-                if (!Directory.Exists(Path.GetDirectoryName(directoryPath)))
+                if (!Directory.Exists(directoryPath))
                 {
-                    Directory.CreateDirectory(Path.GetDirectoryName(directoryPath));
+                    Directory.CreateDirectory(directoryPath);
                 }
                 File.WriteAllText(filePath, content);
                 baseClass = new ProxyBaseClass()

@@ -96,10 +96,15 @@ namespace SS.Crm.Linq
                         matches = matches == null ? match : Expression.OrElse(matches, match);
                     }
 
-                    if (matches != null)
+                    if (matches == null)
                     {
-                        return matches;
+                        // An empty list matches no record: a value and not that value.
+                        Type type = Nullable.GetUnderlyingType(item.Type) ?? item.Type;
+                        Expression match = Equal(Visit(item), type.IsValueType ? Activator.CreateInstance(type) : null);
+                        matches = Expression.AndAlso(match, Expression.Not(match));
                     }
+
+                    return matches;
                 }
             }
 

@@ -234,8 +234,18 @@ namespace WelveLio.Common.Helpers
             {
                 query.Criteria.AddCondition(lookup, ConditionOperator.In, ids.Cast<object>().ToArray());
             }
-            EntityCollection records = await Task.Run(() => service.RetrieveMultiple(query));
-            return records.Entities.Select(e => e.ToEntity<T>()).ToList();
+            List<T> result = new List<T>();
+            query.PageInfo = new PagingInfo { PageNumber = 1 };
+            EntityCollection records;
+            do
+            {
+                records = await Task.Run(() => service.RetrieveMultiple(query));
+                result.AddRange(records.Entities.Select(e => e.ToEntity<T>()));
+                query.PageInfo.PageNumber++;
+                query.PageInfo.PagingCookie = records.PagingCookie;
+            }
+            while (records.MoreRecords);
+            return result;
         }
 
         /// <summary>

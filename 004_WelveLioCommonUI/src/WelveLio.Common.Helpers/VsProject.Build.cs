@@ -189,7 +189,11 @@ namespace WelveLio.Common.Helpers
             {
                 XDocument document = LoadProjectFile();
                 string assemblyName = Property(document, "AssemblyName") ?? Path.GetFileNameWithoutExtension(_project.FullName);
-                string outputPath = Property(document, "OutputPath");
+                string configuration = ActiveConfigurationName;
+                string outputPath = document?.Descendants().FirstOrDefault(e => e.Name.LocalName == "OutputPath" && e.Parent?.Name.LocalName == "PropertyGroup"
+                        && (((string)e.Parent.Attribute("Condition") ?? string.Empty).IndexOf("'" + configuration + "|", StringComparison.OrdinalIgnoreCase) >= 0
+                            || ((string)e.Parent.Attribute("Condition") ?? string.Empty).IndexOf("'" + configuration + "'", StringComparison.OrdinalIgnoreCase) >= 0))?.Value.Trim()
+                    ?? Property(document, "OutputPath");
                 if (string.IsNullOrEmpty(outputPath) || outputPath.Contains("$("))
                 {
                     string framework = Property(document, "TargetFramework");

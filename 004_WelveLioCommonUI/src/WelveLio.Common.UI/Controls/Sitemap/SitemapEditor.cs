@@ -51,6 +51,7 @@ namespace WelveLio.Common.UI.Controls
             catch (Exception ex)
             {
                 AssemblyLogger.LogException(ex, LogSeverity.Critical, "There was an error loading the Sitemap Editor");
+                HideLoading();
             }
         }
 

@@ -371,6 +371,10 @@ namespace WelveLio.Common.UI.Forms
                 {
                     _step.ImpersonatingUser = (User)this.LookUpEditExecutingUser.EditValue;
                 }
+                else
+                {
+                    _step.ImpersonatingUser = null;
+                }
 
                 _step.ExecutionStage = (SdkMessageProcessingStep.eStage)this.RadioGroupExecutingPipeline.EditValue;
 

@@ -156,16 +156,16 @@ namespace WelveLio.Common.UI.Forms
                     }
                     else
                     {
-                        int currentValue = Math.Min(row.Append, row.AppendTo);
-                        currentValue = Math.Min(row.Create, currentValue);
-                        currentValue = Math.Min(row.Delete, currentValue);
-                        currentValue = Math.Min(row.Read, currentValue);
-                        currentValue = Math.Min(row.Write, currentValue);
+                        int currentValue = MinAvailable(row.Append, row.AppendTo);
+                        currentValue = MinAvailable(row.Create, currentValue);
+                        currentValue = MinAvailable(row.Delete, currentValue);
+                        currentValue = MinAvailable(row.Read, currentValue);
+                        currentValue = MinAvailable(row.Write, currentValue);
                         EntityMetadata entityMetadata = this.LookUpEditEntity.EditValue as EntityMetadata;
                         if (entityMetadata != null && entityMetadata.OwnershipType != OwnershipTypes.OrganizationOwned)
                         {
-                            currentValue = Math.Min(row.Assign, currentValue);
-                            currentValue = Math.Min(row.Share, currentValue);
+                            currentValue = MinAvailable(row.Assign, currentValue);
+                            currentValue = MinAvailable(row.Share, currentValue);
                         }
                         
                         var nextValue = GetNextValue(currentValue);
@@ -213,7 +213,7 @@ namespace WelveLio.Common.UI.Forms
                     }
                 }
             }
-            else if (hitInfo.InColumnPanel && hitInfo.Column != GridColumnRoleName)
+            else if (hitInfo.InColumnPanel && hitInfo.Column != null && hitInfo.Column != GridColumnRoleName)
             {
                 var privilegeType = (PrivilegeType)hitInfo.Column.Tag;
                 int currentValue = 3;
@@ -240,6 +240,19 @@ namespace WelveLio.Common.UI.Forms
             }
             OnPrivilegeChanged();
             UpdateGridCursor();
+        }
+
+        private static int MinAvailable(int first, int second)
+        {
+            if (first == -2)
+            {
+                return second;
+            }
+            if (second == -2)
+            {
+                return first;
+            }
+            return Math.Min(first, second);
         }
 
         private int GetNextValue(int CurrentValue)

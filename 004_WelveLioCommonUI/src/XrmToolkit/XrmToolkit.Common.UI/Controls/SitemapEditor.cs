@@ -241,7 +241,7 @@ namespace WelveLio.Common.UI.Controls
             if (currentBaseXmlObject != null)
             {
                 XElement currentXmlElement = currentBaseXmlObject.Element;
-                foreach (XElement xElementNodes in new List<XElement>(currentXmlElement.Elements()).Where(xElementNodes => xElementNodes.Name.ToString().ToLowerInvariant() != "titles"))
+                foreach (XElement xElementNodes in new List<XElement>(currentXmlElement.Elements()).Where(xElementNodes => xElementNodes.Name.ToString().ToLowerInvariant() != "titles" && xElementNodes.Name.ToString().ToLowerInvariant() != "descriptions"))
                 {
                     xElementNodes.Remove();
                 }
@@ -307,6 +307,7 @@ namespace WelveLio.Common.UI.Controls
         private void BarButtonItemNewDescription_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
         {
             _currentObject.AddNewDescription();
+            RefreshTitlesAndDescriptions();
         }
 
         private void BarButtonItemRemoveDescription_ItemClick(object sender, DevExpress.XtraBars.ItemClickEventArgs e)
@@ -325,6 +326,8 @@ namespace WelveLio.Common.UI.Controls
             {
                 unusedDescriptionsElement.Remove();
             }
+
+            RefreshTitlesAndDescriptions();
         }
 
         private void ImageComboBoxEditIcon_SelectedValueChanged(object sender, EventArgs e)

@@ -244,37 +244,46 @@ namespace WelveLio.UI.Forms
         private async void frmAddProjectItems_Load(object sender, EventArgs e)
         {
             this.ShowLoadingPanel("Loading Solutions...");
-            var service = await _connectionInfo.CreateNewOrganizationServiceAsync();
-
-            _publishers = await CrmQueryFactory.Queryable<ProxyClasses.Publisher>(service, (ColumnSet)null, false)
-                                .Select(p => p)
-                                .ToListAsync();
-
-            _solutionContainers = await CrmQueryFactory.Queryable<ProxyClasses.Solution>(service, (ColumnSet)null, false)
-                                .Select(s => s)
-                                .ToListAsync();
-
-            _solutionContainers = _solutionContainers
-                .Where(s => s.IsVisibleOutsidePlatform == true)
-                .OrderBy(s => s.DisplayName)
-                .ThenBy(s => s.Version)
-                .ToList();
-            LookUpEditSolution.Properties.DataSource = _solutionContainers;
-            _currentSolution = _solutionContainers.Where(solution => solution.Id == _crmOrganization.SelectedSolution?.Id)
-                .FirstOrDefault();
-
-            if (_currentSolution != null)
+            try
             {
-                checkEditAddToCurrentSolution.Text = "Add the items to the selected CRM solution for this project: '" + _currentSolution.DisplayName + "'";
+                var service = await _connectionInfo.CreateNewOrganizationServiceAsync();
+
+                _publishers = await CrmQueryFactory.Queryable<ProxyClasses.Publisher>(service, (ColumnSet)null, false)
+                                    .Select(p => p)
+                                    .ToListAsync();
+
+                _solutionContainers = await CrmQueryFactory.Queryable<ProxyClasses.Solution>(service, (ColumnSet)null, false)
+                                    .Select(s => s)
+                                    .ToListAsync();
+
+                _solutionContainers = _solutionContainers
+                    .Where(s => s.IsVisibleOutsidePlatform == true)
+                    .OrderBy(s => s.DisplayName)
+                    .ThenBy(s => s.Version)
+                    .ToList();
+                LookUpEditSolution.Properties.DataSource = _solutionContainers;
+                _currentSolution = _solutionContainers.Where(solution => solution.Id == _crmOrganization.SelectedSolution?.Id)
+                    .FirstOrDefault();
+
+                if (_currentSolution != null)
+                {
+                    checkEditAddToCurrentSolution.Text = "Add the items to the selected CRM solution for this project: '" + _currentSolution.DisplayName + "'";
+                }
+
+                LookUpEditSolution.EditValue = _currentSolution ??
+                                               _solutionContainers.Where(solution => solution.Name.StartsWith("Default")).FirstOrDefault();
+
+                await LoadItems(service);
             }
-
-            LookUpEditSolution.EditValue = _currentSolution ??
-                                           _solutionContainers.Where(solution => solution.Name.StartsWith("Default")).FirstOrDefault();
-
-            await LoadItems(service);
-
-            _isLoading = false;
-            this.HideLoadingPanel();
+            catch (Exception ex)
+            {
+                XrmToolkit.ShowErrorMessage("Error loading the items", "Error", ex, this);
+            }
+            finally
+            {
+                _isLoading = false;
+                this.HideLoadingPanel();
+            }
         }
 
         private void SetDefaultProxyEnumGenerationMethod()

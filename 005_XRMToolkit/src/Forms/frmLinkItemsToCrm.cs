@@ -106,7 +106,8 @@ namespace WelveLio.UI.Forms
 				_prefixes = _publishers.Select(p => p.Prefix).Where(x => !String.IsNullOrWhiteSpace(x)).Distinct().ToList();
 
 				this.UpdateLoadingPanelCaption("Loading solutions...");
-				_solutionContainers = await service.Queryable<Solution>().Where(s => s.Name == "Default" || s.Id == _visualStudioController.CurrentOrganization.SelectedSolution.Id).ToListAsync();
+				var selectedSolutionId = _visualStudioController.CurrentOrganization.SelectedSolution?.Id ?? Guid.Empty;
+				_solutionContainers = await service.Queryable<Solution>().Where(s => s.Name == "Default" || s.Id == selectedSolutionId).ToListAsync();
 				_currentSolution = _solutionContainers.Where(solution => solution.Id == _visualStudioController.CurrentOrganization.SelectedSolution?.Id).FirstOrDefault();
 
 				if (_currentSolution == null)

@@ -101,7 +101,7 @@ namespace WelveLio.Helpers
                     errorDescription = "There was an error in the 'XRMTK_BeforeBuild' target. See output window for details.";
                 }
             }
-            if (msbuildProject?.Targets.ContainsKey("CRMSM_BeforeBuild") == true)
+            if (success && msbuildProject?.Targets.ContainsKey("CRMSM_BeforeBuild") == true)
             {
                 AssemblyLogger.LogInfo("MSBuild: CRMSM_BeforeBuild called");
                 success = msbuildProject.Build("CRMSM_BeforeBuild", loggers);
@@ -178,7 +178,7 @@ namespace WelveLio.Helpers
                         errorDescription = "There was an error in the 'XRMTK_BeforeILMerge' target. See output window for details.";
                     }
                 }
-                if (msbuildProject?.Targets.ContainsKey("CRMSM_BeforeILMerge") == true)
+                if (success && msbuildProject?.Targets.ContainsKey("CRMSM_BeforeILMerge") == true)
                 {
                     AssemblyLogger.LogInfo("MSBuild: CRMSM_BeforeILMerge called");
                     success = msbuildProject.Build("CRMSM_BeforeILMerge", loggers);
@@ -188,6 +188,11 @@ namespace WelveLio.Helpers
                     {
                         errorDescription = "There was an error in the 'CRMSM_BeforeILMerge' target. See output window for details.";
                     }
+                }
+
+                if (!success)
+                {
+                    return new BuildResult(eBuildType.VisualStudioBuild, false, null, errorDescription);
                 }
 
                 AssemblyLogger.LogInfo("ILMerge Output Directory: " + crmProject.GetProjectSettings<PluginSettings>().ILMergeOuputDirectory);

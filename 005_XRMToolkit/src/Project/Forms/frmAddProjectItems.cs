@@ -245,6 +245,7 @@ namespace WelveLio.UI.Forms
             catch (Exception ex)
             {
                 AssemblyLogger.LogException(ex, LogSeverity.Critical, null);
+                throw;
             }
 
             return returnDetails;

@@ -118,6 +118,10 @@ namespace WelveLio.Controllers
             {
                 var task = this.GetOptionSetMetadataAsync(typescriptEnumFile.OptionSetName, service);
                 var optionSetMetadata = task.Result.FirstOrDefault(m => ((OptionSetMetadataBase)m.Item1).Name == typescriptEnumFile.OptionSetName);
+                if (optionSetMetadata.Item1 == null)
+                {
+                    continue;
+                }
 
                 // Get the new file contents.
                 var newTypescriptEnumFile = new TypeScriptEnumIntellisenseFile(optionSetMetadata.Item1, typescriptEnumFile.ProgrammingLanguage, optionSetMetadata.Item2);

@@ -391,6 +391,7 @@ namespace WelveLio.UI.Forms
             catch (Exception ex)
             {
                 AssemblyLogger.LogException(ex, LogSeverity.Error, "Error loading the 'frmCopyLinksFromAnotherOrganization' dialog.");
+                this.HideLoadingPanel();
                 XrmToolkit.ShowMessageBox($"There was an error: {ex.Message}", "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }

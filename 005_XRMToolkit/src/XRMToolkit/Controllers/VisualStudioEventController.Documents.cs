@@ -64,7 +64,7 @@ namespace WelveLio.Controllers
         {
             List<string> directories = rgpszMkDocuments.Take(cDirectories)
                 .Select(d => Path.GetFullPath(d).TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar).ToList();
-            RemoveLinks(path => directories.Any(d => Path.GetFullPath(path).StartsWith(d, StringComparison.OrdinalIgnoreCase)));
+            RemoveLinks(path => !string.IsNullOrEmpty(path) && directories.Any(d => Path.GetFullPath(path).StartsWith(d, StringComparison.OrdinalIgnoreCase)));
             return VSConstants.S_OK;
         }
 

@@ -18,6 +18,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.InteropServices;
+using System.ServiceModel;
 using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Forms;
@@ -457,9 +458,15 @@ namespace WelveLio.Controllers
                                     OrganizationResponse response = await service.ExecuteAsync(request);
                                     entityMetadata = ((RetrieveEntityResponse)response).EntityMetadata;
                                 }
+                                catch (FaultException<OrganizationServiceFault> ex) when (ex.Detail?.ErrorCode == DoesNotExistErrorCode)
+                                {
+                                    //It just means the entity doesn't exist in CRM
+                                }
                                 catch (Exception ex)
                                 {
-                                    //Ignore any exceptions - it just means the file doesn't exist in CRM
+                                    //Keep the link when CRM could not be queried
+                                    AssemblyLogger.LogException(ex, LogSeverity.Exception, "Unable to check CRM for file: " + file.Name);
+                                    continue;
                                 }
                                 if (entityMetadata == null)
                                 {
@@ -482,7 +489,9 @@ namespace WelveLio.Controllers
                                 }
                                 catch (Exception ex)
                                 {
-                                    //Ignore any exceptions - it just means the file doesn't exist in CRM
+                                    //Keep the link when CRM could not be queried
+                                    AssemblyLogger.LogException(ex, LogSeverity.Exception, "Unable to check CRM for file: " + file.Name);
+                                    continue;
                                 }
                                 if (entity == null)
                                 {

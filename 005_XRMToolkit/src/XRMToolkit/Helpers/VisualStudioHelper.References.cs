@@ -44,7 +44,7 @@ namespace WelveLio.Helpers
             string referenceDirectory = ILMergeHelper.ReferenceDirectory(organization);
             foreach (KeyValuePair<eVsProjectReference, string> reference in _referenceAssemblies.Where(r => references.HasFlag(r.Key)))
             {
-                string name = Path.GetFileNameWithoutExtension(reference.Value);
+                string name = reference.Value.EndsWith(".dll") ? Path.GetFileNameWithoutExtension(reference.Value) : reference.Value;
                 if (vsProject.References.Cast<Reference>().Any(r => string.Equals(r.Name, name, StringComparison.OrdinalIgnoreCase)))
                 {
                     continue;

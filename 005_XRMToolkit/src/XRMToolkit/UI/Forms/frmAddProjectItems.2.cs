@@ -176,7 +176,7 @@ namespace WelveLio.UI.Forms
 					{
 						if(groupNode.Nodes.Count > 0)
 						{
-							listNode.AddNode(groupNode);
+							listNode.AddNode(viewGroupNode);
 						}
 
 						noUserChartsGroup = false;
@@ -206,7 +206,7 @@ namespace WelveLio.UI.Forms
 					{
 						if (groupNode.Nodes.Count > 0)
 						{
-							listNode.AddNode(groupNode);
+							listNode.AddNode(viewGroupNode);
 						}
 
 						noUserChartsGroup = false;
@@ -236,7 +236,7 @@ namespace WelveLio.UI.Forms
 					{
 						if (groupNode.Nodes.Count > 0)
 						{
-							listNode.AddNode(groupNode);
+							listNode.AddNode(viewGroupNode);
 						}
 
 						noUserChartsGroup = false;
@@ -266,7 +266,7 @@ namespace WelveLio.UI.Forms
 					{
 						if (groupNode.Nodes.Count > 0)
 						{
-							listNode.AddNode(groupNode);
+							listNode.AddNode(viewGroupNode);
 						}
 
 						noUserChartsGroup = false;
@@ -296,7 +296,7 @@ namespace WelveLio.UI.Forms
 					{
 						if (groupNode.Nodes.Count > 0)
 						{
-							listNode.AddNode(groupNode);
+							listNode.AddNode(viewGroupNode);
 						}
 
 						noUserChartsGroup = false;
@@ -326,7 +326,7 @@ namespace WelveLio.UI.Forms
 					{
 						if (groupNode.Nodes.Count > 0)
 						{
-							listNode.AddNode(groupNode);
+							listNode.AddNode(viewGroupNode);
 						}
 
 						noUserChartsGroup = false;
@@ -381,7 +381,7 @@ namespace WelveLio.UI.Forms
 					{
 						if (groupNode.Nodes.Count > 0)
 						{
-							otherNode.AddNode(groupNode);
+							otherNode.AddNode(viewGroupNode);
 						}
 
 						var rangeText = string.Format(" ({0}-{1})", viewGroupNode.Nodes.Count, viewGroupNode.Nodes.Count + listGroupSize);
@@ -409,7 +409,7 @@ namespace WelveLio.UI.Forms
 					{
 						if (groupNode.Nodes.Count > 0)
 						{
-							otherNode.AddNode(groupNode);
+							otherNode.AddNode(viewGroupNode);
 						}
 
 						var rangeText = string.Format(" ({0}-{1})", viewGroupNode.Nodes.Count, viewGroupNode.Nodes.Count + listGroupSize);
@@ -442,7 +442,7 @@ namespace WelveLio.UI.Forms
 					{
 						if (groupNode.Nodes.Count > 0)
 						{
-							otherNode.AddNode(groupNode);
+							otherNode.AddNode(viewGroupNode);
 						}
 
 						var rangeText = string.Format(" ({0}-{1})", viewGroupNode.Nodes.Count, viewGroupNode.Nodes.Count + listGroupSize);
@@ -472,7 +472,7 @@ namespace WelveLio.UI.Forms
 				progressBar.Increment(12);
 
 				dataSource.AllExpanded = true;
-			});
+			}, System.Threading.CancellationToken.None, System.Threading.Tasks.TaskCreationOptions.None, System.Threading.Tasks.TaskScheduler.FromCurrentSynchronizationContext());
 
 			await System.Threading.Tasks.Task.Delay(0);
 		}

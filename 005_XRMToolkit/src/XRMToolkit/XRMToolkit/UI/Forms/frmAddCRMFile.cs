@@ -92,7 +92,7 @@ namespace WelveLio.UI.Forms
                         if (isDefaultSolution)
                             _avaialableCRMFiles = service.Queryable<SystemChart>(cols).ToList().OrderBy(c => c.Name).Cast<BaseProxyClass>().ToList();
                         else
-                            _avaialableCRMFiles = service.Queryable<UserChart>(cols).Join(service.Queryable<SolutionComponent>(), c => c.UserChartId, sc => sc.Regarding, (c, sc) => new { c = c, sc = sc }).Where(h => h.sc.Solution.Id == selectedSolution.Id).OrderBy(h => h.c.Name).Select(h => h.c).ToList().Cast<BaseProxyClass>().ToList();
+                            _avaialableCRMFiles = service.Queryable<SystemChart>(cols).Join(service.Queryable<SolutionComponent>(), c => c.Id, sc => sc.Regarding, (c, sc) => new { c = c, sc = sc }).Where(h => h.sc.Solution.Id == selectedSolution.Id).OrderBy(h => h.c.Name).Select(h => h.c).ToList().Cast<BaseProxyClass>().ToList();
                     }
                     else if (selectedType == eXrmToolkitFileType.Report)
                         _avaialableCRMFiles = _existingReports.Cast<BaseProxyClass>().ToList();

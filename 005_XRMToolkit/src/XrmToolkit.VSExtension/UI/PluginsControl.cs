@@ -372,8 +372,15 @@ namespace WelveLio.UI.Controls
                 {
                     return;
                 }
-                Entity content = await Task.Run(() => _service.Retrieve("pluginassembly", assembly.Id, new ColumnSet("content")));
-                File.WriteAllBytes(dialog.FileName, Convert.FromBase64String(content.GetAttributeValue<string>("content") ?? string.Empty));
+                try
+                {
+                    Entity content = await Task.Run(() => _service.Retrieve("pluginassembly", assembly.Id, new ColumnSet("content")));
+                    File.WriteAllBytes(dialog.FileName, Convert.FromBase64String(content.GetAttributeValue<string>("content") ?? string.Empty));
+                }
+                catch (Exception ex)
+                {
+                    XrmToolkit.ShowErrorMessage("There was an error exporting the assembly.", "Plug-ins", ex, this);
+                }
             }
         }
 

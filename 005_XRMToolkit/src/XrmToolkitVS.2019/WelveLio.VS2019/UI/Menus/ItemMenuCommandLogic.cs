@@ -366,22 +366,33 @@ namespace WelveLio.UI.Menus
                     {
                         XrmToolkit.ShowSplashScreen("Downloading '" + crmItem.Name + "' from CRM...", "");
 
-                        IOrganizationService service = await _visualStudioController.CurrentConnectionInfo.CreateNewOrganizationServiceAsync();
-                        EntityReference entityReference = new EntityReference("webresource", crmItem.CrmId);
-                        BaseProxyClass proxyResultsFromCrm =
-                            await Common.Helpers.CrmHelper.DownloadEntityFromCRMAsync(service, entityReference);
-
-                        string fileExtension = Path.GetExtension(crmItem.Name);
-                        string filename = Path.GetFileNameWithoutExtension(crmItem.Name);
-                        string tempFilePath = Path.GetTempPath() + filename + ".FromCrm" + fileExtension;
-                        UserSettings settings = new UserSettings()
+                        string tempFilePath;
+                        try
                         {
-                            AutoFormatJavaScriptCodeOnDownload = false
-                        };
-                        string fileContentFromCrm =
-                            Common.Helpers.FileHelper.GetFileContent(proxyResultsFromCrm, settings);
-                        await FileHelper.WriteFileToDiskAsync(_visualStudioController.Application as DTE, fileContentFromCrm,
-                            tempFilePath, xrmToolkitType);
+                            IOrganizationService service = await _visualStudioController.CurrentConnectionInfo.CreateNewOrganizationServiceAsync();
+                            EntityReference entityReference = new EntityReference("webresource", crmItem.CrmId);
+                            BaseProxyClass proxyResultsFromCrm =
+                                await Common.Helpers.CrmHelper.DownloadEntityFromCRMAsync(service, entityReference);
+
+                            string fileExtension = Path.GetExtension(crmItem.Name);
+                            string filename = Path.GetFileNameWithoutExtension(crmItem.Name);
+                            tempFilePath = Path.GetTempPath() + filename + ".FromCrm" + fileExtension;
+                            UserSettings settings = new UserSettings()
+                            {
+                                AutoFormatJavaScriptCodeOnDownload = false
+                            };
+                            string fileContentFromCrm =
+                                Common.Helpers.FileHelper.GetFileContent(proxyResultsFromCrm, settings);
+                            await FileHelper.WriteFileToDiskAsync(_visualStudioController.Application as DTE, fileContentFromCrm,
+                                tempFilePath, xrmToolkitType);
+                        }
+                        catch (Exception ex)
+                        {
+                            XrmToolkit.HideSplashScreen();
+                            XrmToolkit.ShowErrorMessage("There was an error downloading '" + crmItem.Name + "' from CRM.",
+                                        "Error Downloading File", ex);
+                            return;
+                        }
                         XrmToolkit.HideSplashScreen();
 
 

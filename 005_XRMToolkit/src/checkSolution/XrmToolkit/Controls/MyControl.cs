@@ -118,10 +118,10 @@ namespace WelveLio.UI.Controls
         /// <param name="solution"></param>
         public void Fill(IVsSolution solution)
         {
-            image1 = (Bitmap)Bitmap.FromFile(@"C:\Users\demo_user\Desktop\image1.png");
-            icon1 = Icon.FromHandle(image1.GetHicon());
-            image2 = (Bitmap)Bitmap.FromFile(@"C:\Users\demo_user\Desktop\image2.png");
-            icon2 = Icon.FromHandle(image2.GetHicon());
+            image1 = File.Exists(@"C:\Users\demo_user\Desktop\image1.png") ? (Bitmap)Bitmap.FromFile(@"C:\Users\demo_user\Desktop\image1.png") : null;
+            icon1 = image1 != null ? Icon.FromHandle(image1.GetHicon()) : null;
+            image2 = File.Exists(@"C:\Users\demo_user\Desktop\image2.png") ? (Bitmap)Bitmap.FromFile(@"C:\Users\demo_user\Desktop\image2.png") : null;
+            icon2 = image2 != null ? Icon.FromHandle(image2.GetHicon()) : null;
             TreeViewExplorer.ImageList = ImageListImages;
             IVsHierarchy hierarchy = solution as IVsHierarchy;
 
@@ -335,7 +335,8 @@ namespace WelveLio.UI.Controls
                     hr = hierarchy.GetProperty(itemId, (int)__VSHPROPID.VSHPROPID_OpenFolderIconIndex,
                         out imageListIndexObj);
                     hr = hierarchy.SetProperty(itemId, (int)__VSHPROPID.VSHPROPID_IconIndex, 0);
-                    hr = hierarchy.SetProperty(itemId, (int)__VSHPROPID.VSHPROPID_IconHandle, icon2.Handle);
+                    if (icon2 != null)
+                        hr = hierarchy.SetProperty(itemId, (int)__VSHPROPID.VSHPROPID_IconHandle, icon2.Handle);
 
                 }
                 else if (folderState == FolderState.Closed)
@@ -343,7 +344,8 @@ namespace WelveLio.UI.Controls
                     hr = hierarchy.GetProperty(itemId, (int)__VSHPROPID.VSHPROPID_IconIndex,
                         out imageListIndexObj);
                     hr = hierarchy.SetProperty(itemId, (int)__VSHPROPID.VSHPROPID_IconIndex, 0);
-                    hr = hierarchy.SetProperty(itemId, (int)__VSHPROPID.VSHPROPID_IconHandle, icon1.Handle);
+                    if (icon1 != null)
+                        hr = hierarchy.SetProperty(itemId, (int)__VSHPROPID.VSHPROPID_IconHandle, icon1.Handle);
                 }
 
                 if (hr == VSConstants.S_OK)

@@ -57,10 +57,10 @@ namespace WelveLio.UI.Forms
             e.Cancel = true;
             this.ShowLoadingPanel("Processing...");
 
-            IOrganizationService service = await _connectionInfo.CreateNewOrganizationServiceAsync();
-
             try
             {
+                IOrganizationService service = await _connectionInfo.CreateNewOrganizationServiceAsync();
+
                 _organization.AddProject(_project);
                 _project.AddFile(_file);
 

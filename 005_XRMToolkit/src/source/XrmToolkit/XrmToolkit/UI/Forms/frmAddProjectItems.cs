@@ -228,7 +228,15 @@ namespace WelveLio.UI.Forms
                         }
                     }
 
-                    DependentComponents.Add(((CRMEntityAttribute)treeNodeData).ParentRecord.Id, relatedOptions);
+                    var parentId = ((CRMEntityAttribute)treeNodeData).ParentRecord.Id;
+                    if (!DependentComponents.ContainsKey(parentId))
+                    {
+                        DependentComponents.Add(parentId, new OptionMetadataCollection());
+                    }
+                    foreach (var option in relatedOptions)
+                    {
+                        DependentComponents[parentId].Add(option);
+                    }
                 }
 
                 #endregion

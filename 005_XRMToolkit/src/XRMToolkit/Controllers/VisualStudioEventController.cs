@@ -519,7 +519,9 @@ namespace WelveLio.Controllers
                     }
                     catch (Exception ex)
                     {
-                        //Ignore any exceptions - it just means the file doesn't exist in CRM
+                        //Keep the link when CRM could not be queried
+                        AssemblyLogger.LogException(ex, LogSeverity.Exception, "Unable to check CRM for project: " + project.NameWithoutExtension);
+                        continue;
                     }
                     if (entity == null)
                     {
@@ -541,7 +543,9 @@ namespace WelveLio.Controllers
                         }
                         catch (Exception ex)
                         {
-                            //Ignore any exceptions - it just means the file doesn't exist in CRM
+                            //Keep the link when CRM could not be queried
+                            AssemblyLogger.LogException(ex, LogSeverity.Exception, "Unable to check CRM for project: " + project.NameWithoutExtension);
+                            continue;
                         }
                         if (entity == null)
                         {

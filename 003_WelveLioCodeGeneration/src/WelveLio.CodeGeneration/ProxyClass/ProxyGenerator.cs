@@ -1447,7 +1447,18 @@ namespace WelveLio.CodeGeneration.ProxyClass
             {
                 return "Guid";
             }
-            if (attributeMetaTemp is BigIntAttributeMetadata || attributeMetaTemp is IntegerAttributeMetadata)
+            if (attributeMetaTemp is BigIntAttributeMetadata)
+            {
+                if (language == eProgrammingLanguage.CSharp)
+                {
+                    return "long";
+                }
+                if (language == eProgrammingLanguage.VisualBasicDotNet)
+                {
+                    return "Long";
+                }
+            }
+            else if (attributeMetaTemp is IntegerAttributeMetadata)
             {
                 if (language == eProgrammingLanguage.CSharp)
                 {
@@ -1539,7 +1550,18 @@ namespace WelveLio.CodeGeneration.ProxyClass
             {
                 return "Guid";
             }
-            if (attributeMetaTemp is BigIntAttributeMetadata || attributeMetaTemp is IntegerAttributeMetadata)
+            if (attributeMetaTemp is BigIntAttributeMetadata)
+            {
+                if (language == eProgrammingLanguage.CSharp)
+                {
+                    return "long?";
+                }
+                if (language == eProgrammingLanguage.VisualBasicDotNet)
+                {
+                    return "System.Nullable(Of Long)";
+                }
+            }
+            else if (attributeMetaTemp is IntegerAttributeMetadata)
             {
                 if (language == eProgrammingLanguage.CSharp)
                 {

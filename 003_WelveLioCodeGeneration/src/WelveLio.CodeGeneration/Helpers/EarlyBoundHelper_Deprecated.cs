@@ -266,9 +266,9 @@ namespace WelveLio.CodeGeneration.Helpers
                 string directory = _xrmToolkitProxyClassHelper.GetBaseProxyClassDirectory(_project);
 
                 // Make sure the directory exists
-                if (!Directory.Exists(Path.GetDirectoryName(directory)))
+                if (!Directory.Exists(directory))
                 {
-                    Directory.CreateDirectory(Path.GetDirectoryName(directory));
+                    Directory.CreateDirectory(directory);
                 }
 
                 File.WriteAllText(filename, baseClassContents);

@@ -95,6 +95,7 @@ namespace XrmToolkit.Tests.CommonUI
             Control<Control>(register, "TextEditImageName").Text = "PostImage";
             Control<Control>(register, "TextEditImageEntityAlias").Text = "contact";
             Control<Control>(register, "MemoEditSecureInformation").Text = "secret=1";
+            Choose<User>(register, "LookUpEditExecutingUser", u => u.Id == _crm.Admin.Id);
             Assert.Equal("Register in CRM", Control<Button>(register, "SimpleButtonRegister").Text);
             Control<Button>(register, "SimpleButtonRegister").PerformClick();
             _ui.WaitUntil(() => register.DialogResult == DialogResult.OK);
@@ -106,6 +107,7 @@ namespace XrmToolkit.Tests.CommonUI
             Assert.Equal(_crm.Organization.Data.SdkMessages.Single(m => m.Name == "Update").Filters.Single(f => f.PrimaryObjectTypeCode == "contact").Id,
                 created.GetAttributeValue<EntityReference>("sdkmessagefilterid").Id);
             Assert.Equal(40, created.GetAttributeValue<OptionSetValue>("stage").Value);
+            Assert.Equal(_crm.Admin.Id, created.GetAttributeValue<EntityReference>("impersonatinguserid").Id);
             Guid secureConfigId = created.GetAttributeValue<EntityReference>("sdkmessageprocessingstepsecureconfigid").Id;
             Assert.Equal("secret=1", Record("sdkmessageprocessingstepsecureconfig", secureConfigId).GetAttributeValue<string>("secureconfig"));
             Entity image = _crm.Organization.All("sdkmessageprocessingstepimage").Single(i => i.GetAttributeValue<EntityReference>("sdkmessageprocessingstepid")?.Id == step.Id);
@@ -120,11 +122,13 @@ namespace XrmToolkit.Tests.CommonUI
             Control<Control>(edit, "TextEditStepName").Text = "Contact validation";
             Control<SpinEdit>(edit, "SpinEditExecutingOrder").EditValue = 5m;
             Control<Control>(edit, "MemoEditUnsecureInformation").Text = "mode=strict";
+            Choose<User>(edit, "LookUpEditExecutingUser", u => u.Id == Guid.Empty);
             Control<Button>(edit, "SimpleButtonRegister").PerformClick();
             _ui.WaitUntil(() => edit.DialogResult == DialogResult.OK);
 
             Entity edited = Record("sdkmessageprocessingstep", step.Id);
             Assert.Equal(("Contact validation", 5, "mode=strict"), (edited.GetAttributeValue<string>("name"), edited.GetAttributeValue<int>("rank"), edited.GetAttributeValue<string>("configuration")));
+            Assert.Null(edited.GetAttributeValue<EntityReference>("impersonatinguserid"));
         }
 
         [Fact]

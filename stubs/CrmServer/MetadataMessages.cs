@@ -136,6 +136,9 @@ namespace CrmServer
                 case "Integer":
                     attribute = new IntegerAttributeMetadata { MinValue = int.MinValue, MaxValue = int.MaxValue };
                     break;
+                case "BigInt":
+                    attribute = new BigIntAttributeMetadata();
+                    break;
                 case "Boolean":
                     attribute = new BooleanAttributeMetadata(new BooleanOptionSetMetadata(new OptionMetadata(Label("Yes"), 1), new OptionMetadata(Label("No"), 0)));
                     break;

@@ -41,7 +41,7 @@ namespace XrmToolkit.Tests.CodeGeneration
                 Assert.Contains(files, f => Path.GetFileName(Path.GetDirectoryName(f)) == "Enums");
                 ProxyFile account = project.Project.Files.OfType<ProxyFile>().Single(f => f.EntityLogicalName == "account");
                 Assert.Equal(6, account.Version);
-                Assert.True(File.Exists(project.FileController.GetFilePath(account)));
+                Assert.Contains(language == eProgrammingLanguage.CSharp ? "long? " : "Nullable(Of Long)", File.ReadAllText(project.FileController.GetFilePath(account)));
                 Assert.Single(project.Project.Files.OfType<ProxyBaseClass>());
             }
         }
@@ -61,6 +61,8 @@ namespace XrmToolkit.Tests.CodeGeneration
                 var errors = project.Compile(files);
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
                 Assert.All(project.Project.Files.OfType<ProxyFile>(), f => Assert.Equal(5, f.Version));
+                ProxyFile account = project.Project.Files.OfType<ProxyFile>().Single(f => f.EntityLogicalName == "account");
+                Assert.Contains(language == eProgrammingLanguage.CSharp ? "long? " : "Nullable(Of Long)", File.ReadAllText(project.FileController.GetFilePath(account)));
             }
         }
 

@@ -171,6 +171,21 @@ namespace XrmToolkit.Tests.Jobs
         }
 
         [Fact]
+        public void BuildAndPublish_OfAProjectWhoseFirstBeforeBuildTargetFails_SaysSo_AndLeavesTheAssembly()
+        {
+            Project project = RegisteredPluginProject("Contoso.Targets");
+            string file = _solution.Folder.File("Contoso.Targets/Contoso.Targets.csproj");
+            File.WriteAllText(file, File.ReadAllText(file).Replace("</Project>", "  <Target Name=\"XRMTK_BeforeBuild\">\n    <Error Text=\"Not ready.\" />\n  </Target>\n  <Target Name=\"CRMSM_BeforeBuild\" />\n</Project>"));
+            ProjectMenuCommandLogic commands = Start("Contoso.Targets", project);
+            var messages = new List<string>();
+
+            _solution.Run(() => commands.BuildAndPublish_Clicked(null, EventArgs.Empty), Record(messages));
+
+            Assert.Contains(messages, m => m.Contains("could not be published"));
+            Assert.Equal("AA==", Records("pluginassembly", "name", "Contoso.Targets").Single().GetAttributeValue<string>("content"));
+        }
+
+        [Fact]
         public void EditProject_OfARegisteredPluginProject_SavesItsSettings_AndUpdatesTheAssembly()
         {
             ProjectMenuCommandLogic commands = Start("Contoso.Edit", RegisteredPluginProject("Contoso.Edit"));

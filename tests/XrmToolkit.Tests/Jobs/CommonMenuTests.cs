@@ -197,6 +197,20 @@ namespace XrmToolkit.Tests.Jobs
         }
 
         [Fact]
+        public void LinkItemsToCrm_OfAnOrganizationWithNoSolutionSelected_ListsTheFilesToLink()
+        {
+            File.WriteAllText(_solution.Folder.File("Web/Web.csproj"), "<Project Sdk=\"Microsoft.NET.Sdk\"><PropertyGroup><EnableDefaultCompileItems>false</EnableDefaultCompileItems></PropertyGroup></Project>");
+            VisualStudioEventController controller = _solution.Start();
+            Assert.Null(controller.CurrentOrganization.SelectedSolution);
+
+            Select(_vs.Host.Dte.Solution.AllProjects.Single());
+            _solution.Run(() => controller.MenuCommandLogic.CommonMenuCommands.LinkItemsToCrm_Clicked(null, EventArgs.Empty), form => form.GetType().Name == "frmLinkItemsToCrm");
+            Form linkForm = _vs.Host.Invoke(() => Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "frmLinkItemsToCrm"));
+
+            LinkedSolution.WaitUntil(() => _vs.Host.Invoke(() => WinForms.Find<TreeList>(linkForm, "treeListItemsToLink").DataSource != null));
+        }
+
+        [Fact]
         public void EditPluginsAndSteps_OfAPluginProject_RegistersAStepAndItsImage_EditsThePluginAndImage_DisablesAndEnablesTheStep_AndUnregistersIt()
         {
             CrmServer.MonoWinFormsFix.Apply();

@@ -62,6 +62,8 @@ namespace XrmToolkit.Tests.Crm
             Assert.Equal(created[0].Id, found.Id);
             Assert.Equal("con_/scripts/order.js", found.Name);
             Assert.Equal(eXrmToolkitFileType.JavaScriptWebResource, WebResourceHelper.GetXrmToolkitFileType(found.Type.Value));
+            var noNames = new List<string>();
+            Assert.Empty(await service.Queryable<WebResource>(new ColumnSet("name"), true).Where(r => noNames.Contains(r.Name)).ToListAsync());
         }
 
         [Fact]

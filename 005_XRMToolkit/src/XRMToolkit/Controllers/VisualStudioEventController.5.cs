@@ -1,9 +1,0 @@
-using System;
-using Microsoft.VisualStudio.Shell.Interop;
-
-namespace WelveLio.Controllers
-{
-    public partial class VisualStudioEventController : IDisposable, IVsTrackProjectDocumentsEvents2
-    {
-    }
-}

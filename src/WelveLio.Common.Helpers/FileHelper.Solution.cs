@@ -169,12 +169,12 @@ namespace WelveLio.Common.Helpers
         }
 
         /// <summary>
-        /// The full path of a path relative to the folder (an absolute path as it is).
+        /// The full path of a path relative to the file's folder (an absolute path as it is).
         /// </summary>
-        public static string GetPathFromRelativePath(string relativePath, string directoryPath)
+        public static string GetPathFromRelativePath(string relativePath, string filePath)
         {
             string path = GetValidPath(relativePath ?? string.Empty);
-            return Path.IsPathRooted(path) ? path : Path.GetFullPath(Path.Combine(Path.GetDirectoryName(GetValidPath(directoryPath)) ?? string.Empty, path));
+            return Path.IsPathRooted(path) ? path : Path.GetFullPath(Path.Combine(Path.GetDirectoryName(GetValidPath(filePath)) ?? string.Empty, path));
         }
 
         #endregion

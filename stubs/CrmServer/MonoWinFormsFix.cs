@@ -1,5 +1,5 @@
 // Stand-in for the host of the product: the part of Visual Studio's runtime that Mono's WinForms lacks. A form's
-// designer names the images of its image lists (Images.SetKeyName) that its resources bring; the first commit has
+// designer names the images of its image lists (Images.SetKeyName) that its resources bring; the program ships
 // no images, so its forms' resources bring none, and Mono's image list throws for a name given past its last image.
 // Apply() makes an image list pad itself with blank placeholders up to the image named, as the DevExpress
 // stand-in's image collections do; the tests and the Visual Studio stand-in call it before they show such a form.

@@ -190,14 +190,14 @@ namespace WelveLio.Common.Helpers
                 XDocument document = LoadProjectFile();
                 string assemblyName = Property(document, "AssemblyName") ?? Path.GetFileNameWithoutExtension(_project.FullName);
                 string configuration = ActiveConfigurationName;
+                var condition = new Regex("'" + Regex.Escape(configuration) + "[|']", RegexOptions.IgnoreCase);
                 string outputPath = document?.Descendants().FirstOrDefault(e => e.Name.LocalName == "OutputPath" && e.Parent?.Name.LocalName == "PropertyGroup"
-                        && (((string)e.Parent.Attribute("Condition") ?? string.Empty).IndexOf("'" + configuration + "|", StringComparison.OrdinalIgnoreCase) >= 0
-                            || ((string)e.Parent.Attribute("Condition") ?? string.Empty).IndexOf("'" + configuration + "'", StringComparison.OrdinalIgnoreCase) >= 0))?.Value.Trim()
+                        && condition.IsMatch((string)e.Parent.Attribute("Condition") ?? string.Empty))?.Value.Trim()
                     ?? Property(document, "OutputPath");
                 if (string.IsNullOrEmpty(outputPath) || outputPath.Contains("$("))
                 {
                     string framework = Property(document, "TargetFramework");
-                    outputPath = Path.Combine("bin", ActiveConfigurationName, framework ?? string.Empty);
+                    outputPath = Path.Combine("bin", configuration, framework ?? string.Empty);
                 }
                 return FileHelper.GetValidPath(Path.Combine(Path.GetDirectoryName(_project.FullName), outputPath, assemblyName + ".dll"));
             }

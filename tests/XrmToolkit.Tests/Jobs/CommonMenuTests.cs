@@ -172,10 +172,7 @@ namespace XrmToolkit.Tests.Jobs
             VisualStudioEventController controller = _solution.Start();
             controller.CurrentOrganization.SelectedSolution = new CrmSolution { Id = new Guid("992511bc-d3a8-4ae5-af36-8ee602d2fb29"), Name = "Contoso Core", UniqueName = "ContosoCore" };
 
-            Select(_vs.Host.Dte.Solution.AllProjects.Single());
-            _solution.Run(() => controller.MenuCommandLogic.CommonMenuCommands.LinkItemsToCrm_Clicked(null, EventArgs.Empty), form => form.GetType().Name == "frmLinkItemsToCrm");
-            Form linkForm = _vs.Host.Invoke(() => Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "frmLinkItemsToCrm"));
-            LinkedSolution.WaitUntil(() => _vs.Host.Invoke(() => WinForms.Find<TreeList>(linkForm, "treeListItemsToLink").DataSource != null));
+            Form linkForm = OpenLinkItemsToCrm(controller);
             _vs.Host.Invoke(() =>
             {
                 WinForms.Find<CheckEdit>(linkForm, "checkEditUpdateAndPublish").Checked = true;
@@ -203,11 +200,7 @@ namespace XrmToolkit.Tests.Jobs
             VisualStudioEventController controller = _solution.Start();
             Assert.Null(controller.CurrentOrganization.SelectedSolution);
 
-            Select(_vs.Host.Dte.Solution.AllProjects.Single());
-            _solution.Run(() => controller.MenuCommandLogic.CommonMenuCommands.LinkItemsToCrm_Clicked(null, EventArgs.Empty), form => form.GetType().Name == "frmLinkItemsToCrm");
-            Form linkForm = _vs.Host.Invoke(() => Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "frmLinkItemsToCrm"));
-
-            LinkedSolution.WaitUntil(() => _vs.Host.Invoke(() => WinForms.Find<TreeList>(linkForm, "treeListItemsToLink").DataSource != null));
+            OpenLinkItemsToCrm(controller);
         }
 
         [Fact]
@@ -339,6 +332,18 @@ namespace XrmToolkit.Tests.Jobs
         private static string Content(Entity webResource) => LinkedSolution.Content(webResource);
 
         private void Select(object item) => _vs.Host.Invoke(() => _vs.Host.Dte.Select(item));
+
+        /// <summary>
+        /// Runs Link Items to CRM on the solution's project and waits until its window lists the files to link.
+        /// </summary>
+        private Form OpenLinkItemsToCrm(VisualStudioEventController controller)
+        {
+            Select(_vs.Host.Dte.Solution.AllProjects.Single());
+            _solution.Run(() => controller.MenuCommandLogic.CommonMenuCommands.LinkItemsToCrm_Clicked(null, EventArgs.Empty), form => form.GetType().Name == "frmLinkItemsToCrm");
+            Form linkForm = _vs.Host.Invoke(() => Application.OpenForms.Cast<Form>().Single(f => f.GetType().Name == "frmLinkItemsToCrm"));
+            LinkedSolution.WaitUntil(() => _vs.Host.Invoke(() => WinForms.Find<TreeList>(linkForm, "treeListItemsToLink").DataSource != null));
+            return linkForm;
+        }
 
     }
 }

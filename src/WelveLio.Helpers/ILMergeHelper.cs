@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
+using System.Threading.Tasks;
 using System.Xml.Linq;
 using BitFactory.Logging;
 using WelveLio.Common;
@@ -94,7 +95,8 @@ namespace WelveLio.Helpers
             };
             using (Process process = Process.Start(start))
             {
-                string output = process.StandardOutput.ReadToEnd() + process.StandardError.ReadToEnd();
+                Task<string> errors = process.StandardError.ReadToEndAsync();
+                string output = process.StandardOutput.ReadToEnd() + errors.Result;
                 process.WaitForExit();
                 bool merged = process.ExitCode == 0 && File.Exists(outputFile);
                 if (!merged)

@@ -186,6 +186,31 @@ namespace XrmToolkit.Tests.Jobs
         }
 
         [Fact]
+        public void BuildAndPublish_MergedByAnILMergeThatWritesManyErrors_SaysSo_AndLeavesTheAssembly()
+        {
+            Project project = RegisteredPluginProject("Contoso.Merged");
+            project.GetProjectSettings<PluginSettings>().UseILMerge = true;
+            string ilMerge = Path.Combine(WelveLio.Common.Helpers.FileHelper.XrmToolkitDataDirectory, "ILMerge", "ILMerge.exe");
+            Directory.CreateDirectory(Path.GetDirectoryName(ilMerge));
+            File.WriteAllText(ilMerge, "#!/bin/sh\nhead -c 200000 /dev/zero | tr '\\0' x >&2\nexit 1\n");
+            System.Diagnostics.Process.Start("chmod", "+x " + ilMerge).WaitForExit();
+            try
+            {
+                ProjectMenuCommandLogic commands = Start("Contoso.Merged", project);
+                var messages = new List<string>();
+
+                _solution.Run(() => commands.BuildAndPublish_Clicked(null, EventArgs.Empty), Record(messages));
+
+                Assert.Contains(messages, m => m.Contains("could not be published"));
+                Assert.Equal("AA==", Records("pluginassembly", "name", "Contoso.Merged").Single().GetAttributeValue<string>("content"));
+            }
+            finally
+            {
+                Directory.Delete(Path.GetDirectoryName(ilMerge), true);
+            }
+        }
+
+        [Fact]
         public void EditProject_OfARegisteredPluginProject_SavesItsSettings_AndUpdatesTheAssembly()
         {
             ProjectMenuCommandLogic commands = Start("Contoso.Edit", RegisteredPluginProject("Contoso.Edit"));
